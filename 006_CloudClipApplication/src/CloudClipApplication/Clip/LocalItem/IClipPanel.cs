@@ -1,0 +1,21 @@
+using System.Drawing;
+using ClipModels;
+using ClipPanelFactory;
+
+namespace CloudClipApplication.Clip.LocalItem
+{
+    public interface IClipPanel
+    {
+        /// <summary>
+        /// These match Control's own Location, Height and Width, so a Control subclass satisfies
+        /// them directly.
+        /// </summary>
+        Point Location { get; set; }
+        int Height { get; set; }
+        int Width { get; set; }
+        ClipItem getClip();
+
+        PanelType getPanelType();
+        void updateBorderState(bool isNormalState);
+    }
+}

@@ -1,0 +1,48 @@
+using System;
+using System.IO;
+
+namespace CloudClipApplication.FontRecord.src
+{
+    internal class TTFParser : FontParser
+    {
+        private static string[] FONT_NAME_END = { " Demibold", " Demibold Italic", " Regular", " Bold", " Bold Italic", " Italic" };
+        /// <summary>
+        /// Returns "" for a file of 16 bytes or fewer or on any exception, and null when no name
+        /// record matches.
+        /// </summary>
+        public static string getFontNameFromFile(string filePath)
+        {
+            string fontName = "";
+            try
+            {
+                FileStream ttfFile = File.OpenRead(filePath);
+                if (null != ttfFile && ttfFile.Length > 16)
+                {
+                    byte[] flagBuf = new byte[16];
+                    ttfFile.Read(flagBuf, 0, TTFOffsetTable.CLASSSIZE);
+                    TTFOffsetTable ft = new TTFOffsetTable();
+                    ft.uncompress(flagBuf, 0);
+                    fontName = getFontName(ft.uNumOfTables, ttfFile, flagBuf);
+                    ttfFile.Close();
+                    if (null != fontName)
+                    {
+                        // Only the first matching suffix is removed. Longer suffixes come before "
+                        // Italic", so "Foo Bold Italic" becomes "Foo".
+                        foreach (string fontNameEnd in FONT_NAME_END)
+                        {
+                            if (fontName.EndsWith(fontNameEnd))
+                            {
+                                fontName = fontName.Substring(0, fontName.LastIndexOf(fontNameEnd));
+                                break;
+                            }
+                        }
+                    }
+                }
+            }
+            catch (Exception)
+            {
+            }
+            return fontName;
+        }
+    }
+}

@@ -1,0 +1,10 @@
+namespace CloudClipApplication.HistoryRecord
+{
+    class TransParentControl
+    {
+        public TransParentControl()
+        {
+        }
+
+    }
+}

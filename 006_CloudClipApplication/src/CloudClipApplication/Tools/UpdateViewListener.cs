@@ -1,0 +1,24 @@
+using ClipServices;
+using System.Windows.Forms;
+
+namespace CloudClipApplication.Tools
+{
+    public interface UpdateViewListener
+    {
+        void onCheckUpdate();
+		
+		void showUpdateButton();
+		
+		DataTransferListener getDataTransferListener();
+		
+		/// <summary>
+		/// Returns a Control, so the view can be passed directly as the control argument of
+		/// ToastControl.Show.
+		/// </summary>
+		Control getView();
+		
+		void setDoneListener(bool value);
+		
+		bool hasDoneListener();
+    }
+}

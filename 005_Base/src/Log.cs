@@ -15,5 +15,30 @@ namespace Base
         {
             Console.WriteLine(value);
         }
+
+        public static void Debug(string value)
+        {
+            WriteLine(value);
+        }
+
+        public static void d(string value)
+        {
+            WriteLine(value);
+        }
+
+        public static void w(string value)
+        {
+            WriteLine(value);
+        }
+
+        public static void error(string value)
+        {
+            failed(value);
+        }
+
+        public static void serial(string value)
+        {
+            WriteLine(value);
+        }
     }
 }

@@ -31,6 +31,14 @@ namespace CloudClipApplication
             // With Version_Num "2.1" and Svn_Version "345", this gives "2.1.345(Beta)".
             return Properties.Resources.Version_Num + "." + Properties.Resources.Svn_Version + "(Beta)";
         }
+
+        /// <summary>
+        /// The culture of the user interface, such as "zh-CN" or "en-US".
+        /// </summary>
+        public static String getLang()
+        {
+            return System.Globalization.CultureInfo.CurrentUICulture.Name;
+        }
         
     }
     

@@ -5,7 +5,6 @@ using System.IO;
 using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Threading;
-using A;
 
 namespace Downloads
 {
@@ -259,7 +258,7 @@ namespace Downloads
         [MethodImpl(MethodImplOptions.Synchronized)]
         public void Start(IDownloadItem item, IDownloadListener listener)
         {
-            if (!item.GetExtras().ContainsKey(DownloadKeys.Path))
+            if (!item.GetExtras().ContainsKey(DownloadKeys.SavePath))
             {
                 return;
             }
@@ -413,7 +412,7 @@ namespace Downloads
                         // Percentage of the reported length. For example, 524288 bytes of 2097152
                         // gives 25.
                         float num6 = (float)num2 / (float)contentLength * 100f;
-                        if (this.IsDownloading(item) || !this.host.GetConfig().IsEnabled())
+                        if (this.IsDownloading(item) && this.host.GetConfig().IsEnabled())
                         {
                             this.NotifyProgress(item, num6, listener);
                         }
@@ -427,7 +426,7 @@ namespace Downloads
                     flag = (contentLength == fileInfo.Length);
                     if (!flag)
                     {
-                        throw new DownloadException(StringTable.GetString02());
+                        throw new IOException(StringTable.GetString02());
                     }
                     File.Move(text2, text);
                     this.NotifyDone(item, listener);
@@ -445,8 +444,8 @@ namespace Downloads
                 }
                 catch (DownloadException e)
                 {
-                    // Both DownloadExceptions thrown above carry this message, so exhausted
-                    // retries and a size mismatch are reported as NotFound.
+                    // Exhausted retries are reported as NotFound; a size mismatch ends in the
+                    // last catch as Failed.
                     if (e.GetMessage() == StringTable.GetString02())
                     {
                         this.NotifyFailed(DownloadError.NotFound, item, listener);
@@ -534,6 +533,7 @@ namespace Downloads
             }
         }
 
+        [MethodImpl(MethodImplOptions.Synchronized)]
         private void NotifyCancel(IDownloadItem item, IDownloadListener listener)
         {
             if (this.active.Contains(item))
@@ -580,7 +580,7 @@ namespace Downloads
             if (File.Exists(text))
             {
                 long num = 1L;
-                string fileName = Path.GetFileName(localName);
+                string fileName = Path.GetFileNameWithoutExtension(localName);
                 string extension = System.IO.Path.GetExtension(localName);
                 string text2;
                 // The counter starts at 1 and goes up until the path is free, so an existing file

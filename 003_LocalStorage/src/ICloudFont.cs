@@ -7,7 +7,7 @@ namespace LocalStorage
     /// The client-side contract for syncing cached entries and for queue and listener control. The
     /// methods under the banner below are documented as blocking.
     /// </summary>
-    public interface ISyncClient : a.ISyncBase    // CloudFont client side interface
+    public interface ISyncClient : ISyncBase    // CloudFont client side interface
     {
         bool IsOnline();
         /* Queue Controller */
@@ -97,7 +97,7 @@ namespace LocalStorage
     /// <summary>
     /// Cache-side contract for lookups, quota, upload tasks and the size limit on entries.
     /// </summary>
-    public interface ICacheService : a.ISyncBase
+    public interface ICacheService : ISyncBase
     {
         bool IsEnabled();
         ICacheEntry[] GetEntriesPage(int page);
@@ -105,8 +105,8 @@ namespace LocalStorage
         bool HasEntry(ICacheEntry entry);
         IQuotaInfo GetQuota(ICacheEntry entry);
 
-        void SyncEntry(string id, string path, a.SyncOptions options);
-        UploadTask CreateUploadTask(string id, string path, long offset, long length, a.SyncOptions options);
+        void SyncEntry(string id, string path, SyncOptions options);
+        UploadTask CreateUploadTask(string id, string path, long offset, long length, SyncOptions options);
 
         bool RemoveKey(string key);
 

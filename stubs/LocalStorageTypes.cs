@@ -1,0 +1,45 @@
+// Stands in for the types of the cloud service's SDK that the cloud-font contracts of
+// 003_LocalStorage name (ICloudFont.cs): the session, the sync base and options, upload tasks,
+// cache figures, sync items and sync errors. Only the types are named there.
+namespace OffieService
+{
+    public class SessionInfo
+    {
+    }
+
+    public interface ISyncBase
+    {
+    }
+
+    public class SyncOptions
+    {
+    }
+}
+
+namespace LocalStorage
+{
+    public class UploadTask
+    {
+    }
+
+    public class CacheStats
+    {
+    }
+}
+
+namespace LocalStorage.SyncModel
+{
+    public class SyncItem
+    {
+    }
+}
+
+namespace LocalStorage.SyncErrors
+{
+    /// <summary>
+    /// Why a sync failed; the font manager that reports it names its members.
+    /// </summary>
+    public enum SyncError
+    {
+    }
+}

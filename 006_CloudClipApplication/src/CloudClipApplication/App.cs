@@ -1,11 +1,4 @@
 using System;
-using System.Windows.Forms;
-using CloudClipApplication.Tools;
-using BraririxOfficePathConfigLib;
-using Up.CloudClip;
-using OfficePathConfig;
-using BraririxLog;
-using CloudClipApplication.Clip.ClipUploader;
 
 namespace CloudClipApplication
 {

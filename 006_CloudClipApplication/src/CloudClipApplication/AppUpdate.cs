@@ -1,7 +1,7 @@
 using System;
 using System.Windows.Forms;
 using CloudClipApplication.Tools;
-using a;
+using CloudClipSDK;
 using System.IO;
 using CloudClipApplication.Res;
 
@@ -16,7 +16,7 @@ namespace CloudClipApplication
     {
         private FrmCloudApp app;
 
-        private ax listener;
+        private ThreadListener listener;
         /// <summary>
         /// Starts true. While it is false, the next completed download only shows the new-version
         /// indicator and skips the update window once. The flag is then reset to true.
@@ -31,7 +31,7 @@ namespace CloudClipApplication
             listener = new Listener(app, this);
         }
 
-        private class Listener : ax
+        private class Listener : ThreadListener
         {
             FrmCloudApp app;
             AppUpdate update;
@@ -55,7 +55,7 @@ namespace CloudClipApplication
             {
                 app.frmBottom.downloading(length);   
             }
-            public void completed(ay updateCoe, String filePath)
+            public void completed(UpdateCore updateCoe, String filePath)
             {
                 Console.WriteLine("finish !, package is download in file:");
                 Console.WriteLine(filePath);               
@@ -86,7 +86,7 @@ namespace CloudClipApplication
                 app.frmBottom.hasNewVersion();
             }
 
-            public void alreadyExists(ay update, String filePath)
+            public void alreadyExists(UpdateCore update, String filePath)
             {
                 // A package already on disk is handled the same as a fresh download.
                 completed(update, filePath);
@@ -135,7 +135,7 @@ namespace CloudClipApplication
         {
             return this.mHasDoneListener;
         }
-        public ax getDataTransferListener()
+        public ThreadListener getDataTransferListener()
         {
             return this.listener;
         }

@@ -4,6 +4,8 @@ using System.Text;
 using System.Runtime.Serialization;
 using System.IO;
 using System.Windows.Forms;
+using Base;
+using ClipServices;
 
 namespace CloudClipApplication
 {
@@ -188,7 +190,7 @@ namespace CloudClipApplication
             }
             catch
             {
-                CloudLogger.instance().error("meet error when init setting");
+                Log.error("meet error when init setting");
             }
             finally
             {
@@ -220,14 +222,14 @@ namespace CloudClipApplication
             }
             catch (System.UnauthorizedAccessException e)
             {
-                CloudLogger.instance().error(e.Message);
+                Log.error(e.Message);
                 isManager = false;
                 MessageBox.Show(Properties.Resources.No_Write_Permissions);
-                CloudLogger.instance().error("meet error when save setting");
+                Log.error("meet error when save setting");
             }
             catch
             {
-                CloudLogger.instance().error("meet error when save setting");
+                Log.error("meet error when save setting");
             }
         }
 

@@ -7,6 +7,7 @@ using System.Runtime.InteropServices;
 using System.Collections.Generic;
 
 using Base;
+using ClipServices;
 using CloudClipApplication.Tools;
 using CloudClipApplication.Res;
 
@@ -38,7 +39,7 @@ namespace CloudClipApplication
         private DelegateAction translucentFormAction;
 
         //网络连接控制类
-        protected WpsServiceConnection connect = null;
+        protected ServiceConnection connect = null;
 
         //工具参数设置
         private CloudSettings setting;
@@ -102,6 +103,8 @@ namespace CloudClipApplication
         public static extern IntPtr SetWindowLong(HandleRef hWnd, int nIndex, int dwNewLong);
 
         private delegate void DelegateAfterLogout();
+        private delegate void DelegateAfterLogin(bool doInBackground);
+        private delegate void DelegateAction();
 
         /// <summary>
         /// Adds WS_MINIMIZEBOX, which a FormBorderStyle.None window otherwise lacks, so the window
@@ -185,7 +188,7 @@ namespace CloudClipApplication
         private void createConnection()
         {
             ServiceAddressHelper helper = new ServiceAddressHelper();
-            connect = new WpsServiceConnection(helper.Scheme, helper.getServiceAddress(), helper.Port);
+            connect = new ServiceConnection(helper.Scheme, helper.getServiceAddress(), helper.Port);
             connect.addConnectionListener(this);
         }
 
@@ -338,7 +341,7 @@ namespace CloudClipApplication
         //发起登录请求
         public void BeginLogin(PersonelAccount.ResultInfo openidInfo)
         {
-            Logger.Debug("BeginLogin");
+            Log.Debug("BeginLogin");
             getFrmHome().setLoginState(EmbedForm.FrmHome.STATE_LOGINING);
             //关闭登录界面
             if (frmLogin != null)
@@ -361,7 +364,7 @@ namespace CloudClipApplication
         /// </summary>
         private void Login(object threadParams)
         {
-            Logger.Debug("Login");
+            Log.Debug("Login");
             PersonelAccount.ResultInfo resultInfo = null;
             if (threadParams is PersonelAccount.ResultInfo)
             {
@@ -411,7 +414,7 @@ namespace CloudClipApplication
         //如果不成功，提示已登出
         private void AfterLogin(bool doInBackground)
         {
-            Logger.Debug("AfterLogin");
+            Log.Debug("AfterLogin");
             //线程返回后，从新更改UI界面
             if (this.InvokeRequired)
             {
@@ -424,7 +427,7 @@ namespace CloudClipApplication
                 frmTitle.updateLoginState(connect.IsConnected());
                 if (connect.IsConnected())
                 {
-                    Logger.Debug("AfterLogin_Success");
+                    Log.Debug("AfterLogin_Success");
                     //登录成功
                     if (frmHome!=null)
                     {
@@ -442,7 +445,7 @@ namespace CloudClipApplication
                 }
                 else
                 {
-                    Logger.Debug("AfterLogin_Failed");
+                    Log.Debug("AfterLogin_Failed");
                     //登录失败
                     SwitchPage(frmHome.getPageIndex());
                     getFrmHome().setLoginState(EmbedForm.FrmHome.STATE_NOLOGIN);
@@ -1026,12 +1029,12 @@ namespace CloudClipApplication
 
 
         #region 获取服务连接
-        public IWpsServiceConnection getServiceConnection()
+        public ServiceConnection getServiceConnection()
         {
             return connect;
         }
 
-        public IClipService getClipService()
+        public ClipService getClipService()
         {
             return getFrmClip().getClipService();
         }

@@ -1,8 +1,6 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using CloudClipApplication.Util;
-using CloudClipApplication.Instance;
 using BaseUI;
 using CloudClipApplication.Res;
 

@@ -1,6 +1,4 @@
 using System.Windows.Forms;
-using CloudClipApplication.Util;
-using CloudClipApplication.Instance;
 
 using CloudClipApplication.Res;
 

@@ -59,7 +59,7 @@ namespace CloudClipApplication.Tools
             {
                 if (core.CheckUpdate((string)CloudClipApplication.Properties.Resources.Version_Num, "en0001"))
                 {
-                    CloudClipSDK.Delegates.FinishedDelegate update_message = new CloudClipSDK.Delegates.FinishedDelegate(viewListener.onCheckUpdate); 
+                    Delegates.SimpleAction update_message = new Delegates.SimpleAction(viewListener.onCheckUpdate);
                     viewListener.getView().BeginInvoke(update_message);
                 }
             }
@@ -109,7 +109,8 @@ namespace CloudClipApplication.Tools
             try
             {
                 string npath = Directory.GetParent(System.Environment.GetFolderPath(System.Environment.SpecialFolder.ApplicationData)).FullName;
-                if (System.Environment.OSVersion.Version.Major >= 6)
+                // Vista and later keep AppData\Roaming one folder deeper in the profile.
+                if (System.Environment.OSVersion.Platform == PlatformID.Win32NT && System.Environment.OSVersion.Version.Major >= 6)
                 {
                     npath = Directory.GetParent(npath).FullName;
                 }
@@ -127,14 +128,16 @@ namespace CloudClipApplication.Tools
         }
 
         /// <summary>
-        /// Acts only after _download has created threadListener. Otherwise nothing happens.
+        /// Reports the package already on disk as a finished download, also when this run has
+        /// not downloaded it.
         /// </summary>
         public void setupNewVervion()
         {
-            if (threadListener != null)
+            if (threadListener == null)
             {
-                threadListener.alreadyExists(core, core.DownloadFilePath());
+                threadListener = new Listener(viewListener.getView(), viewListener.getDataTransferListener());
             }
+            threadListener.alreadyExists(core, core.DownloadFilePath());
         }
 
         public Boolean hasDownloadFile()

@@ -1,4 +1,4 @@
-using ClipServices;
+using CloudClipSDK;
 using System.Windows.Forms;
 
 namespace CloudClipApplication.Tools
@@ -9,7 +9,7 @@ namespace CloudClipApplication.Tools
 		
 		void showUpdateButton();
 		
-		DataTransferListener getDataTransferListener();
+		ThreadListener getDataTransferListener();
 		
 		/// <summary>
 		/// Returns a Control, so the view can be passed directly as the control argument of

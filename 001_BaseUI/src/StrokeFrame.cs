@@ -29,7 +29,10 @@ namespace BaseUI {
         public enum StrokeState {
             normal,
             enter,
-            press
+            press,
+            normalState = normal,
+            enterState = enter,
+            pressState = press
         }
 
         public StrokeFrame() {

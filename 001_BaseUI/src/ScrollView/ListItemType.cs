@@ -13,6 +13,16 @@ namespace BaseUI.ScrollView
         /** 对应历史的字体项**/
         HISTORYFONT_TYPE,
         /** 对应字体系列的字体**/
-        FONTFAMILY_TYPE
+        FONTFAMILY_TYPE,
+        /** 云字体列表项(下载列表)**/
+        CloudFontItem = CLOUDFONT_TYPE,
+        FONT_DOWNLOAD_LIST_TYPE = CLOUDFONT_TYPE,
+        /** 本地字体列表项(上传列表)**/
+        BrowserCloudFontItem = LOCALFONT_TYPE,
+        FONT_UPLOAD_LIST_TYPE = LOCALFONT_TYPE,
+        /** 上传历史项**/
+        FontUploadItem = HISTORYFONT_TYPE,
+        FontUpLoadHistory = HISTORYFONT_TYPE,
+        FontFamilyItem = FONTFAMILY_TYPE
     }
 }

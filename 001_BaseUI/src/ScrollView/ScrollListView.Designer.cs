@@ -6,7 +6,7 @@ namespace BaseUI.ScrollView {
         private System.ComponentModel.IContainer components = null;
         public CustomListView listView;
         public AnnulusPictureBox loading;
-        private BaseUI.ScrollView.Scroll.KScrollBar scrollBar;
+        private BaseUI.Scroll.KScrollBar scrollBar;
 
         /// <summary>
         /// 清理所有正在使用的资源。
@@ -26,7 +26,7 @@ namespace BaseUI.ScrollView {
         /// 使用代码编辑器修改此方法的内容。
         /// </summary>
         private void InitializeComponent() {
-            this.scrollBar = new BaseUI.ScrollView.Scroll.KScrollBar();
+            this.scrollBar = new BaseUI.Scroll.KScrollBar();
             this.loading = new BaseUI.AnnulusPictureBox();
             this.listView = new BaseUI.ScrollView.CustomListView();
             ((System.ComponentModel.ISupportInitialize)(this.loading)).BeginInit();

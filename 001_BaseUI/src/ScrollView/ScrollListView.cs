@@ -1,4 +1,4 @@
-using BaseUI.ScrollView.Scroll;
+using BaseUI.Scroll;
 using System;
 using System.Collections.Generic;
 using System.Drawing;

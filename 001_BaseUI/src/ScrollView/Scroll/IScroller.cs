@@ -1,6 +1,6 @@
 using System;
 using System.Windows.Forms;
-namespace BaseUI.ScrollView.Scroll
+namespace BaseUI.Scroll
 {
     /// <summary>
     /// No access modifier, so internal: visible only inside this assembly.

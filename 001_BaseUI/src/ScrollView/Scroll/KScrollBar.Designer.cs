@@ -2,7 +2,7 @@ using Base;
 using System;
 using System.Drawing;
 
-namespace BaseUI.ScrollView.Scroll {
+namespace BaseUI.Scroll {
     partial class KScrollBar {
         /// <summary>
         /// 必需的设计器变量。

@@ -3,7 +3,7 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 
-namespace BaseUI.ScrollView.Scroll {
+namespace BaseUI.Scroll {
     public partial class KScrollBar : UserControl {
         /// <summary>
         /// These codes double as indexes into ThemeColors.ThumbColors in UpdateState, so their
@@ -15,6 +15,16 @@ namespace BaseUI.ScrollView.Scroll {
         private const int SCROLLHEIGHTMIN = 20;
         private int touchingY;
         private bool isScrolling;
+
+        /// <summary>
+        /// Raised each time a drag moves the thumb; read the new position with getScrollY.
+        /// </summary>
+        public new event EventHandler Scroll;
+
+        /// <summary>
+        /// Raised when a drag of the thumb ends.
+        /// </summary>
+        public event EventHandler ScrollEnd;
 
         private void Thumb_Enter(object sender, EventArgs e) {
             UpdateState(MOVE);
@@ -43,20 +53,31 @@ namespace BaseUI.ScrollView.Scroll {
             if (mScrollEvent != null) {
                 mScrollEvent();
             }
+            if (Scroll != null) {
+                Scroll(this, EventArgs.Empty);
+            }
             // Advanced only after a real move, so a cursor dragged past an end must come back to
             // that point before the thumb follows.
             touchingY = Cursor.Position.Y;
         }
 
         private void Thumb_Up(object sender, MouseEventArgs e) {
-            UpdateState(NORMAL);
+            EndScroll();
         }
 
         /// <summary>
         /// Losing mouse capture ends the drag just as a button release does.
         /// </summary>
         private void Thumb_CaptureChange(object sender, EventArgs e) {
+            EndScroll();
+        }
+
+        private void EndScroll() {
+            bool wasScrolling = isScrolling;
             UpdateState(NORMAL);
+            if (wasScrolling && ScrollEnd != null) {
+                ScrollEnd(this, EventArgs.Empty);
+            }
         }
 
         private void Thumb_Down(object sender, MouseEventArgs e) {

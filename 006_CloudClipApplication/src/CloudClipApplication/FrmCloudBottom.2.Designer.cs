@@ -16,7 +16,7 @@ namespace CloudClipApplication
         private void InitializeComponent()
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(FrmCloudBottom));
-            this.lblVersion = new CloudClipApplication.BaseUI.KLabel();
+            this.lblVersion = new BaseUI.KLabel();
             this.pictureBox1 = new System.Windows.Forms.PictureBox();
             ((System.ComponentModel.ISupportInitialize)(this.pictureBox1)).BeginInit();
             this.SuspendLayout();
@@ -47,7 +47,7 @@ namespace CloudClipApplication
             this.PerformLayout();
         }
 
-        private CloudClipApplication.BaseUI.KLabel lblVersion;
+        private BaseUI.KLabel lblVersion;
         private System.Windows.Forms.PictureBox pictureBox1;
     }
 }

@@ -1,7 +1,7 @@
 using System.Windows.Forms;
 using CloudClipApplication.Res;
 using CloudClipApplication.Properties;
-using CloudClipApplication.BaseUI;
+using BaseUI;
 
 namespace CloudClipApplication
 {

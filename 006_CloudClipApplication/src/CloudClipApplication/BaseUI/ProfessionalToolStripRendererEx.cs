@@ -1,7 +1,7 @@
 using System.Drawing;
 using System.Windows.Forms;
 
-namespace CloudClipApplication.BaseUI
+namespace BaseUI
 {
     /// <summary>
     /// 鍥炬爣鍗曚笅鎷夋ˉ鏈紑濮?
@@ -151,9 +151,9 @@ namespace CloudClipApplication.BaseUI
         /// <summary>
         /// Drawing never reads this bitmap, but it is still loaded for each renderer instance.
         /// </summary>
-        private System.Drawing.Bitmap toolStripBackground = new System.Drawing.Bitmap((System.Drawing.Image)Properties.Resources.menu_ToolStripBackground);
+        private System.Drawing.Bitmap toolStripBackground = new System.Drawing.Bitmap((System.Drawing.Image)global::CloudClipApplication.Properties.Resources.menu_ToolStripBackground);
 
-        private System.Drawing.Bitmap toolStripItemButton = new System.Drawing.Bitmap((System.Drawing.Image)Properties.Resources.menu_ToolStrip_button);
+        private System.Drawing.Bitmap toolStripItemButton = new System.Drawing.Bitmap((System.Drawing.Image)global::CloudClipApplication.Properties.Resources.menu_ToolStrip_button);
 
     }
 

@@ -1,7 +1,7 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using CloudClipApplication.BaseUI;
+using BaseUI;
 using CloudClipApplication.DialogForm.Login;
 using CloudClipApplication.Res.Delegates;
 using OffieService.OpenId;

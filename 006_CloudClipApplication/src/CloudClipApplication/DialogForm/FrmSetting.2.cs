@@ -1,6 +1,6 @@
 using System;
 using System.Drawing;
-using CloudClipApplication.BaseUI;
+using BaseUI;
 using CloudClipApplication.Controls.ClipControl;
 using System.Windows.Forms;
 using CloudClipApplication.Properties;

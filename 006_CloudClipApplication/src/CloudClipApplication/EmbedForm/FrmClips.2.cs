@@ -6,7 +6,7 @@ using System.Threading;
 using System.Windows.Forms;
 
 using CloudClipApplication.Clip;
-using CloudClipApplication.BaseUI;
+using BaseUI;
 using Base;
 
 using CloudClip.Saas;
@@ -551,19 +551,19 @@ namespace CloudClipApplication.EmbedForm
 		private CloudClipApplication.Clip.ClipToolBar lttClipTip;
 		private System.Windows.Forms.Label divide;
 		private System.Windows.Forms.PictureBox pictureBox1;
-		private CloudClipApplication.BaseUI.StatesButton btnClose;
+		private BaseUI.StatesButton btnClose;
 		private ClipsEmptyView clipsEmptyView;
-		private CloudClipApplication.BaseUI.KImageButton btnTip;
-		private CloudClipApplication.BaseUI.TranslucentLayer translucentLayer;
+		private BaseUI.KImageButton btnTip;
+		private BaseUI.TranslucentLayer translucentLayer;
 		private void InitializeComponent() {
 			this.pnlToolTip = new System.Windows.Forms.Panel();
 			this.pictureBox1 = new System.Windows.Forms.PictureBox();
-			this.btnClose = new CloudClipApplication.BaseUI.StatesButton();
+			this.btnClose = new BaseUI.StatesButton();
 			this.divide = new System.Windows.Forms.Label();
 			this.lttClipTip = new CloudClipApplication.Clip.ClipToolBar();
 			this.flpClips = new System.Windows.Forms.FlowLayoutPanel();
-			this.translucentLayer = new CloudClipApplication.BaseUI.TranslucentLayer();
-			this.btnTip = new CloudClipApplication.BaseUI.KImageButton();
+			this.translucentLayer = new BaseUI.TranslucentLayer();
+			this.btnTip = new BaseUI.KImageButton();
 			this.clipsEmptyView = new CloudClipApplication.Clip.ClipsEmptyView();
 			this.pnlToolTip.SuspendLayout();
 			((System.ComponentModel.ISupportInitialize)(this.pictureBox1)).BeginInit();

@@ -1,6 +1,6 @@
 using CloudClipApplication.Res;
 using System.Windows.Forms;
-using CloudClipApplication.BaseUI;
+using BaseUI;
 using System.Drawing;
 using CloudClipApplication.Tools.ToastView;
 using Base;

@@ -29,7 +29,7 @@ namespace CloudClipApplication.Tools.ToastView
         private void InitializeComponent()
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(ToastView));
-            this.lblTips = new CloudClipApplication.BaseUI.KLabel();
+            this.lblTips = new BaseUI.KLabel();
             this.flowLayoutPanel1 = new System.Windows.Forms.FlowLayoutPanel();
             this.flowLayoutPanel1.SuspendLayout();
             this.SuspendLayout();
@@ -64,7 +64,7 @@ namespace CloudClipApplication.Tools.ToastView
         }
 
         #endregion
-        private CloudClipApplication.BaseUI.KLabel lblTips;
+        private BaseUI.KLabel lblTips;
         private System.Windows.Forms.FlowLayoutPanel flowLayoutPanel1;
     }
 }

@@ -1,4 +1,4 @@
-using CloudClipApplication.BaseUI;
+using BaseUI;
 
 namespace CloudClipApplication.Tools.ToastView
 {

@@ -98,7 +98,7 @@ namespace CloudClipApplication
             lblTitle.Size = new System.Drawing.Size(137, 21);
             lblTitle.TabIndex = 1;
             lblTitle.Text = "Braririx Office X Plats";
-            lblTitle.TextStyle = BaseUI.TextBaseStyle.None;
+            lblTitle.TextStyle = BaseUI.TextStyle.None;
             //
             // btnLogout
             //

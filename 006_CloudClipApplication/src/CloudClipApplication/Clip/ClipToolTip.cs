@@ -59,12 +59,12 @@ namespace CloudClipApplication.Clip
             this.kLabel1.BackColor = Color.Transparent;
             this.kLabel1.ForeColor = Color.FromArgb(0x34, 0x34, 0x34);
             this.kLabel1.Name = "kLabel1";
-            this.kLabel1.TextStyle = TextDirection.RightToLeft;
+            this.kLabel1.TextStyle = BaseUI.TextStyle.Normal;
             resources.ApplyResources(this.lblContent, "lblContent");
             this.lblContent.BackColor = Color.Transparent;
             this.lblContent.ForeColor = Color.FromArgb(0x34, 0x34, 0x34);
             this.lblContent.Name = "lblContent";
-            this.lblContent.TextStyle = TextDirection.Unknow;
+            this.lblContent.TextStyle = BaseUI.TextStyle.Normal;
             resources.ApplyResources(this, "$this");
             base.Controls.Add(this.flowLayoutPanel1);
             base.Name = "ClipToolTip";

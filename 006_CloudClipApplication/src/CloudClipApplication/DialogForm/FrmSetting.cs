@@ -391,7 +391,7 @@ namespace CloudClipApplication.DialogForm
             resources.ApplyResources(this.lblGeneral, "lblGeneral");
             this.lblGeneral.ForeColor = System.Drawing.Color.FromArgb(52,52,52);
             this.lblGeneral.Name = "lblGeneral";
-            this.lblGeneral.TextStyle = BaseUI.KLabelStyle.FONT_2;
+            this.lblGeneral.TextStyle = BaseUI.TextStyle.Normal;
             // 
             // lblCloudClip
             // 
@@ -399,7 +399,7 @@ namespace CloudClipApplication.DialogForm
             resources.ApplyResources(this.lblCloudClip, "lblCloudClip");
             this.lblCloudClip.ForeColor = System.Drawing.Color.FromArgb(52,52,52);
             this.lblCloudClip.Name = "lblCloudClip";
-            this.lblCloudClip.TextStyle = BaseUI.KLabelStyle.FONT_2;
+            this.lblCloudClip.TextStyle = BaseUI.TextStyle.Normal;
             // 
             // lblCloudHistroy
             // 
@@ -407,7 +407,7 @@ namespace CloudClipApplication.DialogForm
             resources.ApplyResources(this.lblCloudHistroy, "lblCloudHistroy");
             this.lblCloudHistroy.ForeColor = System.Drawing.Color.FromArgb(52,52,52);
             this.lblCloudHistroy.Name = "lblCloudHistroy";
-            this.lblCloudHistroy.TextStyle = BaseUI.KLabelStyle.FONT_2;
+            this.lblCloudHistroy.TextStyle = BaseUI.TextStyle.Normal;
             // 
             // lblCouldFont
             // 
@@ -415,7 +415,7 @@ namespace CloudClipApplication.DialogForm
             resources.ApplyResources(this.lblCouldFont, "lblCouldFont");
             this.lblCouldFont.ForeColor = System.Drawing.Color.FromArgb(52,52,52);
             this.lblCouldFont.Name = "lblCouldFont";
-            this.lblCouldFont.TextStyle = BaseUI.KLabelStyle.FONT_2;
+            this.lblCouldFont.TextStyle = BaseUI.TextStyle.Normal;
             // 
             // lblPlay
             // 
@@ -423,7 +423,7 @@ namespace CloudClipApplication.DialogForm
             resources.ApplyResources(this.lblPlay, "lblPlay");
             this.lblPlay.ForeColor = System.Drawing.Color.FromArgb(52,52,52);
             this.lblPlay.Name = "lblPlay";
-            this.lblPlay.TextStyle = BaseUI.KLabelStyle.FONT_2;
+            this.lblPlay.TextStyle = BaseUI.TextStyle.Normal;
             // 
             // lblAbout
             // 
@@ -431,7 +431,7 @@ namespace CloudClipApplication.DialogForm
             resources.ApplyResources(this.lblAbout, "lblAbout");
             this.lblAbout.ForeColor = System.Drawing.Color.FromArgb(52,52,52);
             this.lblAbout.Name = "lblAbout";
-            this.lblAbout.TextStyle = BaseUI.KLabelStyle.FONT_2;
+            this.lblAbout.TextStyle = BaseUI.TextStyle.Normal;
             // 
             // picDividerH
             // 

@@ -63,14 +63,14 @@ namespace CloudClipApplication.DialogForm
             resources.ApplyResources(this.kLabel2, "kLabel2");
             this.kLabel2.ForeColor = System.Drawing.Color.FromArgb(52,52,52);
             this.kLabel2.Name = "kLabel2";
-            this.kLabel2.TextStyle = BaseUI.KLabelStyle.FONT_2;
+            this.kLabel2.TextStyle = BaseUI.TextStyle.Normal;
             // 
             // kLabel1
             // 
             resources.ApplyResources(this.kLabel1, "kLabel1");
             this.kLabel1.ForeColor = System.Drawing.Color.FromArgb(52,52,52);
             this.kLabel1.Name = "kLabel1";
-            this.kLabel1.TextStyle = BaseUI.KLabelStyle.FONT_2;
+            this.kLabel1.TextStyle = BaseUI.TextStyle.Normal;
             // 
             // pictureBox1
             // 

@@ -57,7 +57,7 @@ namespace CloudClipApplication.EmbedForm
         System.Drawing.Color.FromArgb(249, 194, 50),
         System.Drawing.Color.FromArgb(250, 205, 80),
         System.Drawing.Color.FromArgb(234, 181, 39)};
-            this.btnCloud.BackColorsType = (BaseUI.KImageButton.BackColorType)4;
+            this.btnCloud.BackColorsType = BaseUI.KImageButton.BackColorType.Single;
             this.btnCloud.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Zoom;
             this.btnCloud.BackImage = global::CloudClipApplication.Properties.Resources.cloud_button_normal;
             this.btnCloud.BackImageAlign = System.Drawing.ContentAlignment.MiddleCenter;
@@ -78,7 +78,7 @@ namespace CloudClipApplication.EmbedForm
         System.Drawing.Color.FromArgb(249, 194, 50),
         System.Drawing.Color.FromArgb(250, 205, 80),
         System.Drawing.Color.FromArgb(234, 181, 39)};
-            this.btnSendFile.BackColorsType = (BaseUI.KImageButton.BackColorType)4;
+            this.btnSendFile.BackColorsType = BaseUI.KImageButton.BackColorType.Single;
             this.btnSendFile.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Zoom;
             this.btnSendFile.BackImage = global::CloudClipApplication.Properties.Resources.clip_file_push_button;
             this.btnSendFile.BackImageAlign = System.Drawing.ContentAlignment.MiddleCenter;
@@ -99,7 +99,7 @@ namespace CloudClipApplication.EmbedForm
         System.Drawing.Color.FromArgb(249, 194, 50),
         System.Drawing.Color.FromArgb(250, 205, 80),
         System.Drawing.Color.FromArgb(234, 181, 39)};
-            this.btnCamera.BackColorsType = (BaseUI.KImageButton.BackColorType)4;
+            this.btnCamera.BackColorsType = BaseUI.KImageButton.BackColorType.Single;
             this.btnCamera.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Zoom;
             this.btnCamera.BackImage = global::CloudClipApplication.Properties.Resources.clip_camera_button;
             this.btnCamera.BackImageAlign = System.Drawing.ContentAlignment.MiddleCenter;

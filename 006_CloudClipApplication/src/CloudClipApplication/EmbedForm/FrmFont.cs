@@ -1333,7 +1333,7 @@ namespace CloudClipApplication.EmbedForm
             // 
             this.picUploadHistory.BackColor = Color.Transparent;
             this.picUploadHistory.BackColors = null;
-            this.picUploadHistory.BackColorsType = default(KImageButton.BackColorType);
+            this.picUploadHistory.BackColorsType = KImageButton.BackColorType.Single;
             this.picUploadHistory.BackgroundImage = CloudClipApplication.Properties.Resources.font_button_upload_history_normal;
             this.picUploadHistory.BackgroundImageLayout = ImageLayout.Center;
             this.picUploadHistory.BackImage = null;
@@ -1361,7 +1361,7 @@ namespace CloudClipApplication.EmbedForm
             this.kLabel1.Name = "kLabel1";
             this.kLabel1.Size = new Size(7, 34);
             this.kLabel1.TabIndex = 23;
-            this.kLabel1.TextStyle = default(A.a);
+            this.kLabel1.TextStyle = BaseUI.TextStyle.Normal;
             // 
             // pnlTab
             // 
@@ -1389,7 +1389,7 @@ namespace CloudClipApplication.EmbedForm
             // 
             this.picRefresh.BackColor = Color.Transparent;
             this.picRefresh.BackColors = null;
-            this.picRefresh.BackColorsType = default(KImageButton.BackColorType);
+            this.picRefresh.BackColorsType = KImageButton.BackColorType.Single;
             this.picRefresh.BackgroundImage = CloudClipApplication.Properties.Resources.refresh_button;
             this.picRefresh.BackgroundImageLayout = ImageLayout.Center;
             this.picRefresh.BackImage = null;
@@ -1418,7 +1418,7 @@ namespace CloudClipApplication.EmbedForm
             this.topTipsBanner.TabIndex = 6;
             this.topTipsBanner.Text = "Refreshing...";
             this.topTipsBanner.TextAlign = ContentAlignment.MiddleCenter;
-            this.topTipsBanner.TextStyle = default(A.a);
+            this.topTipsBanner.TextStyle = BaseUI.TextStyle.Normal;
             this.topTipsBanner.Visible = false;
             // 
             // localFontListView

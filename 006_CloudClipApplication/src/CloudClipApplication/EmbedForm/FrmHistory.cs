@@ -785,7 +785,7 @@ namespace CloudClipApplication.EmbedForm
             // 
             this.refreshButton.BackColor = System.Drawing.Color.Transparent;
             this.refreshButton.BackColors = null;
-            this.refreshButton.BackColorsType = BaseUI.KImageButton.BackColorType.Equal;
+            this.refreshButton.BackColorsType = BaseUI.KImageButton.BackColorType.Single;
             this.refreshButton.BackgroundImage = global::CloudClipApplication.Properties.Resources.refresh_button;
             this.refreshButton.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Center;
             this.refreshButton.BackImage = null;
@@ -936,13 +936,13 @@ namespace CloudClipApplication.EmbedForm
             this.limitTipsLabel.TabIndex = 1;
             this.limitTipsLabel.Text = "星标限额5条，你已经达到限额。若想为重要文件标星，请先取消部分文件的星标。";
             this.limitTipsLabel.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
-            this.limitTipsLabel.TextStyle = A.a.BETWEENBORDER;
+            this.limitTipsLabel.TextStyle = BaseUI.TextStyle.BetweenBorder;
             // 
             // limitTipsCloseButton
             // 
             this.limitTipsCloseButton.BackColor = System.Drawing.Color.Transparent;
             this.limitTipsCloseButton.BackColors = null;
-            this.limitTipsCloseButton.BackColorsType = BaseUI.KImageButton.BackColorType.Equal;
+            this.limitTipsCloseButton.BackColorsType = BaseUI.KImageButton.BackColorType.Single;
             this.limitTipsCloseButton.BackgroundImage = global::CloudClipApplication.Properties.Resources.tip_close_normal;
             this.limitTipsCloseButton.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Center;
             this.limitTipsCloseButton.BackImage = null;
@@ -971,7 +971,7 @@ namespace CloudClipApplication.EmbedForm
             this.topTipsBanner.TabIndex = 5;
             this.topTipsBanner.Text = "刷新中...";
             this.topTipsBanner.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
-            this.topTipsBanner.TextStyle = A.a.BETWEENBORDER;
+            this.topTipsBanner.TextStyle = BaseUI.TextStyle.BetweenBorder;
             this.topTipsBanner.Visible = false;
             // 
             // historyRecordScrollBar

@@ -466,7 +466,7 @@ namespace CloudClipApplication.FontRecord
             // 
             this.btnExists.BackColor = System.Drawing.Color.FromArgb(52, 168, 241);
             this.btnExists.BackColors = null;
-            this.btnExists.BackColorsType = BaseUI.KImageButton.BackColorType.None;
+            this.btnExists.BackColorsType = BaseUI.KImageButton.BackColorType.Single;
             this.btnExists.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Stretch;
             this.btnExists.BackImage = global::CloudClipApplication.Properties.Resources.public_success;
             this.btnExists.BackImageAlign = System.Drawing.ContentAlignment.MiddleCenter;
@@ -488,7 +488,7 @@ namespace CloudClipApplication.FontRecord
                 System.Drawing.Color.FromArgb(52, 168, 241),
                 System.Drawing.Color.FromArgb(85, 185, 247),
                 System.Drawing.Color.FromArgb(36, 152, 227)};
-            this.btnDelete.BackColorsType = BaseUI.KImageButton.BackColorType.Multiple;
+            this.btnDelete.BackColorsType = BaseUI.KImageButton.BackColorType.Single;
             this.btnDelete.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Stretch;
             this.btnDelete.BackImage = global::CloudClipApplication.Properties.Resources.history_record_function_delete_di;
             this.btnDelete.BackImageAlign = System.Drawing.ContentAlignment.MiddleCenter;
@@ -510,7 +510,7 @@ namespace CloudClipApplication.FontRecord
                 System.Drawing.Color.FromArgb(52, 168, 241),
                 System.Drawing.Color.FromArgb(85, 185, 247),
                 System.Drawing.Color.FromArgb(36, 152, 227)};
-            this.btnUploading.BackColorsType = BaseUI.KImageButton.BackColorType.Multiple;
+            this.btnUploading.BackColorsType = BaseUI.KImageButton.BackColorType.Single;
             this.btnUploading.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Stretch;
             this.btnUploading.BackImage = null;
             this.btnUploading.BackImageAlign = System.Drawing.ContentAlignment.MiddleCenter;
@@ -532,7 +532,7 @@ namespace CloudClipApplication.FontRecord
                 System.Drawing.Color.FromArgb(52, 168, 241),
                 System.Drawing.Color.FromArgb(85, 185, 247),
                 System.Drawing.Color.FromArgb(36, 152, 227)};
-            this.btnUpload.BackColorsType = BaseUI.KImageButton.BackColorType.Multiple;
+            this.btnUpload.BackColorsType = BaseUI.KImageButton.BackColorType.Single;
             this.btnUpload.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Stretch;
             this.btnUpload.BackImage = global::CloudClipApplication.Properties.Resources.public_upload;
             this.btnUpload.BackImageAlign = System.Drawing.ContentAlignment.MiddleCenter;
@@ -560,7 +560,7 @@ namespace CloudClipApplication.FontRecord
             this.lblFont.TabIndex = 7;
             this.lblFont.Text = "Font";
             this.lblFont.TextAlign = System.Drawing.ContentAlignment.TopCenter;
-            this.lblFont.TextStyle = BaseUI.KTextStyle.AntiAlias;
+            this.lblFont.TextStyle = BaseUI.TextStyle.AntiAlias;
             this.lblFont.MouseClick += new System.Windows.Forms.MouseEventHandler(this.CloudFontItem_Click);
             this.lblFont.MouseDown += new System.Windows.Forms.MouseEventHandler(this.CloudFontItem_MouseDown);
             this.lblFont.MouseEnter += new System.EventHandler(this.CloudFontItem_MouseEnter);
@@ -582,7 +582,7 @@ namespace CloudClipApplication.FontRecord
             this.fontLabel.Size = new System.Drawing.Size(242, 88);
             this.fontLabel.TabIndex = 1;
             this.fontLabel.Text = "Family";
-            this.fontLabel.TextStyle = BaseUI.KTextStyle.Default;
+            this.fontLabel.TextStyle = BaseUI.TextStyle.Default;
             this.fontLabel.MouseClick += new System.Windows.Forms.MouseEventHandler(this.CloudFontItem_Click);
             this.fontLabel.MouseDown += new System.Windows.Forms.MouseEventHandler(this.CloudFontItem_MouseDown);
             this.fontLabel.MouseEnter += new System.EventHandler(this.CloudFontItem_MouseEnter);

@@ -179,7 +179,7 @@ namespace CloudClipApplication.FontRecord
             this.lblNoFontTip.TabIndex = 12;
             this.lblNoFontTip.Text = "You don't have any cloud fonts now.";
             this.lblNoFontTip.TextAlign = ContentAlignment.MiddleCenter;
-            this.lblNoFontTip.TextStyle = LabelTextStyle.Title;
+            this.lblNoFontTip.TextStyle = BaseUI.TextStyle.Normal;
             // 
             // btnUpload
             // 
@@ -220,7 +220,7 @@ namespace CloudClipApplication.FontRecord
             this.lblNotice.Size = new Size(419, 38);
             this.lblNotice.TabIndex = 10;
             this.lblNotice.Text = "Notice: You must make sure that you have got the legal authorizations of using those contents on other devices which you wish to upload.";
-            this.lblNotice.TextStyle = LabelTextStyle.Hint;
+            this.lblNotice.TextStyle = BaseUI.TextStyle.Normal;
             // 
             // lblInfo
             // 
@@ -232,7 +232,7 @@ namespace CloudClipApplication.FontRecord
             this.lblInfo.Size = new Size(464, 41);
             this.lblInfo.TabIndex = 9;
             this.lblInfo.Text = "Please click Upload Fonts button below to select and upload fonts, and they will be synchronized automatically between your devices.";
-            this.lblInfo.TextStyle = LabelTextStyle.Normal;
+            this.lblInfo.TextStyle = BaseUI.TextStyle.Normal;
             // 
             // CloudFontListView
             // 

@@ -186,7 +186,7 @@ namespace CloudClipApplication.FontRecord
                 Color.FromArgb(52, 168, 241),
                 Color.FromArgb(85, 185, 247),
                 Color.FromArgb(36, 152, 227)};
-            this.btnClearUploaded.BackColorsType = KImageButton.BackColorType.Custom;
+            this.btnClearUploaded.BackColorsType = KImageButton.BackColorType.Single;
             this.btnClearUploaded.BackgroundImageLayout = ImageLayout.None;
             this.btnClearUploaded.BackImage = null;
             this.btnClearUploaded.BackImageAlign = ContentAlignment.MiddleRight;

@@ -151,7 +151,7 @@ namespace CloudClipApplication.FontRecord
             this.mBtnOperate.TabIndex = 0;
             this.mBtnOperate.Text = "上传字体";
             this.mBtnOperate.TextAlign = ContentAlignment.MiddleCenter;
-            this.mBtnOperate.TextStyle = BaseUI.TextStyles.Shadow;
+            this.mBtnOperate.TextStyle = BaseUI.TextStyle.Shadow;
             this.mBtnOperate.MouseClick += new MouseEventHandler(this.mBtnOperate_MouseClick);
             this.mBtnOperate.MouseDown += new MouseEventHandler(this.mBtnOperate_MouseDown);
             this.mBtnOperate.MouseEnter += new EventHandler(this.mBtnOperate_MouseEnter);

@@ -173,7 +173,7 @@ namespace CloudClipApplication.FontRecord
             this.btnTab.TabIndex = 0;
             this.btnTab.Text = "System";
             this.btnTab.TextAlign = System.Drawing.ContentAlignment.TopCenter;
-            this.btnTab.TextStyle = BaseUI.TextStyle.False;
+            this.btnTab.TextStyle = BaseUI.TextStyle.Normal;
             this.btnTab.MouseClick += new System.Windows.Forms.MouseEventHandler(this.Tab_MouseClick);
             this.btnTab.MouseEnter += new System.EventHandler(this.Tab_MouseEnter);
             this.btnTab.MouseLeave += new System.EventHandler(this.Tab_MouseLeave);

@@ -393,7 +393,7 @@ namespace CloudClipApplication.HistoryRecord
             this.name.TabIndex = 2;
             this.name.Text = "name";
             this.name.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
-            this.name.TextStyle = BaseUI.RichLabel.TextStyleEnum.LEFT_BALANCE;
+            this.name.TextStyle = BaseUI.TextStyle.LeftBalance;
             this.name.MouseClick += new System.Windows.Forms.MouseEventHandler(this.file_Click);
             this.name.MouseDown += new System.Windows.Forms.MouseEventHandler(this.whitePanel_MouseDown);
             this.name.MouseEnter += new System.EventHandler(this.whitePanel_MouseEnter);
@@ -412,7 +412,7 @@ namespace CloudClipApplication.HistoryRecord
             this.date.TabIndex = 1;
             this.date.Text = "date";
             this.date.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
-            this.date.TextStyle = BaseUI.RichLabel.TextStyleEnum.LEFT_BALANCE;
+            this.date.TextStyle = BaseUI.TextStyle.LeftBalance;
             this.date.MouseClick += new System.Windows.Forms.MouseEventHandler(this.file_Click);
             this.date.MouseDown += new System.Windows.Forms.MouseEventHandler(this.whitePanel_MouseDown);
             this.date.MouseEnter += new System.EventHandler(this.whitePanel_MouseEnter);
@@ -517,7 +517,7 @@ namespace CloudClipApplication.HistoryRecord
             this.summary.Size = new System.Drawing.Size(178, 52);
             this.summary.TabIndex = 1;
             this.summary.Text = "summary";
-            this.summary.TextStyle = BaseUI.RichLabel.TextStyleEnum.LEFT_BALANCE;
+            this.summary.TextStyle = BaseUI.TextStyle.LeftBalance;
             this.summary.MouseClick += new System.Windows.Forms.MouseEventHandler(this.file_Click);
             this.summary.MouseDown += new System.Windows.Forms.MouseEventHandler(this.whitePanel_MouseDown);
             this.summary.MouseEnter += new System.EventHandler(this.whitePanel_MouseEnter);
@@ -531,7 +531,7 @@ namespace CloudClipApplication.HistoryRecord
         System.Drawing.Color.FromArgb(52, 168, 241),
         System.Drawing.Color.FromArgb(85, 185, 247),
         System.Drawing.Color.FromArgb(36, 152, 227)};
-            this.starButton.BackColorsType = BaseUI.KImageButton.BackColorType.KImageButton;
+            this.starButton.BackColorsType = BaseUI.KImageButton.BackColorType.Single;
             this.starButton.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Stretch;
             this.starButton.BackImage = global::CloudClipApplication.Properties.Resources.history_record_function_star_di;
             this.starButton.BackImageAlign = System.Drawing.ContentAlignment.MiddleCenter;
@@ -554,7 +554,7 @@ namespace CloudClipApplication.HistoryRecord
         System.Drawing.Color.FromArgb(52, 168, 241),
         System.Drawing.Color.FromArgb(85, 185, 247),
         System.Drawing.Color.FromArgb(36, 152, 227)};
-            this.deleteButton.BackColorsType = BaseUI.KImageButton.BackColorType.KImageButton;
+            this.deleteButton.BackColorsType = BaseUI.KImageButton.BackColorType.Single;
             this.deleteButton.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Stretch;
             this.deleteButton.BackImage = global::CloudClipApplication.Properties.Resources.history_record_function_delete_di;
             this.deleteButton.BackImageAlign = System.Drawing.ContentAlignment.MiddleCenter;

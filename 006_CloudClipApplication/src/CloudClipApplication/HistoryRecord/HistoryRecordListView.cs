@@ -132,7 +132,7 @@ namespace CloudClipApplication.HistoryRecord
 			this.noItemLabel.TabIndex = 0;
 			this.noItemLabel.Text = "没有找到任何记录";
 			this.noItemLabel.TextAlign = ContentAlignment.MiddleCenter;
-			this.noItemLabel.TextStyle = KLabelTextStyle.AntiAliasGridFit;
+			this.noItemLabel.TextStyle = BaseUI.TextStyle.AntiAliasGridFit;
 			this.AutoScroll = true;
 			this.BackColor = Color.Transparent;
 			base.Size = new Size(848, 417);

@@ -229,11 +229,11 @@ namespace CloudClipApplication.Clip.Cloud
             this.divider.BackColor = Color.FromArgb(0xd8, 0xdd, 0xe1);
             this.divider.ForeColor = Color.FromArgb(0x34, 0x34, 0x34);
             this.divider.Name = "divider";
-            this.divider.TextStyle = TextDirection.Unknow;
+            this.divider.TextStyle = BaseUI.TextStyle.Normal;
             resources.ApplyResources(this.btnCopy, "btnCopy");
             this.btnCopy.BackColor = Color.FromArgb(0x34, 0xa8, 0xf1);
             this.btnCopy.BackColors = new Color[] { Color.FromArgb(0x34, 0xa8, 0xf1), Color.FromArgb(0x55, 0xb9, 0xf7), Color.FromArgb(0x24, 0x98, 0xe3) };
-            this.btnCopy.BackColorsType = KImageButton.BackColorType.ThreeColor;
+            this.btnCopy.BackColorsType = KImageButton.BackColorType.Single;
             this.btnCopy.BackImage = Resources.copy_to_system_icon;
             this.btnCopy.BackImageAlign = ContentAlignment.MiddleCenter;
             this.btnCopy.BackImages = new Image[3];

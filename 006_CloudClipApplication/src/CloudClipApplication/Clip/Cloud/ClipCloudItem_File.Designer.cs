@@ -45,7 +45,7 @@ namespace CloudClipApplication.Clip.Cloud
             this.lblTitle.Size = new System.Drawing.Size(53, 17);
             this.lblTitle.TabIndex = 1;
             this.lblTitle.Text = "kLabel1";
-            this.lblTitle.TextStyle = (A.a)0;
+            this.lblTitle.TextStyle = BaseUI.TextStyle.Normal;
             // 
             // btnCancel
             // 
@@ -62,7 +62,7 @@ namespace CloudClipApplication.Clip.Cloud
             this.btnCancel.TabIndex = 3;
             this.btnCancel.TabStop = true;
             this.btnCancel.Text = "Cancel";
-            this.btnCancel.TextStyle = (A.a)1;
+            this.btnCancel.TextStyle = BaseUI.TextStyle.Underline;
             this.btnCancel.Visible = false;
             // 
             // lblClickToView
@@ -80,7 +80,7 @@ namespace CloudClipApplication.Clip.Cloud
             this.lblClickToView.TabIndex = 4;
             this.lblClickToView.TabStop = true;
             this.lblClickToView.Text = "Click here to view";
-            this.lblClickToView.TextStyle = (A.a)1;
+            this.lblClickToView.TextStyle = BaseUI.TextStyle.Underline;
             // 
             // progressBar
             // 

@@ -77,7 +77,7 @@ namespace CloudClipApplication.Clip.Cloud
             this.kLabel1.Size = new System.Drawing.Size(72, 25);
             this.kLabel1.TabIndex = 2;
             this.kLabel1.Text = "Cloud";
-            this.kLabel1.TextStyle = (A.a)4;
+            this.kLabel1.TextStyle = BaseUI.TextStyle.Normal;
             // 
             // ClipCloudWindow
             // 

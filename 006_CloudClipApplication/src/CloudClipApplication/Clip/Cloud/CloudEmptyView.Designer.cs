@@ -48,7 +48,7 @@ namespace CloudClipApplication.Clip.Cloud
             this.kLabel1.TabIndex = 0;
             this.kLabel1.Text = "( No items )";
             this.kLabel1.TextAlign = System.Drawing.ContentAlignment.BottomCenter;
-            this.kLabel1.TextStyle = KLib.common.TextUtil.Style.Clip;
+            this.kLabel1.TextStyle = BaseUI.TextStyle.Normal;
             // 
             // kLabel2
             // 
@@ -62,7 +62,7 @@ namespace CloudClipApplication.Clip.Cloud
             this.kLabel2.TabIndex = 1;
             this.kLabel2.Text = "Try to clip some items to cloud";
             this.kLabel2.TextAlign = System.Drawing.ContentAlignment.TopCenter;
-            this.kLabel2.TextStyle = KLib.common.TextUtil.Style.Clip;
+            this.kLabel2.TextStyle = BaseUI.TextStyle.Normal;
             // 
             // panel1
             // 

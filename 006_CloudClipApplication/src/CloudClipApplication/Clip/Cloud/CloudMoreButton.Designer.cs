@@ -49,7 +49,7 @@ namespace CloudClipApplication.Clip.Cloud
             this.lblLoading.BackColor = System.Drawing.Color.Transparent;
             this.lblLoading.ForeColor = System.Drawing.Color.White;
             this.lblLoading.Name = "lblLoading";
-            this.lblLoading.TextStyle = KLib.common.TextUtil.Style.Widget;
+            this.lblLoading.TextStyle = BaseUI.TextStyle.Normal;
             // 
             // lblMore
             // 
@@ -57,7 +57,7 @@ namespace CloudClipApplication.Clip.Cloud
             this.lblMore.BackColor = System.Drawing.Color.Transparent;
             this.lblMore.ForeColor = System.Drawing.Color.White;
             this.lblMore.Name = "lblMore";
-            this.lblMore.TextStyle = KLib.common.TextUtil.Style.Widget;
+            this.lblMore.TextStyle = BaseUI.TextStyle.Normal;
             // 
             // CloudMoreButton
             // 

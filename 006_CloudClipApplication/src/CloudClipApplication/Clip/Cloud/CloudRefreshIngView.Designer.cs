@@ -55,7 +55,7 @@ namespace CloudClipApplication.Clip.Cloud
             this.label2.TabIndex = 2;
             this.label2.Text = "No network access,please try again later";
             this.label2.TextAlign = System.Drawing.ContentAlignment.TopCenter;
-            this.label2.TextStyle = KLib.common.TextUtil.Style.Clip;
+            this.label2.TextStyle = BaseUI.TextStyle.Normal;
             this.label2.Visible = false;
             // 
             // btnRefresh
@@ -65,7 +65,7 @@ namespace CloudClipApplication.Clip.Cloud
         System.Drawing.Color.FromArgb(((int)(((byte)(249)))), ((int)(((byte)(194)))), ((int)(((byte)(50))))),
         System.Drawing.Color.FromArgb(((int)(((byte)(250)))), ((int)(((byte)(205)))), ((int)(((byte)(80))))),
         System.Drawing.Color.FromArgb(((int)(((byte)(234)))), ((int)(((byte)(181)))), ((int)(((byte)(39)))))};
-            this.btnRefresh.BackColorsType = BaseUI.KImageButton.BackColorType.Background;
+            this.btnRefresh.BackColorsType = BaseUI.KImageButton.BackColorType.Single;
             this.btnRefresh.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Stretch;
             this.btnRefresh.BackImage = null;
             this.btnRefresh.BackImageAlign = System.Drawing.ContentAlignment.MiddleCenter;

@@ -324,7 +324,7 @@ namespace CloudClipApplication.Clip.EditWindow
             resources.ApplyResources(this.rightBorder, "rightBorder");
             this.rightBorder.ForeColor = System.Drawing.Color.FromArgb(52, 52, 52);
             this.rightBorder.Name = "rightBorder";
-            this.rightBorder.TextStyle = KTextStyle.Normal;
+            this.rightBorder.TextStyle = BaseUI.TextStyle.Normal;
             // 
             // kScrollBar
             // 
@@ -356,7 +356,7 @@ namespace CloudClipApplication.Clip.EditWindow
             this.titleLabel2.BackColor = System.Drawing.Color.Transparent;
             this.titleLabel2.ForeColor = System.Drawing.Color.FromArgb(52, 52, 52);
             this.titleLabel2.Name = "titleLabel2";
-            this.titleLabel2.TextStyle = KTextStyle.Normal;
+            this.titleLabel2.TextStyle = BaseUI.TextStyle.Normal;
             // 
             // titleLabel1
             // 
@@ -364,7 +364,7 @@ namespace CloudClipApplication.Clip.EditWindow
             this.titleLabel1.BackColor = System.Drawing.Color.Transparent;
             this.titleLabel1.ForeColor = System.Drawing.Color.FromArgb(52, 52, 52);
             this.titleLabel1.Name = "titleLabel1";
-            this.titleLabel1.TextStyle = KTextStyle.Normal;
+            this.titleLabel1.TextStyle = BaseUI.TextStyle.Normal;
             // 
             // btnCancel
             // 
@@ -392,7 +392,7 @@ namespace CloudClipApplication.Clip.EditWindow
             resources.ApplyResources(this.titleBorder, "titleBorder");
             this.titleBorder.ForeColor = System.Drawing.Color.FromArgb(52, 52, 52);
             this.titleBorder.Name = "titleBorder";
-            this.titleBorder.TextStyle = KTextStyle.Normal;
+            this.titleBorder.TextStyle = BaseUI.TextStyle.Normal;
             // 
             // backgroud
             // 
@@ -402,7 +402,7 @@ namespace CloudClipApplication.Clip.EditWindow
             resources.ApplyResources(this.backgroud, "backgroud");
             this.backgroud.ForeColor = System.Drawing.Color.FromArgb(52, 52, 52);
             this.backgroud.Name = "backgroud";
-            this.backgroud.TextStyle = KTextStyle.Normal;
+            this.backgroud.TextStyle = BaseUI.TextStyle.Normal;
             // 
             // ClipWindow_EditView
             // 

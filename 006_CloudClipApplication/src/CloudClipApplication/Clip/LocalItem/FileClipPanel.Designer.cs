@@ -94,7 +94,7 @@ namespace CloudClipApplication.Clip.LocalItem
             System.Drawing.Color.FromArgb(52, 168, 241),
             System.Drawing.Color.FromArgb(85, 185, 247),
             System.Drawing.Color.FromArgb(36, 152, 227)};
-            this.lblSend.BackColorsType = BaseUI.KImageButton.BackColorType.Custom;
+            this.lblSend.BackColorsType = BaseUI.KImageButton.BackColorType.Single;
             this.lblSend.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Stretch;
             this.lblSend.BackImage = CloudClipApplication.Properties.Resources.send_to_devices_icon;
             this.lblSend.BackImageAlign = System.Drawing.ContentAlignment.MiddleCenter;
@@ -119,7 +119,7 @@ namespace CloudClipApplication.Clip.LocalItem
             System.Drawing.Color.FromArgb(52, 168, 241),
             System.Drawing.Color.FromArgb(85, 185, 247),
             System.Drawing.Color.FromArgb(36, 152, 227)};
-            this.btnCopy.BackColorsType = BaseUI.KImageButton.BackColorType.Custom;
+            this.btnCopy.BackColorsType = BaseUI.KImageButton.BackColorType.Single;
             this.btnCopy.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Stretch;
             this.btnCopy.BackImage = CloudClipApplication.Properties.Resources.copy_to_system_icon;
             this.btnCopy.BackImageAlign = System.Drawing.ContentAlignment.MiddleCenter;

@@ -287,7 +287,7 @@ namespace CloudClipApplication.Clip.LocalItem
         System.Drawing.Color.FromArgb(52, 168, 241),
         System.Drawing.Color.FromArgb(85, 185, 247),
         System.Drawing.Color.FromArgb(36, 152, 227)};
-            this.lblSend.BackColorsType = BaseUI.KImageButton.BackColorType.ThreeLevels;
+            this.lblSend.BackColorsType = BaseUI.KImageButton.BackColorType.Single;
             this.lblSend.BackImage = CloudClipApplication.Properties.Resources.send_to_devices_icon;
             this.lblSend.BackImageAlign = System.Drawing.ContentAlignment.MiddleCenter;
             this.lblSend.BackImages = new System.Drawing.Image[] {
@@ -308,7 +308,7 @@ namespace CloudClipApplication.Clip.LocalItem
         System.Drawing.Color.FromArgb(52, 168, 241),
         System.Drawing.Color.FromArgb(85, 185, 247),
         System.Drawing.Color.FromArgb(36, 152, 227)};
-            this.btnCopy.BackColorsType = BaseUI.KImageButton.BackColorType.ThreeLevels;
+            this.btnCopy.BackColorsType = BaseUI.KImageButton.BackColorType.Single;
             this.btnCopy.BackImage = CloudClipApplication.Properties.Resources.copy_to_system_icon;
             this.btnCopy.BackImageAlign = System.Drawing.ContentAlignment.MiddleCenter;
             this.btnCopy.BackImages = new System.Drawing.Image[] {
@@ -341,7 +341,7 @@ namespace CloudClipApplication.Clip.LocalItem
             this.border.BorderWidth = 2;
             this.border.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(52)))), ((int)(((byte)(52)))), ((int)(((byte)(52)))));
             this.border.Name = "border";
-            this.border.TextStyle = A.a.const_0;
+            this.border.TextStyle = BaseUI.TextStyle.Normal;
             // 
             // lblClipParent
             // 

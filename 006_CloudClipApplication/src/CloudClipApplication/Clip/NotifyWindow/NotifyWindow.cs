@@ -294,7 +294,7 @@ namespace CloudClipApplication.Clip.NotifyWindow
             // 
             this.closeButton.BackColor = System.Drawing.Color.Transparent;
             this.closeButton.BackColors = null;
-            this.closeButton.BackColorsType = BaseUI.KImageButton.BackColorType.None;
+            this.closeButton.BackColorsType = BaseUI.KImageButton.BackColorType.Single;
             this.closeButton.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Center;
             this.closeButton.BackImage = CloudClipApplication.Properties.Resources.notity_window_close;
             this.closeButton.BackImageAlign = System.Drawing.ContentAlignment.MiddleCenter;

@@ -150,7 +150,7 @@ namespace CloudClipApplication.Clip.NotifyWindow
             this.lblTitle.Size = new System.Drawing.Size(66, 15);
             this.lblTitle.TabIndex = 2;
             this.lblTitle.Text = "New Clip : ";
-            this.lblTitle.TextStyle = A.a.const_0;
+            this.lblTitle.TextStyle = BaseUI.TextStyle.Normal;
             // 
             // lblFileName
             // 
@@ -165,7 +165,7 @@ namespace CloudClipApplication.Clip.NotifyWindow
             this.lblFileName.Size = new System.Drawing.Size(66, 15);
             this.lblFileName.TabIndex = 4;
             this.lblFileName.Text = "New Clip : ";
-            this.lblFileName.TextStyle = A.a.const_0;
+            this.lblFileName.TextStyle = BaseUI.TextStyle.Normal;
             // 
             // NotifyWindow_NewClip
             // 

@@ -56,7 +56,7 @@ namespace CloudClipApplication.DialogForm.Login
             // 
             this.btn_left.BackColor = System.Drawing.Color.Transparent;
             this.btn_left.BackColors = null;
-            this.btn_left.BackColorsType = BaseUI.KImageButton.BackColorType.Normal;
+            this.btn_left.BackColorsType = BaseUI.KImageButton.BackColorType.Single;
             resources.ApplyResources(this.btn_left, "btn_left");
             this.btn_left.BackImage = null;
             this.btn_left.BackImageAlign = System.Drawing.ContentAlignment.MiddleCenter;
@@ -70,7 +70,7 @@ namespace CloudClipApplication.DialogForm.Login
             // 
             this.btn_right.BackColor = System.Drawing.Color.Transparent;
             this.btn_right.BackColors = null;
-            this.btn_right.BackColorsType = BaseUI.KImageButton.BackColorType.Normal;
+            this.btn_right.BackColorsType = BaseUI.KImageButton.BackColorType.Single;
             resources.ApplyResources(this.btn_right, "btn_right");
             this.btn_right.BackImage = null;
             this.btn_right.BackImageAlign = System.Drawing.ContentAlignment.MiddleCenter;

@@ -56,7 +56,7 @@ namespace CloudClipApplication.DialogForm.Setting
             this.lblTitle.Size = new System.Drawing.Size(32, 17);
             this.lblTitle.TabIndex = 9;
             this.lblTitle.Text = "Title";
-            this.lblTitle.TextStyle = BaseUI.KLabel.Style.Regular;
+            this.lblTitle.TextStyle = BaseUI.TextStyle.Regular;
             // 
             // SettingTitle
             // 

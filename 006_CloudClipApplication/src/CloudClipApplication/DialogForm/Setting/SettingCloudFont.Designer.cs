@@ -42,7 +42,7 @@ namespace CloudClipApplication.DialogForm.Setting
             this.lblStored.BackColor = System.Drawing.Color.Transparent;
             this.lblStored.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(52)))), ((int)(((byte)(52)))), ((int)(((byte)(52)))));
             this.lblStored.Name = "lblStored";
-            this.lblStored.TextStyle = BaseUI.KLabel.Style.Regular;
+            this.lblStored.TextStyle = BaseUI.TextStyle.Regular;
             // 
             // lblRecordLimit
             // 
@@ -50,7 +50,7 @@ namespace CloudClipApplication.DialogForm.Setting
             this.lblRecordLimit.BackColor = System.Drawing.Color.Transparent;
             this.lblRecordLimit.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(52)))), ((int)(((byte)(52)))), ((int)(((byte)(52)))));
             this.lblRecordLimit.Name = "lblRecordLimit";
-            this.lblRecordLimit.TextStyle = BaseUI.KLabel.Style.Regular;
+            this.lblRecordLimit.TextStyle = BaseUI.TextStyle.Regular;
             // 
             // lblGetMoreTip
             // 
@@ -58,7 +58,7 @@ namespace CloudClipApplication.DialogForm.Setting
             this.lblGetMoreTip.BackColor = System.Drawing.Color.Transparent;
             this.lblGetMoreTip.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(52)))), ((int)(((byte)(52)))), ((int)(((byte)(52)))));
             this.lblGetMoreTip.Name = "lblGetMoreTip";
-            this.lblGetMoreTip.TextStyle = BaseUI.KLabel.Style.Regular;
+            this.lblGetMoreTip.TextStyle = BaseUI.TextStyle.Regular;
             // 
             // settingLoading
             // 

@@ -47,7 +47,7 @@ namespace CloudClipApplication.DialogForm.Setting
             this.picTitleDivider.Name = "picTitleDivider";
             this.picTitleDivider.Size = new System.Drawing.Size(380, 1);
             this.picTitleDivider.TabIndex = 19;
-            this.picTitleDivider.TextStyle = BaseUI.KLabel.Style.Regular;
+            this.picTitleDivider.TextStyle = BaseUI.TextStyle.Regular;
             // 
             // lblRecordLimit
             // 
@@ -61,7 +61,7 @@ namespace CloudClipApplication.DialogForm.Setting
             this.lblRecordLimit.Size = new System.Drawing.Size(448, 37);
             this.lblRecordLimit.TabIndex = 20;
             this.lblRecordLimit.Text = "Used now:(up to 15 items)";
-            this.lblRecordLimit.TextStyle = BaseUI.KLabel.Style.Regular;
+            this.lblRecordLimit.TextStyle = BaseUI.TextStyle.Regular;
             // 
             // lblStarred
             // 
@@ -75,7 +75,7 @@ namespace CloudClipApplication.DialogForm.Setting
             this.lblStarred.Size = new System.Drawing.Size(448, 32);
             this.lblStarred.TabIndex = 21;
             this.lblStarred.Text = "Starred: 0/5";
-            this.lblStarred.TextStyle = BaseUI.KLabel.Style.Regular;
+            this.lblStarred.TextStyle = BaseUI.TextStyle.Regular;
             // 
             // lblHistoryRecord
             // 
@@ -89,7 +89,7 @@ namespace CloudClipApplication.DialogForm.Setting
             this.lblHistoryRecord.Size = new System.Drawing.Size(448, 32);
             this.lblHistoryRecord.TabIndex = 22;
             this.lblHistoryRecord.Text = "History records: 0/15";
-            this.lblHistoryRecord.TextStyle = BaseUI.KLabel.Style.Regular;
+            this.lblHistoryRecord.TextStyle = BaseUI.TextStyle.Regular;
             // 
             // settingTitle
             // 
@@ -123,7 +123,7 @@ namespace CloudClipApplication.DialogForm.Setting
             this.ckbHistoryRecordOpen.Padding = new System.Windows.Forms.Padding(40, 15, 40, 0);
             this.ckbHistoryRecordOpen.Size = new System.Drawing.Size(448, 36);
             this.ckbHistoryRecordOpen.TabIndex = 26;
-            this.ckbHistoryRecordOpen.TextStyle = BaseUI.KLabel.Style.Regular;
+            this.ckbHistoryRecordOpen.TextStyle = BaseUI.TextStyle.Regular;
             // 
             // SettingCloudHistory
             // 

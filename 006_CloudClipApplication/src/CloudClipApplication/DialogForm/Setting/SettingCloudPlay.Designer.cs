@@ -57,7 +57,7 @@ namespace CloudClipApplication.DialogForm.Setting
             this.lblContent_SharePlay.Size = new System.Drawing.Size(448, 32);
             this.lblContent_SharePlay.TabIndex = 9;
             this.lblContent_SharePlay.Text = "Will be launched later.";
-            this.lblContent_SharePlay.TextStyle = BaseUI.KLabel.Style.Regular;
+            this.lblContent_SharePlay.TextStyle = BaseUI.TextStyle.Regular;
             // 
             // SettingCloudPlay
             // 

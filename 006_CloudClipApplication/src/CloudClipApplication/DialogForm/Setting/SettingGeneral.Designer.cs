@@ -56,7 +56,7 @@ namespace CloudClipApplication.DialogForm.Setting
             this.ckbAutoRun.Padding = new System.Windows.Forms.Padding(40, 15, 40, 0);
             this.ckbAutoRun.Size = new System.Drawing.Size(448, 36);
             this.ckbAutoRun.TabIndex = 7;
-            this.ckbAutoRun.TextStyle = BaseUI.KLabel.Style.Regular;
+            this.ckbAutoRun.TextStyle = BaseUI.TextStyle.Regular;
             // 
             // ckbAutoUpdate
             // 
@@ -69,7 +69,7 @@ namespace CloudClipApplication.DialogForm.Setting
             this.ckbAutoUpdate.Padding = new System.Windows.Forms.Padding(40, 15, 40, 0);
             this.ckbAutoUpdate.Size = new System.Drawing.Size(448, 36);
             this.ckbAutoUpdate.TabIndex = 8;
-            this.ckbAutoUpdate.TextStyle = BaseUI.KLabel.Style.Regular;
+            this.ckbAutoUpdate.TextStyle = BaseUI.TextStyle.Regular;
             // 
             // SettingGeneral
             // 

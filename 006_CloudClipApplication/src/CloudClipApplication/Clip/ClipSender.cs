@@ -7,7 +7,7 @@ using System.Threading;
 using Up.CloudClip;
 using CloudClipApplication.Tools;
 using CloudClipApplication.Res;
-using CloudClipApplication.Res.Delegates;
+using static CloudClipApplication.Res.Delegates;
 using CloudClipApplication.Clip.LocalItem;
 using OfficePathConfig;
 using global::a;

@@ -9,7 +9,7 @@ using System.Reflection;
 using CloudClip;
 using OffieService;
 
-using CloudClipApplication.Res.Delegates;
+using static CloudClipApplication.Res.Delegates;
 using CloudClipApplication.Clip;
 using CloudClipApplication.Clip.Net;
 using CloudClipApplication.Clip.LocalItem;

@@ -1,5 +1,5 @@
 using System;
-using CloudClipSDK;
+using ClipServices;
 
 namespace CloudClipApplication.Res
 {
@@ -8,24 +8,29 @@ namespace CloudClipApplication.Res
      */
     public class Delegates
     {
+        public delegate void SimpleAction();
+        public delegate void SimpleStringAction(string arg);
+        public delegate void SimpleBoolAction(bool arg);
+        public delegate void SimpleIntAction(int arg);
+
         /**
          * 下载剪清。
          */
-        public delegate void BeginDownloadClip(Clip clip);
+        public delegate void BeginDownloadClip(IClip clip);
 
         /**
          * 拉取剪清之后的回调。
          */
-        public delegate void SimplePullClipAction(Clip arg);
+        public delegate void SimplePullClipAction(IClip arg);
 
         /**
          * 下载下来之后的回调。
          */
-        public delegate void SimpleSetClipAction(Clip clip);
+        public delegate void SimpleSetClipAction(IClip clip);
 
         /**
          * 直接推送剪清的回调。
          */
-        public delegate void AfterPushClip(Clip clip, DeviceListResult result, Exception exception);
+        public delegate void AfterPushClip(IClip clip, RequestPushResult result, Exception exception);
     }
 }

@@ -27,6 +27,15 @@ namespace CloudClipApplication.Tools
         public const int MESSAGE_TYPE_SEND_FILE = 1;
 
         /// <summary>
+        /// The messageType of a MESSAGEDATA: show the window, or send the file in dataString.
+        /// </summary>
+        public enum MESSAGE_TYPE
+        {
+            INSTANCE_COMMAND = 0,
+            FILESEND_COMMAND = 1
+        }
+
+        /// <summary>
         /// Mirrors COPYDATASTRUCT (dwData, cbData, lpData), which WM_COPYDATA expects as lParam.
         /// Field order and sizes must not change.
         /// </summary>

@@ -3,6 +3,7 @@ using System.Windows.Forms;
 using CloudClipApplication.Tools;
 using CloudClipSDK;
 using System.Drawing;
+using Base;
 
 namespace CloudClipApplication.Tools
 {

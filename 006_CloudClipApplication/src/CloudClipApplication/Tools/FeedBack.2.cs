@@ -1,4 +1,3 @@
-using CloudClipApplication.Common;
 using System.Diagnostics;
 using System.Windows.Forms;
 

@@ -1,6 +1,7 @@
 using System;
 using CloudClipSDK;
 using System.Windows.Forms;
+using CloudClipApplication.Res;
 
 namespace CloudClipApplication.Tools
 {
@@ -19,17 +20,17 @@ namespace CloudClipApplication.Tools
         }
         public void setCanceled(Boolean isCanceled)
         {
-            Delegates.Delegate_SetCanceled delegate_setCanceled = new Delegates.Delegate_SetCanceled(uiListener.setCanceled);
+            Delegates.SimpleBoolAction delegate_setCanceled = new Delegates.SimpleBoolAction(uiListener.setCanceled);
             control.BeginInvoke(delegate_setCanceled, isCanceled);
         }
         public void started()
         {
-            Delegates.FinishedDelegate delegate_started = new Delegates.FinishedDelegate(uiListener.started);
+            Delegates.SimpleAction delegate_started = new Delegates.SimpleAction(uiListener.started);
             control.BeginInvoke(delegate_started);
         }
         public void transferred(int length)
         {
-            Delegates.Delegate_One_IntParam delegate_setCanceled = new Delegates.Delegate_One_IntParam(uiListener.transferred);
+            Delegates.SimpleIntAction delegate_setCanceled = new Delegates.SimpleIntAction(uiListener.transferred);
             control.BeginInvoke(delegate_setCanceled, length);
         }
         public void completed(UpdateCore updateCore, String filePath)
@@ -47,12 +48,12 @@ namespace CloudClipApplication.Tools
         }
         public void aborted()
         {
-            Delegates.FinishedDelegate delegate_Completed = new Delegates.FinishedDelegate(uiListener.aborted);
+            Delegates.SimpleAction delegate_Completed = new Delegates.SimpleAction(uiListener.aborted);
             control.BeginInvoke(delegate_Completed);
         }
         public void failed()
         {
-            Delegates.FinishedDelegate delegate_failed = new Delegates.FinishedDelegate(uiListener.failed);
+            Delegates.SimpleAction delegate_failed = new Delegates.SimpleAction(uiListener.failed);
             control.BeginInvoke(delegate_failed);
         }
         /// <summary>

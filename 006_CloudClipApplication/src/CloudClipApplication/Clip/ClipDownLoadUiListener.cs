@@ -1,7 +1,6 @@
 using System;
-using A;
+using Downloads;
 using CloudClipApplication.EmbedForm;
-using Up.CloudClip;
 using CloudClipApplication.Clip.LocalItem;
 using CloudClipApplication.Tools;
 using System.Windows.Forms;
@@ -11,17 +10,17 @@ using CloudClipApplication.DialogForm;
 namespace CloudClipApplication.Clip
 {
     /// <summary>
-    /// Wraps another Y listener and forwards each callback on mControl's UI thread. This lets
+    /// Wraps another download listener and forwards each callback on mControl's UI thread. This lets
     /// download threads report progress without touching controls directly.
     /// </summary>
-    public class ClipDownLoadUiListener : Y
+    public class ClipDownLoadUiListener : IDownloadListener
     {
 
         private Control mControl;
 
-        private Y mListener;
+        private IDownloadListener mListener;
 
-        public ClipDownLoadUiListener(Control control, Y listener)
+        public ClipDownLoadUiListener(Control control, IDownloadListener listener)
         {
             mControl = control;
             mListener = listener;
@@ -31,12 +30,12 @@ namespace CloudClipApplication.Clip
         /// These delegates match the callback signatures, so each method can queue itself through
         /// BeginInvoke.
         /// </summary>
-        public delegate void OnDownloadDoneAction(y arg);
-        public delegate void OnDownloadFailedAction(global::a.ab.aC type, y arg);
-        public delegate void OnDownloadCancelAction(y arg);
-        public delegate void OnDownloadIngAction(y arg, float precent);
+        public delegate void OnDownloadDoneAction(IDownloadItem arg);
+        public delegate void OnDownloadFailedAction(Downloader.DownloadError type, IDownloadItem arg);
+        public delegate void OnDownloadCancelAction(IDownloadItem arg);
+        public delegate void OnDownloadIngAction(IDownloadItem arg, float precent);
 
-        public void onDownloadDone(y clip)
+        public void onDownloadDone(IDownloadItem clip)
         {
             if (mControl.InvokeRequired)
             {
@@ -50,7 +49,7 @@ namespace CloudClipApplication.Clip
             mListener.onDownloadDone(clip);
         }
 
-        public void onDownloadFailed(global::a.ab.aC type, y clip)
+        public void onDownloadFailed(Downloader.DownloadError type, IDownloadItem clip)
         {
             if (mControl.InvokeRequired)
             {
@@ -61,7 +60,7 @@ namespace CloudClipApplication.Clip
             mListener.onDownloadFailed(type, clip);
         }
 
-        public void onDownloadIng(y clip, float precent)
+        public void onDownloadIng(IDownloadItem clip, float precent)
         {
             if (mControl.InvokeRequired)
             {
@@ -71,7 +70,7 @@ namespace CloudClipApplication.Clip
             }
             mListener.onDownloadIng(clip, precent);
         }
-        public void onDownloadCancel(y clip)
+        public void onDownloadCancel(IDownloadItem clip)
         {
             if (mControl.InvokeRequired)
             {

@@ -1,21 +1,15 @@
 using System;
 using System.Linq;
-using A;
+using ClipServices;
 using CloudClipApplication.EmbedForm;
-using CloudClipApplication.Clip.ClipUploader;
 using System.Threading;
-using Up.CloudClip;
 using CloudClipApplication.Tools;
 using CloudClipApplication.Res;
-using CloudClipApplication.Res.Delegates;
+using static CloudClipApplication.Res.Delegates;
 using CloudClipApplication.Clip.LocalItem;
-using OfficePathConfig;
-using global::a;
 using CloudClipApplication.Clip.NotifyWindow;
-using OfficePathConfigLib;
 using System.Windows.Forms;
 using CloudClipApplication.DialogForm;
-using CloudClipApplication.Clip.ClipDownloader;
 
 namespace CloudClipApplication.Clip
 {
@@ -28,9 +22,9 @@ namespace CloudClipApplication.Clip
 
         private FrmClips mFrm;
 
-        private y mSendingClip;
+        private IClip mSendingClip;
 
-        private y mClipNeedNotifyWindow;
+        private IClip mClipNeedNotifyWindow;
 
         private Thread notifyCameraThread;
 
@@ -47,14 +41,14 @@ namespace CloudClipApplication.Clip
             }
         }
 
-        public Boolean isClipSending(y clip)
+        public Boolean isClipSending(IClip clip)
         {
-            // Matches on A(), not on the object, so a different instance with the same A() counts
+            // Matches on the id, not on the object, so a different instance with the same id counts
             // as sending. clip must not be null.
-            return mSendingClip != null && mSendingClip.A().Equals(clip.A());
+            return mSendingClip != null && mSendingClip.GetId().Equals(clip.GetId());
         }
 
-        public y SendingClip
+        public IClip SendingClip
         {
             get
             {
@@ -71,7 +65,7 @@ namespace CloudClipApplication.Clip
             }
         }
 
-        public y ClipNeedNotifyWindow
+        public IClip ClipNeedNotifyWindow
         {
             get
             {
@@ -96,7 +90,7 @@ namespace CloudClipApplication.Clip
             // dropped.
             try
             {
-                mFrm.getClipService().E();
+                mFrm.getClipService().requestCamera();
             }
             catch (Exception)
             {
@@ -104,7 +98,7 @@ namespace CloudClipApplication.Clip
         }
 
 
-        public void BeginSendClip(y clip, Boolean needNotifyWindow)
+        public void BeginSendClip(IClip clip, Boolean needNotifyWindow)
         {
 
             if (clip == null)
@@ -129,8 +123,8 @@ namespace CloudClipApplication.Clip
                 mFrm.getNotifyWindow().setSendClipState(clip, NotifyWindow_SendClip.SENDSTATE.SENDING);
             }
 
-            // Clips for which G() is true get no sending toast here.
-            if (!clip.G())
+            // File clips get no sending toast here.
+            if (!clip.isFile())
             {
                 Toast.Show(mFrm, Properties.Resources.Sending_2_Other_Devices, false, Properties.Resources.public_upload, null);
             }
@@ -145,12 +139,12 @@ namespace CloudClipApplication.Clip
 
         private void SendClip(object obj)
         {
-            y clip = (y)obj;
-            ae result = null;
+            IClip clip = (IClip)obj;
+            RequestPushResult result = null;
             Exception exception = null;
             try
             {
-                result = mFrm.getClipService().b(clip);
+                result = mFrm.getClipService().pushClip(clip);
 
             }
             catch (Exception e)
@@ -159,7 +153,7 @@ namespace CloudClipApplication.Clip
             }
             // A cancelled push stops here without a toast or a state change. cancelFilePush clears
             // SendingClip and completes the panel itself.
-            if (exception != null && exception is t && ((t)exception).A() == "PUSH_FILE_CANCLE")
+            if (exception != null && exception is ClipException && ((ClipException)exception).getCode() == "PUSH_FILE_CANCLE")
             {                
                 return;
             }
@@ -170,7 +164,7 @@ namespace CloudClipApplication.Clip
 
         }
 
-        private void AfterSendClip(y clip, ae result, Exception e)
+        private void AfterSendClip(IClip clip, RequestPushResult result, Exception e)
         {
 
             // Runs on the send thread at first, and re-posts itself to the form's UI thread before
@@ -181,9 +175,9 @@ namespace CloudClipApplication.Clip
                 mFrm.BeginInvoke(afterSend, new object[] { clip, result, e });
                 return;
             }
-            if (clip.G())
+            if (clip.isFile())
             {
-                IClipPanel panel = mFrm.findPanel(clip.A());
+                IClipPanel panel = mFrm.findPanel(clip.GetId());
                 if (panel is FileClipPanel)
                 {
                     ((FileClipPanel)panel).onCompleted();
@@ -198,7 +192,7 @@ namespace CloudClipApplication.Clip
 
         }
 
-        private void notifyUiAfterSend(y clip, ae result, Exception e)
+        private void notifyUiAfterSend(IClip clip, RequestPushResult result, Exception e)
         {
             // There are three outcomes. A result means success, an exception means an error, and
             // neither counts as a failure.
@@ -226,9 +220,9 @@ namespace CloudClipApplication.Clip
                     mClipNeedNotifyWindow = null;
                 }
 
-                if (e is t)
+                if (e is ClipException)
                 {
-                    t ce = (t)e;
+                    ClipException ce = (ClipException)e;
                     clipExceptionWhenSend(ce, clip);
                 }
                 else
@@ -247,16 +241,16 @@ namespace CloudClipApplication.Clip
             }
         }
 
-        public void cancelFilePush(y clip)
+        public void cancelFilePush(IClip clip)
         {
 
             // Compares by reference, unlike isClipSending, so a different instance with the same
-            // A() cancels nothing.
+            // id cancels nothing.
             if (mSendingClip == clip)
             {
-                mFrm.getClipService().C().A(clip.A());               
+                mFrm.getClipService().getClipUploader().cancel(clip.GetId());               
                 SendingClip = null;
-                IClipPanel panel = mFrm.findPanel(clip.A());
+                IClipPanel panel = mFrm.findPanel(clip.GetId());
                 if (panel is FileClipPanel)
                 {
                     ((FileClipPanel)panel).onCompleted();
@@ -264,31 +258,31 @@ namespace CloudClipApplication.Clip
             }
         }
 
-        private void clipExceptionWhenSend(t e, y clip)
+        private void clipExceptionWhenSend(ClipException e, IClip clip)
         {
-            if (e.A() == "FILE_NO_FIND")
+            if (e.getCode() == "FILE_NO_FIND")
             {
                 Toast.ShowError(mFrm, Properties.Resources.File_No_Exists, true, Properties.Resources.message_box_warning, null);
             }
             else
-                if (e.A() == "FILE_TOO_LARGE")
+                if (e.getCode() == "FILE_TOO_LARGE")
                 {
                     Toast.Show(mFrm, Properties.Resources.File_Too_Large);
                 }
-                else if (e.A() == "PUSH_OUT_LIMIT")
+                else if (e.getCode() == "PUSH_OUT_LIMIT")
                 {
                     // Any toast is hidden before the modal limit dialog opens.
                     CloudClipApplication.Tools.Toast.setToastHide();
                     showCountLimitedDialog();
                 }
-                else if (e.A() == "FILE_IN_USED")
+                else if (e.getCode() == "FILE_IN_USED")
                 {
-                    string fileName = aH.A(clip.f());
+                    string fileName = ClipUtils.formatName(clip.GetFileName());
                     string preFormat = Properties.Resources.File_In_Used;
                     string msg = String.Format(preFormat, fileName);
                     Toast.Show(mFrm, msg);
                 }
-                else if (e.A() == "PUSH_FILE_CANCLE")
+                else if (e.getCode() == "PUSH_FILE_CANCLE")
                 {
                     return;
                 }
@@ -304,7 +298,7 @@ namespace CloudClipApplication.Clip
             // toast.
             if (e.Message.Contains("401"))
             {
-                mFrm.getClipService().B().g();
+                mFrm.getClipService().getConnection().Logout();
             }
             else if (e.Message.Contains("413"))
             {
@@ -321,15 +315,15 @@ namespace CloudClipApplication.Clip
             }
         }
 
-        private void showSuccessToast(y clip)
+        private void showSuccessToast(IClip clip)
         {
-            if (clip.G())
+            if (clip.isFile())
             {
                 Toast.Show(mFrm, Properties.Resources.File_Sent, true, Properties.Resources.public_success, null);
             }
-            else if (clip.F())
+            else if (clip.isExceed())
             {
-                // When F() is true, a successful send shows the More_Than warning instead of a
+                // When the text is longer than the cloud keeps, a successful send shows the More_Than warning instead of a
                 // success toast.
                 Toast.ShowError(mFrm, Properties.Resources.More_Than, true, Properties.Resources.message_box_warning, null);
             }
@@ -339,13 +333,13 @@ namespace CloudClipApplication.Clip
             }
         }
 
-        private void updateClipTipBar(y clip, ae result)
+        private void updateClipTipBar(IClip clip, RequestPushResult result)
         {
-            // result.A() is the value placed into the tip text, in either format string.
-            string tip = string.Format(Properties.Resources.Send_Clip_Count_Of_Month, result.A());
-            if (clip.G())
+            // The month's push count is the value placed into the tip text, in either format string.
+            string tip = string.Format(Properties.Resources.Send_Clip_Count_Of_Month, result.getPushCountOfMonth());
+            if (clip.isFile())
             {
-                tip = string.Format(Properties.Resources.File_Sent, result.A());
+                tip = string.Format(Properties.Resources.File_Sent, result.getPushCountOfMonth());
             }
             mFrm.lttClipTip.notifyText(tip);
         }

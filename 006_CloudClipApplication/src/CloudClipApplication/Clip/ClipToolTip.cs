@@ -5,7 +5,6 @@ namespace CloudClipApplication.Clip
     using System.Drawing;
     using System.Windows.Forms;
     using BaseUI;
-    using CloudClipApplication.Cloud;
 
     /// <summary>
     /// Tooltip body showing a clip's text in a single label line.
@@ -14,7 +13,7 @@ namespace CloudClipApplication.Clip
     {
         private IContainer components;
         private FlowLayoutPanel flowLayoutPanel1;
-        private KLabel kLabel1;
+        protected KLabel kLabel1;
         public KLabel lblContent;
 
         public ClipToolTip()

@@ -1,21 +1,21 @@
 namespace CloudClipApplication.Clip {
 
-	using DorroMex.Cloud.Clip.Listen;
+	using ClipServices;
 	using System.Windows.Forms;
 
 	/// <summary>
 	/// Forwards upload progress to the wrapped listener on the control's UI thread.
 	/// </summary>
-	public class ClipUploadUiListener : IClipUploaderListener {
+	public class ClipUploadUiListener : IOnUploaderListener {
 		private Control mControl;
-		private IClipUploaderListener mListener;
+		private IOnUploaderListener mListener;
 
 		public delegate void onUploaderIngAction(string clipId, float precent);
 
 
 
 
-		public ClipUploadUiListener(Control control, IClipUploaderListener listener) {
+		public ClipUploadUiListener(Control control, IOnUploaderListener listener) {
 			mControl = control;
 			mListener = listener;
 		}

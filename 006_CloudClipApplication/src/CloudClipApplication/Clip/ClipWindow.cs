@@ -1,6 +1,7 @@
 namespace CloudClipApplication.Clip
 {
     using CloudClipApplication.Clip.EditWindow;
+    using ClipServices;
     using CloudClipApplication.EmbedForm;
     using System.ComponentModel;
     using System.Drawing;
@@ -41,7 +42,7 @@ namespace CloudClipApplication.Clip
         /// <summary>
         /// Both views get the same clip up front, so switching views later needs no reload.
         /// </summary>
-        public void init(FrmClips frmClips, CloudClipApplication.Cloud.Cloud_Clip clip, int clipLayoutIndex)
+        public void init(FrmClips frmClips, IClip clip, int clipLayoutIndex)
         {
             this.readView.init(frmClips, this, clip);
             this.editView.init(frmClips, this, clip);

@@ -1,5 +1,7 @@
-using A;
-using A.E;
+using Base;
+using ClipServices;
+using CloudClipSDK;
+using static CloudClipApplication.Res.Delegates;
 using CloudClipApplication.EmbedForm;
 using CloudClipApplication.Properties;
 using CloudClipApplication.Tools;
@@ -21,8 +23,8 @@ namespace CloudClipApplication.Clip
 		private string mFileSendByRightButton;
 
 		/// <summary>
-		/// While a file is already pending, any further assignment, even null, turns the value into
-		/// FILE_TOO_MORE, so clearing is done through the field.
+		/// While a file is already pending, a second file turns the value into FILE_TOO_MORE; null drops
+		/// the pending file.
 		/// </summary>
 		public string FileSendByRightButton
 		{
@@ -32,7 +34,7 @@ namespace CloudClipApplication.Clip
 			}
 			set
 			{
-				if (mFileSendByRightButton != null)
+				if (mFileSendByRightButton != null && value != null)
 				{
 					mFileSendByRightButton = FILE_TOO_MORE;
 				}
@@ -100,7 +102,7 @@ namespace CloudClipApplication.Clip
                 } else {
                     e.Effect = DragDropEffects.None;
                 }
-                R.A(e.Data, new Point(e.X, e.Y), e.Effect);
+                DragEffectTips.FormDragDrop(e.Data, new Point(e.X, e.Y), e.Effect);
                 if (e.Effect == DragDropEffects.Copy) {
                     string[] array = e.Data.GetData(DataFormats.FileDrop, false) as string[];
                     // Only a single dropped path is accepted; more than one shows the same toast
@@ -121,7 +123,7 @@ namespace CloudClipApplication.Clip
 			if (e.Data.GetDataPresent(DataFormats.FileDrop))
 			{
 				e.Effect = DragDropEffects.Copy;
-				R.A(frmClips, e.Data, new Point(e.X, e.Y), e.Effect, Resources.Send_Clip_Tooltip, "");
+				DragEffectTips.FormDragEnter(frmClips, e.Data, new Point(e.X, e.Y), e.Effect, Resources.Send_Clip_Tooltip, "");
 			}
 			else
 			{
@@ -131,7 +133,7 @@ namespace CloudClipApplication.Clip
 
 		private void frmClips_DragLeave(object sender, EventArgs e)
 		{
-			R.A(frmClips);
+			DragEffectTips.FormDragLeave(frmClips);
 		}
 
 		private void frmClips_DragOver(object sender, DragEventArgs e)
@@ -144,7 +146,7 @@ namespace CloudClipApplication.Clip
 			{
 				e.Effect = DragDropEffects.None;
 			}
-			R.A(new Point(e.X, e.Y), e.Effect);
+			DragEffectTips.FormDragOver(new Point(e.X, e.Y), e.Effect);
 		}
 
 		private void sendFileByRightButton(string file)
@@ -182,9 +184,9 @@ namespace CloudClipApplication.Clip
 					}
 					else
 					{
-						y clip = X.a(file);
+						IClip clip = ClipFactory.getFileClip(file);
 						frmClips.meetClipMessage(clip, false);
-						y preparedClip = frmClips.getClipService().B(clip);
+						IClip preparedClip = frmClips.getClipService().findClip(clip);
 						if (preparedClip != null)
 						{
 							frmClips.BeginSendClip(preparedClip, needNotifyWindow);
@@ -217,7 +219,7 @@ namespace CloudClipApplication.Clip
 		private void checkNeedSendFileHandler(object sender, ElapsedEventArgs e)
 		{
 			// Elapsed runs on a thread-pool thread, so the check is marshalled to the UI thread.
-			e callback = checkNeedSendFileLater;
+			SimpleAction callback = checkNeedSendFileLater;
 			frmClips.BeginInvoke(callback);
 		}
 
@@ -236,9 +238,9 @@ namespace CloudClipApplication.Clip
 					sendFileByRightButton(mFileSendByRightButton);
 					mFileSendByRightButton = null;
 				}
-				else if (!frmClips.getApp().getServiceConnection().A())
+				else if (!frmClips.getApp().getServiceConnection().IsLogining())
 				{
-					d.A("showTOWindow");
+					Log.d("showTOWindow");
 					frmClips.getApp().showToWindow();
 					AppInstance.ShowWindowAsync(frmClips.getApp().Handle, 5);
 					AppInstance.SetForegroundWindow(frmClips.getApp().Handle);
@@ -251,8 +253,8 @@ namespace CloudClipApplication.Clip
 		private bool checkFileSizeValid(string file, bool needNotifyWindow)
 		{
 			FileInfo fileInfo = new FileInfo(file);
-			// The limit is exclusive: a file exactly v.at bytes long is rejected.
-			if (fileInfo.Length >= v.at)
+			// The limit is exclusive: a file exactly ClipConstants.MAX_FILE_SIZE bytes long is rejected.
+			if (fileInfo.Length >= ClipConstants.MAX_FILE_SIZE)
 			{
 				if (needNotifyWindow)
 				{

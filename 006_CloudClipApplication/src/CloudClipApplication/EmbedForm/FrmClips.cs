@@ -6,12 +6,12 @@ using System.Windows.Forms;
 using System.Collections.Specialized;
 using System.Reflection;
 
-using CloudClip;
-using OffieService;
+using Base;
+using ClipServices;
+using Downloads;
 
-using CloudClipApplication.Res.Delegates;
+using static CloudClipApplication.Res.Delegates;
 using CloudClipApplication.Clip;
-using CloudClipApplication.Clip.Net;
 using CloudClipApplication.Clip.LocalItem;
 using CloudClipApplication.Clip.Cloud;
 using CloudClipApplication.Home;
@@ -22,7 +22,7 @@ using CloudClipApplication.Tools;
 namespace CloudClipApplication.EmbedForm
 {
     public partial class FrmClips : Form,
-        IOnUploaderListener, IOnPushSuccessListener, IClipBoardChanged, IOnDownloadListener
+        IOnUploaderListener, IOnPushSuccessListener, IClipBoardChanged, IDownloadListener
     {
         private const int MAX_CLIP_COUNT = 9;
 
@@ -44,7 +44,7 @@ namespace CloudClipApplication.EmbedForm
         #endregion
 
         private ClipSender mSender;
-        private DragController mDragController;
+        private Clip.DragController mDragController;
 
         private string mLastClipText;
 
@@ -78,7 +78,7 @@ namespace CloudClipApplication.EmbedForm
             this.clipService = new ClipService(pFrm.getServiceConnection());
             clipService.addClipChangeListener(this);
             clipService.AddOnPushSuccessListener(this);
-            clipService.getClipDownLoader().addOnDownloadListener(new ClipDownLoadUiListener(this, this));
+            clipService.getFileManager().AddListener(new ClipDownLoadUiListener(this, this));
             clipService.getClipUploader().addUploaderListener(new ClipUploadUiListener(this, this));
 
             //Panel初始化
@@ -86,7 +86,7 @@ namespace CloudClipApplication.EmbedForm
             this.idSelected = new List<String>();
 
             //设置拖拽显示
-            this.mDragController = new DragController(this);
+            this.mDragController = new Clip.DragController(this);
             this.mDragController.allowDrag(true);
 
             //管理发送资料
@@ -162,7 +162,7 @@ namespace CloudClipApplication.EmbedForm
             IClip newClip = clipService.addClip(srcClip);
             if (newClip != null)
             {
-                Logger.serial(newClip.getId());
+                Log.serial(newClip.GetId());
                 addClipPanel(newClip, isRemoveCameraPanel);
                 refreshFlowLayoutPanel(null, null);
             }
@@ -191,7 +191,7 @@ namespace CloudClipApplication.EmbedForm
             // clip service.
             if (!panel.getPanelType().Equals(ClipPanelFactory.PanelType.CameraPanel))
             {
-                clipService.removeClip(panel.getClip().getId());
+                clipService.removeClip(panel.getClip().GetId());
             }
             refreshFlowLayoutPanel(null, null);
         }
@@ -204,7 +204,7 @@ namespace CloudClipApplication.EmbedForm
                 // Camera panels are created with a null clip, so the type test must stay ahead of
                 // getClip().
                 if (!kPanels[i].getPanelType().Equals(ClipPanelFactory.PanelType.CameraPanel)
-                        && kPanels[i].getClip().getId().Equals(clipId))
+                        && kPanels[i].getClip().GetId().Equals(clipId))
                 {
                     return kPanels[i];
                 }
@@ -229,7 +229,7 @@ namespace CloudClipApplication.EmbedForm
                 for (int i = 0; i < kPanels.Count; i++)
                 {
                     if (!kPanels[i].getPanelType().Equals(ClipPanelFactory.PanelType.CameraPanel)
-                        && kPanels[i].getClip().getId().Equals(newClip.getId()))
+                        && kPanels[i].getClip().GetId().Equals(newClip.GetId()))
                     {
                         typePanel = kPanels[i];
 
@@ -272,7 +272,7 @@ namespace CloudClipApplication.EmbedForm
                 if (newClip != null)
                 {
                     typePanel = ClipPanelFactory.create(this, newClip, 
-                        newClip.isFileMessage() ? ClipPanelFactory.PanelType.FileTransPanel : ClipPanelFactory.PanelType.ClipPanel);
+                        newClip.isFile() ? ClipPanelFactory.PanelType.FilePanel : ClipPanelFactory.PanelType.TextPanel);
                 }
                 else
                 {
@@ -371,7 +371,7 @@ namespace CloudClipApplication.EmbedForm
             if (clip == null) return;
 
             this.pnlToolTip.Visible = true;
-            if (clip.isFileMessage())
+            if (clip.isFile())
             {
                 notify9record(true);
                 return;
@@ -425,6 +425,23 @@ namespace CloudClipApplication.EmbedForm
             BeginInvoke(action, clip);
         }
 
+        /// <summary>
+        /// A clip pushed from another device: shown in the notify window, kept unless its card is
+        /// already here, and put on the system clipboard.
+        /// </summary>
+        private void _onPullClip(IClip clip)
+        {
+            getNotifyWindow().show(clip);
+
+            // 过滤掉重复的回推
+            if (findPanel(clip.GetId()) == null)
+            {
+                AddClip(clip, true);
+            }
+
+            setSystemClipAndNotify(clip);
+        }
+
 
         #endregion
 
@@ -461,12 +478,12 @@ namespace CloudClipApplication.EmbedForm
         {
             // History is always recorded. The cloud window list is refreshed only while the window
             // is visible.
-            CloudHistoryRecord mCloudClipHistoryRecord = clipService.getCloudHistoryRecord();
+            CloudClipList mCloudClipHistoryRecord = clipService.getCloud();
             mCloudClipHistoryRecord.addHistory(clip);
 
             if (mCloudWindow != null && mCloudWindow.Visible)
             {
-                mCloudWindow.updateClips(mCloudClipHistoryRecord.getHistoryInfoList());
+                mCloudWindow.updateClips(mCloudClipHistoryRecord.getClips());
             }
         }
 
@@ -558,7 +575,7 @@ namespace CloudClipApplication.EmbedForm
 
             // The camera panel is added only when a network is available, and before the request
             // goes out to the other devices.
-            if (NetworkUtils.netIsAvailable())
+            if (NetworkUtil.IsNetworkAvailable())
             {
                 addClipPanel(null, false);
                 refreshFlowLayoutPanel(null, null);
@@ -763,16 +780,16 @@ namespace CloudClipApplication.EmbedForm
                 }
                 else
                 {
-                    if (clip.isFileMessage())
+                    if (clip.isFile())
                     {
                         Clipboard.SetFileDropList(new StringCollection()
                         {
-                            OfficeServiceHelper.getFilePathWithoutLocalFileScheme(clip)
+                            ClipUtils.getLocalFilePath(clip)
                         });
                     }
                     else
                     {
-                        string text = clip.getMessage()[DataConstants.TEXT];
+                        string text = clip.getMessage()[ClipConstants.TEXT];
 
                         Clipboard.SetText(text);
                     }
@@ -780,7 +797,7 @@ namespace CloudClipApplication.EmbedForm
             }
             catch
             {
-                Logger.serial("meet error when set Clipboard text");
+                Log.serial("meet error when set Clipboard text");
             }
 
             Action action = new Action(setSettingSystemBoardFalse);
@@ -806,9 +823,9 @@ namespace CloudClipApplication.EmbedForm
         /// 下载完成
         /// </summary>
         /// <param name="clip"></param>
-        public void onDownloadDone(IClip clip)
+        public void onDownloadDone(IDownloadItem clip)
         {
-            IClipPanel panel = findPanel(clip.getId());
+            IClipPanel panel = findPanel(clip.GetId());
             if (panel != null
                 && panel is FileClipPanel)
             {
@@ -820,7 +837,7 @@ namespace CloudClipApplication.EmbedForm
             // view is shown.
             if (mCloudWindow != null && mCloudWindow.Visible)
             {
-                ClipCloudItem itemCloud = mCloudWindow.findPanel(clip.getId());
+                ClipCloudItem itemCloud = mCloudWindow.findPanel(clip.GetId());
                 if (itemCloud != null
                     && itemCloud.getFileItem().Visible)
                 {
@@ -829,9 +846,9 @@ namespace CloudClipApplication.EmbedForm
             }
         }
 
-        public void onDownloadFailed(AbstractClipDownLoader.FailType type, IClip clip)
+        public void onDownloadFailed(Downloader.DownloadError type, IDownloadItem clip)
         {
-            IClipPanel panel = findPanel(clip.getId());
+            IClipPanel panel = findPanel(clip.GetId());
             if (panel != null
                 && panel is FileClipPanel)
             {
@@ -841,7 +858,7 @@ namespace CloudClipApplication.EmbedForm
 
             if (mCloudWindow != null && mCloudWindow.Visible)
             {
-                ClipCloudItem itemCloud = mCloudWindow.findPanel(clip.getId());
+                ClipCloudItem itemCloud = mCloudWindow.findPanel(clip.GetId());
                 if (itemCloud != null
                     && itemCloud.getFileItem().Visible)
                 {
@@ -853,7 +870,7 @@ namespace CloudClipApplication.EmbedForm
                 mCloudWindow.Hide();
             }
 
-            if(type == AbstractClipDownLoader.FailType.fileNotExist)
+            if(type == Downloader.DownloadError.NotFound)
             {
                 Toast.Show(this, Resources.File_Has_Expired, CloudClipApplication.Properties.Resources.message_box_error);
             }
@@ -863,9 +880,9 @@ namespace CloudClipApplication.EmbedForm
             }
         }
 
-        public void onDownloadIng(IClip clip, float precent)
+        public void onDownloadIng(IDownloadItem clip, float precent)
         {
-            IClipPanel panel = findPanel(clip.getId());
+            IClipPanel panel = findPanel(clip.GetId());
             if (panel != null
                 && panel is FileClipPanel)
             {
@@ -877,7 +894,7 @@ namespace CloudClipApplication.EmbedForm
 
             if (mCloudWindow != null && mCloudWindow.Visible)
             {
-                ClipCloudItem itemCloud = mCloudWindow.findPanel(clip.getId());
+                ClipCloudItem itemCloud = mCloudWindow.findPanel(clip.GetId());
                 if (itemCloud != null
                     && itemCloud.getFileItem().Visible)
                 {
@@ -886,9 +903,9 @@ namespace CloudClipApplication.EmbedForm
             }
         }
 
-        public void onDownloadCancel(IClip clip)
+        public void onDownloadCancel(IDownloadItem clip)
         {
-            IClipPanel panel = findPanel(clip.getId());
+            IClipPanel panel = findPanel(clip.GetId());
             if (panel != null
                 && panel is FileClipPanel)
             {
@@ -901,7 +918,7 @@ namespace CloudClipApplication.EmbedForm
             // even while the cloud window is hidden.
             if (mCloudWindow != null)
             {
-                ClipCloudItem itemCloud = mCloudWindow.findPanel(clip.getId());
+                ClipCloudItem itemCloud = mCloudWindow.findPanel(clip.GetId());
                 if (itemCloud != null
                 && itemCloud.getFileItem().isLoading())
                 {
@@ -911,7 +928,7 @@ namespace CloudClipApplication.EmbedForm
 
         }
 
-        public AbstractClipService getClipService()
+        public ClipService getClipService()
         {
             return clipService;
         }
@@ -1008,7 +1025,7 @@ namespace CloudClipApplication.EmbedForm
         {
             // On reconnect only the tool tip is refreshed. On disconnect every loading file panel
             // is ended after 100 ms.
-            if (clipService.getSocketChannel().isConnected())
+            if (clipService.getConnection().IsConnected())
             {
                 updateToolTip();
             }

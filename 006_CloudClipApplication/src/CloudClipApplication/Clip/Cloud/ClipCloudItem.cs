@@ -1,7 +1,7 @@
 namespace CloudClipApplication.Clip.Cloud
 {
     using BaseUI;
-    using CloudClipApplication.Cloud;
+    using ClipServices;
     using CloudClipApplication.EmbedForm;
     using CloudClipApplication.Properties;
     using CloudClipApplication.Tools;
@@ -29,7 +29,7 @@ namespace CloudClipApplication.Clip.Cloud
         private ToolStripMenuItem DeleteToolStripMenuItem;
         private ToolStripMenuItem ClearToolStripMenuItem;
         private FrmClips pFrm;
-        private Cloud_Clip mClip;
+        private IClip mClip;
         private ClipCloudWindowContent mWindow;
         private string mDeleteid = "";
 
@@ -58,7 +58,7 @@ namespace CloudClipApplication.Clip.Cloud
         {
             try
             {
-                this.pFrm.getClipService().getCloudStore().clearAll();
+                this.pFrm.getClipService().getCloud().clearAll();
             }
             catch
             {
@@ -76,7 +76,7 @@ namespace CloudClipApplication.Clip.Cloud
         {
             try
             {
-                this.pFrm.getClipService().getCloudStore().delete(this.mDeleteid);
+                this.pFrm.getClipService().getCloud().delete(this.mDeleteid);
             }
             catch
             {
@@ -106,16 +106,16 @@ namespace CloudClipApplication.Clip.Cloud
         /// Builds a new list of the store's clips whose id differs from id. The store list is not
         /// changed, and an empty store gives an empty list.
         /// </summary>
-        private LinkedList<Cloud_Clip> createUnDeletedClips(string id)
+        private LinkedList<IClip> createUnDeletedClips(string id)
         {
-            CloudClipStore store = this.pFrm.getClipService().getCloudStore();
-            LinkedList<Cloud_Clip> clips = store.getClips();
-            LinkedList<Cloud_Clip> remaining = new LinkedList<Cloud_Clip>();
+            CloudClipList store = this.pFrm.getClipService().getCloud();
+            LinkedList<IClip> clips = store.getClips();
+            LinkedList<IClip> remaining = new LinkedList<IClip>();
             for (int i = 0; i < clips.Count; i++)
             {
-                if (!clips.ElementAt<Cloud_Clip>(i).getId().Equals(id))
+                if (!clips.ElementAt<IClip>(i).GetId().Equals(id))
                 {
-                    remaining.AddLast(clips.ElementAt<Cloud_Clip>(i));
+                    remaining.AddLast(clips.ElementAt<IClip>(i));
                 }
             }
             return remaining;
@@ -127,7 +127,7 @@ namespace CloudClipApplication.Clip.Cloud
         /// </summary>
         private void ClearToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            if (!NetworkState.isAvailable())
+            if (!NetworkUtil.IsNetworkAvailable())
             {
                 this.delFailed();
                 this.mWindow.pParentWindow.Hide();
@@ -151,7 +151,7 @@ namespace CloudClipApplication.Clip.Cloud
         /// </summary>
         private void DeleteToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            if (!NetworkState.isAvailable())
+            if (!NetworkUtil.IsNetworkAvailable())
             {
                 this.delFailed();
                 this.mWindow.pParentWindow.Hide();
@@ -163,8 +163,8 @@ namespace CloudClipApplication.Clip.Cloud
             }
             else
             {
-                this.beginDelete(this.mClip.getId());
-                LinkedList<Cloud_Clip> unDeleted = this.createUnDeletedClips(this.mClip.getId());
+                this.beginDelete(this.mClip.GetId());
+                LinkedList<IClip> unDeleted = this.createUnDeletedClips(this.mClip.GetId());
                 this.mWindow.updateClips(unDeleted);
             }
         }
@@ -192,7 +192,7 @@ namespace CloudClipApplication.Clip.Cloud
             return this.fileView;
         }
 
-        public Cloud_Clip getClip()
+        public IClip getClip()
         {
             return this.mClip;
         }
@@ -269,7 +269,7 @@ namespace CloudClipApplication.Clip.Cloud
                 // system clipboard is left untouched.
                 if (this.mClip.isFile())
                 {
-                    string str = ClipFileHelper.getClipFile(this.mClip);
+                    string str = ClipUtils.getLocalFilePath(this.mClip);
                     if (!File.Exists(str))
                     {
                         Toast.ShowError(this.pFrm, Resources.File_No_Exists, true, Resources.message_box_warning, null);
@@ -287,12 +287,12 @@ namespace CloudClipApplication.Clip.Cloud
             }
         }
 
-        public void setClip(Cloud_Clip clip, bool needLine)
+        public void setClip(IClip clip, bool needLine)
         {
             this.divider.Visible = needLine;
             // The views are refilled only when the clip id changes, so a new clip with the same id
             // keeps the old content. The divider is updated on every call.
-            if ((this.mClip == null) || !this.mClip.getId().Equals(clip.getId()))
+            if ((this.mClip == null) || !this.mClip.GetId().Equals(clip.GetId()))
             {
                 this.mClip = clip;
                 if (clip.isFile())

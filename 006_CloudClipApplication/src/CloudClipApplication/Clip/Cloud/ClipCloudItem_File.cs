@@ -1,21 +1,22 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using A;
+using ClipServices;
+using Downloads;
 using CloudClipApplication.EmbedForm;
 using CloudClipApplication.Properties;
 using BaseUI;
 using System.IO;
 using CloudClipApplication.Tools;
 using System.Timers;
-using a;
+using static CloudClipApplication.Res.Delegates;
 
 namespace CloudClipApplication.Clip.Cloud
 {
     public partial class ClipCloudItem_File : UserControl
     {
         private FrmClips pFrm;
-        private y mClip;
+        private IClip mClip;
 
         private ClipCloudItem mItem;
         private bool mIsLoading;
@@ -55,13 +56,13 @@ namespace CloudClipApplication.Clip.Cloud
         /// Always leaves the panel idle, so a running download must be shown again through
         /// setProgress. When no image matches the extension, the current background image stays.
         /// </summary>
-        public void setClip(y clip)
+        public void setClip(IClip clip)
         {
             mClip = clip;
 
             setTitleText(clip);
 
-            Image img = ClipViewTool.getImageByExtension(Path.GetExtension(clip.f()));
+            Image img = ClipViewTool.getImageByExtension(Path.GetExtension(clip.GetFileName()));
             if (img != null)
             {
                 picFileFormat.BackgroundImage = img;
@@ -73,7 +74,7 @@ namespace CloudClipApplication.Clip.Cloud
         private void btnCancel_MouseClick(object sender, MouseEventArgs e)
         {
             pFrm.ClipSender.cancelFilePush(mClip);
-            pFrm.getClipService().b().B(mClip);
+            pFrm.getClipService().getFileManager().Stop(mClip);
             // The panel is reset before pFrm.onDownloadCancel, so isLoading() already returns
             // false when the form is told.
             onCompleted();
@@ -84,30 +85,30 @@ namespace CloudClipApplication.Clip.Cloud
         {
             if (e.Button == MouseButtons.Left)
             {
-                aa service = pFrm.getClipService();
+                ClipService service = pFrm.getClipService();
 
-                if (mClip.D().Equals(v.aT))
+                if (mClip.getFileSource().Equals(ClipConstants.FILE_SOURCE_LOCAL))
                 {
                     // The local path must still exist. A deleted file shows an error toast instead
                     // of opening.
-                    String file = mClip.b(v.aT);
+                    String file = mClip.getMessage()[ClipConstants.FILE_SOURCE_LOCAL];
                     if (File.Exists(file))
                     {
-                        service.b().b(mClip);
+                        service.getFileManager().OpenFile(mClip);
                     }
                     else
                     {
                         Toast.ShowError(pFrm, CloudClipApplication.Properties.Resources.File_No_Exists, true, Resources.message_box_warning);
                     }
                 }
-                else if (mClip.D().Equals(v.aS))
+                else if (mClip.getFileSource().Equals(ClipConstants.FILE_SOURCE_CLOUD))
                 {
-                    String state = service.b().A(mClip);
+                    String state = service.getFileManager().GetState(mClip);
                     // States are matched by exact, case-sensitive strings, and any other value
                     // does nothing.
                     if (state.Equals("STATE_DOWNLOADED"))
                     {
-                        service.b().b(mClip);
+                        service.getFileManager().OpenFile(mClip);
                     }
                     else if (state.Equals("STATE_DOWNLOADING"))
                     {
@@ -117,8 +118,8 @@ namespace CloudClipApplication.Clip.Cloud
                     {
                         // The file opens only after a download completes. Failure, progress and
                         // cancel reports reach empty handlers.
-                        A.E.e callback = new A.E.e(openFile);
-                        service.b().A(mClip, new DownloadDoneCallback(callback));
+                        SimpleAction callback = new SimpleAction(openFile);
+                        service.getFileManager().Start(mClip, new DownloadDoneCallback(callback));
                     }
                 }
             }
@@ -126,34 +127,34 @@ namespace CloudClipApplication.Clip.Cloud
 
         private void openFile()
         {
-            aa service = pFrm.getClipService();
-            service.b().b(mClip);
+            ClipService service = pFrm.getClipService();
+            service.getFileManager().OpenFile(mClip);
         }
 
-        private class DownloadDoneCallback : Y
+        private class DownloadDoneCallback : IDownloadListener
         {
-            private A.E.e mCallback;
-            public DownloadDoneCallback(A.E.e callback)
+            private SimpleAction mCallback;
+            public DownloadDoneCallback(SimpleAction callback)
             {
                 mCallback = callback;
             }
 
-            public void onDownloadDone(y clip)
+            public void onDownloadDone(IDownloadItem clip)
             {
                 mCallback();
             }
 
-            public void onDownloadFailed(a.ab.aC type, y clip)
+            public void onDownloadFailed(Downloader.DownloadError type, IDownloadItem clip)
             {
                 
             }
 
-            public void onDownloadIng(y clip, float precent)
+            public void onDownloadIng(IDownloadItem clip, float precent)
             {
                 
             }
 
-            public void onDownloadCancel(y clip)
+            public void onDownloadCancel(IDownloadItem clip)
             {
                 
             }
@@ -185,14 +186,14 @@ namespace CloudClipApplication.Clip.Cloud
             return mIsLoading;
         }
 
-        public y getClip()
+        public IClip getClip()
         {
             return mClip;
         }
 
         public String getId()
         {
-            return mClip.A();
+            return mClip.GetId();
         }
 
         private void CopyToolStripMenuItem_Click(object sender, EventArgs e)
@@ -253,7 +254,7 @@ namespace CloudClipApplication.Clip.Cloud
 
         private void checkPanelEnterStateLaterHandler(object sender, ElapsedEventArgs e)
         {
-            A.E.e checkPanelEnterState = new A.E.e(checkPanelEnterStateLater);
+            SimpleAction checkPanelEnterState = new SimpleAction(checkPanelEnterStateLater);
             // Elapsed is raised on a thread-pool thread, so BeginInvoke runs the check on the UI
             // thread.
             this.BeginInvoke(checkPanelEnterState);
@@ -264,13 +265,13 @@ namespace CloudClipApplication.Clip.Cloud
             updateSendButtonState();
         }
 
-        private void setTitleText(y clip)
+        private void setTitleText(IClip clip)
         {
             if (clip == null)
             {
                 return;
             }
-            lblTitle.Text = String.Concat(aH.A(clip.f()) , " (", aH.A(clip.H()), ")");
+            lblTitle.Text = String.Concat(ClipUtils.formatName(clip.GetFileName()) , " (", ClipUtils.formatSize(clip.getFileSize()), ")");
         }
 
         protected override void WndProc(ref Message m)

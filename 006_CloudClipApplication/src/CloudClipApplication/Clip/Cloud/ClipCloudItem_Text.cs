@@ -2,8 +2,8 @@ using CloudClipApplication.EmbedForm;
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using A;
-using a;
+using ClipServices;
+using static CloudClipApplication.Res.Delegates;
 using System.Diagnostics;
 using System.Timers;
 
@@ -12,7 +12,7 @@ namespace CloudClipApplication.Clip.Cloud
     public partial class ClipCloudItem_Text : UserControl
     {
         private FrmClips pFrm;
-        private y mClip;
+        private IClip mClip;
 
         private ClipCloudWindowContent mWindow;
         private ClipCloudItem mItem;
@@ -38,17 +38,17 @@ namespace CloudClipApplication.Clip.Cloud
             
         }
 
-        public void setClip(y clip)
+        public void setClip(IClip clip)
         {
-            // A clip with the same A() value as the current one is ignored, so its text is not
+            // A clip with the same id as the current one is ignored, so its text is not
             // reloaded.
-            if (mClip != null && mClip.A().Equals(clip.A()))
+            if (mClip != null && mClip.GetId().Equals(clip.GetId()))
             {
                 return;
             }
 
             mClip = clip;
-            lblClip.Text = mClip.b(v.ar);
+            lblClip.Text = mClip.getMessage()[ClipConstants.TEXT];
         }
 
         private void lblClip_LinkClicked(object sender, LinkClickedEventArgs e)
@@ -104,7 +104,7 @@ namespace CloudClipApplication.Clip.Cloud
 
         private void checkPanelEnterStateLaterHandler(object sender, ElapsedEventArgs e)
         {
-            A.E.e checkPanelEnterState = new A.E.e(checkPanelEnterStateLater);
+            SimpleAction checkPanelEnterState = new SimpleAction(checkPanelEnterStateLater);
             // Timer callbacks run off the UI thread.
             this.BeginInvoke(checkPanelEnterState);
         }

@@ -4,7 +4,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Threading;
 using System.Windows.Forms;
-using A;
+using ClipServices;
 
 
 
@@ -12,7 +12,7 @@ namespace CloudClipApplication.Clip.Cloud
 {
     public partial class ClipCloudWindow : Form
     {
-        private delegate void Del_AfterGetClips(LinkedList<y> clips, bool hasMore);
+        private delegate void Del_AfterGetClips(LinkedList<IClip> clips, bool hasMore);
         private delegate void Del_GetClipsFailed();
         
         private FrmClips mFrmClips;
@@ -47,8 +47,8 @@ namespace CloudClipApplication.Clip.Cloud
         {
             // Also the refresh view's retry action. A cached list, even an empty one, is shown
             // without fetching, and only null starts a fetch.
-            U u = mFrmClips.getClipService().D();
-            LinkedList<y> clips = u.A();
+            CloudClipList u = mFrmClips.getClipService().getCloud();
+            LinkedList<IClip> clips = u.getClips();
             if (clips != null)
             {
                 updateClips(clips);
@@ -64,7 +64,7 @@ namespace CloudClipApplication.Clip.Cloud
             }
         }
 
-        public void updateClips(LinkedList<y> clips)
+        public void updateClips(LinkedList<IClip> clips)
         {
             if (clips != null && clips.Count > 0)
             {
@@ -112,9 +112,9 @@ namespace CloudClipApplication.Clip.Cloud
 
         public void requestUpdateAndKeepCounts()
         {
-            U u = mFrmClips.getClipService().D();
-            u.a(v.aU);
-            if (u.A() != null)
+            CloudClipList u = mFrmClips.getClipService().getCloud();
+            u.keepCount(ClipConstants.FIRST_SHOW_CLIP_COUNT);
+            if (u.getClips() != null)
             {
                 beginGetClips();
             }
@@ -134,12 +134,12 @@ namespace CloudClipApplication.Clip.Cloud
 
         private void getClipsInThread()
         {
-            U u = mFrmClips.getClipService().D();
+            CloudClipList u = mFrmClips.getClipService().getCloud();
             try
             {
-                LinkedList<y> clips = u.A(v.aU);
-                // A full page of v.aU clips is taken to mean more remain.
-                bool hasMore = clips.Count == v.aU;
+                LinkedList<IClip> clips = u.requestClips(ClipConstants.FIRST_SHOW_CLIP_COUNT);
+                // A full first page of clips is taken to mean more remain.
+                bool hasMore = clips.Count == ClipConstants.FIRST_SHOW_CLIP_COUNT;
                 Del_AfterGetClips del = new Del_AfterGetClips(afterGetClips);
                 this.BeginInvoke(del, clips, hasMore);
             }
@@ -159,7 +159,7 @@ namespace CloudClipApplication.Clip.Cloud
             }
         }
 
-        private void afterGetClips(LinkedList<y> clips, bool hasMore)
+        private void afterGetClips(LinkedList<IClip> clips, bool hasMore)
         {
             if (clips == null || clips.Count == 0)
             {
@@ -173,8 +173,8 @@ namespace CloudClipApplication.Clip.Cloud
 
         private void getClipsFailed()
         {
-            U u = mFrmClips.getClipService().D();
-            LinkedList<y> clips = u.A();
+            CloudClipList u = mFrmClips.getClipService().getCloud();
+            LinkedList<IClip> clips = u.getClips();
             // A failed fetch changes the view only when there is no cache (failed refresh view) or
             // an empty one. A non-empty cache leaves the current view.
             if (clips == null)

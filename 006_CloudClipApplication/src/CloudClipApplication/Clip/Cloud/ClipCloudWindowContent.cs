@@ -6,6 +6,8 @@ using CloudClipApplication.Properties;
 using CloudClipApplication.Tools;
 using System.Windows.Forms;
 using System.Linq;
+using Base;
+using ClipServices;
 
 namespace CloudClipApplication.Clip.Cloud
 {
@@ -21,8 +23,8 @@ namespace CloudClipApplication.Clip.Cloud
         private FrmClips mFrmClips;
 
         // Clip List
-        private LinkedList<KLib.cloud.CloudClip> mClips = null;
-        private KLib.cloud.Cloud mCloud = null;
+        private LinkedList<IClip> mClips = null;
+        private CloudClipList mCloud = null;
 
         private int mScrollViewHeight = 0;
 
@@ -53,7 +55,7 @@ namespace CloudClipApplication.Clip.Cloud
         /// Reuses the existing item controls in order, adds or removes only the difference, then
         /// puts the more button last when the cloud has more.
         /// </summary>
-        public void updateClips(LinkedList<KLib.cloud.CloudClip> clips)
+        public void updateClips(LinkedList<IClip> clips)
         {
             // An empty list still builds the panel when the cloud has more, so the more button can
             // show. A null list always falls back to the empty view and leaves the current
@@ -81,7 +83,7 @@ namespace CloudClipApplication.Clip.Cloud
             {
                 // Every item but the last draws a bottom line.
                 bool moreBottomLine = (i < clipCount - 1);
-                KLib.cloud.CloudClip clip = clips.ElementAt(i);
+                IClip clip = clips.ElementAt(i);
                 if (i < itemCount) // need update
                 {
                     ((ClipCloudItem)Controls[i]).setClip(clip, moreBottomLine);
@@ -132,14 +134,14 @@ namespace CloudClipApplication.Clip.Cloud
         /// <summary>
         /// Removes only the first item with a matching id. Nothing happens when none matches.
         /// </summary>
-        public void removeClipControl(KLib.cloud.CloudClip clip)
+        public void removeClipControl(IClip clip)
         {
             for (int i = 0; i < Controls.Count; i++)
             {
                 if (Controls[i] is ClipCloudItem)
                 {
                     ClipCloudItem item = (ClipCloudItem)Controls[i];
-                    if (item.getClip().getId().Equals(clip.getId()))
+                    if (item.getClip().GetId().Equals(clip.GetId()))
                     {
                         Controls.RemoveAt(i);
                         return;
@@ -171,7 +173,7 @@ namespace CloudClipApplication.Clip.Cloud
                 if (Controls[i] is ClipCloudItem)
                 {
                     ClipCloudItem item = Controls[i] as ClipCloudItem;
-                    if (item.getClip().getId().Equals(clipId))
+                    if (item.getClip().GetId().Equals(clipId))
                         return item;
                 }
             }
@@ -243,7 +245,7 @@ namespace CloudClipApplication.Clip.Cloud
         /// </summary>
         private void beginLoadMore()
         {
-            if (KLib.common.NetWork.hasNetwork())
+            if (NetworkUtil.IsNetworkAvailable())
             {
                 mMoreButton.showLoading();
                 new Thread(_loadMore).Start();
@@ -254,20 +256,20 @@ namespace CloudClipApplication.Clip.Cloud
             }
         }
 
-        private delegate void Del_afterLoadMore(LinkedList<KLib.cloud.CloudClip> clips, bool hasMore);
+        private delegate void Del_afterLoadMore(LinkedList<IClip> clips, bool hasMore);
 
         /// <summary>
         /// Runs on a worker thread and hands its result back to the UI thread through BeginInvoke.
         /// </summary>
         private void _loadMore()
         {
-            KLib.cloud.Cloud cloud = mFrmClips.getClipService().getCloud();
+            CloudClipList cloud = mFrmClips.getClipService().getCloud();
             try
             {
                 // Requests the whole list again, grown by one page. With 20 clips shown and a
                 // constant of 10, it asks for 30.
-                LinkedList<KLib.cloud.CloudClip> clips = cloud.requestClips(mClips.Count + KLib.common.Constant.SECOND_SHOW_CLIP_COUNT);
-                bool hasMore = clips.Count >= mClips.Count + KLib.common.Constant.SECOND_SHOW_CLIP_COUNT;
+                LinkedList<IClip> clips = cloud.requestClips(mClips.Count + ClipConstants.SECOND_SHOW_CLIP_COUNT);
+                bool hasMore = clips.Count >= mClips.Count + ClipConstants.SECOND_SHOW_CLIP_COUNT;
                 Del_afterLoadMore del_afterLoadMore = new Del_afterLoadMore(afterLoadMore);
                 BeginInvoke(del_afterLoadMore, new object[] { clips, hasMore });
             }
@@ -286,7 +288,7 @@ namespace CloudClipApplication.Clip.Cloud
             }
         }
 
-        private void afterLoadMore(LinkedList<KLib.cloud.CloudClip> clips, bool hasMore)
+        private void afterLoadMore(LinkedList<IClip> clips, bool hasMore)
         {
             // The button leaves its loading state on both success and failure.
             mMoreButton.showMoreButton();
@@ -309,7 +311,7 @@ namespace CloudClipApplication.Clip.Cloud
         /// </summary>
         protected override void OnMouseWheel(MouseEventArgs e)
         {
-            KLib.log.Log.d("CloudContent.OnMouseWheel");
+            Log.d("CloudContent.OnMouseWheel");
             base.OnMouseWheel(e);
             // The scroll bar is synced through DelayTimer with a delay of 100, not at once, so it
             // reads the position after the wheel has scrolled.

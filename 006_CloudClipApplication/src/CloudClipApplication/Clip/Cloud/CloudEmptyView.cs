@@ -1,4 +1,3 @@
-using KLib.common;
 using CloudClipApplication.Properties;
 using BaseUI;
 

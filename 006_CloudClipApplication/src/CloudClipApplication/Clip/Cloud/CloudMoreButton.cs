@@ -1,6 +1,5 @@
 using System;
 using System.Drawing;
-using KLib.common;
 using System.Windows.Forms;
 using CloudClipApplication.Properties;
 using System.Linq;

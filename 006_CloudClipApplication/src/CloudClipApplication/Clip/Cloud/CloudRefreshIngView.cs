@@ -1,5 +1,4 @@
 using System;
-using KLib.common;
 using BaseUI;
 using CloudClipApplication.Properties;
 

@@ -1,6 +1,6 @@
 using CloudClipApplication.EmbedForm;
 using System.Collections.Generic;
-using KLib.cloud;
+using ClipServices;
 using System;
 
 namespace CloudClipApplication.Clip.Cloud
@@ -27,7 +27,7 @@ namespace CloudClipApplication.Clip.Cloud
             clipsContent.initFrmClips(frmClips, parentWindow);
         }
 
-        public void updateClips(LinkedList<CloudClip> clips)
+        public void updateClips(LinkedList<IClip> clips)
         {
             clipsContent.updateClips(clips);
         }

@@ -1,5 +1,5 @@
 using BaseUI;
-using KLib.log;
+using Base;
 using System.Windows.Forms;
 
 namespace CloudClipApplication.Clip.Cloud

@@ -12,6 +12,7 @@ using CloudClipApplication.Tools;
 
 using BaseUI;
 using BaseUI.Scroll;
+using ClipServices;
 
 namespace CloudClipApplication.Clip.EditWindow
 {
@@ -29,7 +30,7 @@ namespace CloudClipApplication.Clip.EditWindow
 
         private FrmClips pFrm;
 
-        private CloudClipItem mClip;
+        private IClip mClip;
 
 		private System.ComponentModel.IContainer components;
 		private NormalRichEditText lblContent;
@@ -74,7 +75,7 @@ namespace CloudClipApplication.Clip.EditWindow
             }
 		}
 
-        public void init(FrmClips frmClips, ClipWindow clipWindow, CloudClipItem clip)
+        public void init(FrmClips frmClips, ClipWindow clipWindow, IClip clip)
         {
             btnOk.Text = Resources.OK;
             btnCancel.Text = Resources.Cancel;
@@ -99,7 +100,7 @@ namespace CloudClipApplication.Clip.EditWindow
             kScrollBar.PerformLayout();
 
             lblContent.Width = mOriginContentWidth;
-            lblContent.Text = clip.Content;
+            lblContent.Text = clip.getMessage()[ClipConstants.TEXT];
             lblContent.PerformLayout();
             lblContent.LostFocus += lblContent_LostFocus;
             // The caret goes to the start and the thumb to the top for each newly loaded clip.
@@ -141,16 +142,16 @@ namespace CloudClipApplication.Clip.EditWindow
         public void editDone()
         {
             // An unchanged text leaves the service and panels untouched.
-            if (lblContent.Text.Equals(mClip.Content))
+            if (lblContent.Text.Equals(mClip.getMessage()[ClipConstants.TEXT]))
             {
                 return;
             }
 
-            // An emptied clip is removed, and only when the panel found for its type is a text
+            // An emptied clip is removed, and only when the panel found for its id is a text
             // panel.
             if (lblContent.Text == null || lblContent.Text.Length == 0)
             {
-                IClipPanel clipPanel = pFrm.findPanel(mClip.Type);
+                IClipPanel clipPanel = pFrm.findPanel(mClip.GetId());
                 if (clipPanel != null && clipPanel is TextClipPanel)
                 {
                     pFrm.removeClip(clipPanel);
@@ -160,10 +161,10 @@ namespace CloudClipApplication.Clip.EditWindow
             {
                 // The edit is stored as a new item replacing the old one; with no text panel to
                 // update, it is added as a new clip.
-                CloudClipItem newClip = ItemUtil.createTextItem(lblContent.Text);
+                IClip newClip = ClipFactory.getClip(lblContent.Text);
                 pFrm.getClipService().ReplaceTextClip(mClip, newClip);
 
-                IClipPanel panel = pFrm.findPanel(mClip.Type);
+                IClipPanel panel = pFrm.findPanel(mClip.GetId());
                 if (panel != null && panel is TextClipPanel)
                 {
                     ((TextClipPanel)panel).setClip(newClip);
@@ -210,7 +211,7 @@ namespace CloudClipApplication.Clip.EditWindow
 
                 scrollY = (int)((float)(scrollY * lblContent.Height) / (float)panel1.Height);
 
-                ClipScrollApp.scroll(panel1, scrollY);
+                panel1.AutoScrollPosition = new Point(0, scrollY);
             }
             catch { }
 

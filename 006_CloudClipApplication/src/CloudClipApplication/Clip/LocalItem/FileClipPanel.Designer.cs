@@ -5,7 +5,7 @@ namespace CloudClipApplication.Clip.LocalItem
         private System.ComponentModel.IContainer components;
         private System.Windows.Forms.PictureBox picFileFormat;
         private BaseUI.KLabel lblTitle;
-        private ClipProgressBar progressBar;
+        private Cloud.ClipProgressBar progressBar;
         private BaseUI.KColorLabel btnCancel;
         private System.Windows.Forms.ContextMenuStrip cmsClip;
         private System.Windows.Forms.ToolStripMenuItem CopyToolStripMenuItem;
@@ -39,7 +39,7 @@ namespace CloudClipApplication.Clip.LocalItem
             this.btnCancel = new BaseUI.KColorLabel();
             this.lblTitle = new BaseUI.KLabel();
             this.border = new BaseUI.KBorderLabel();
-            this.progressBar = new ClipProgressBar();
+            this.progressBar = new Cloud.ClipProgressBar();
             ((System.ComponentModel.ISupportInitialize)(this.picFileFormat)).BeginInit();
             this.cmsClip.SuspendLayout();
             this.SuspendLayout();

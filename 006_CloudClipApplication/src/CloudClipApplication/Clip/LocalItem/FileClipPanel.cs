@@ -3,7 +3,9 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.IO;
 using BaseUI;
-using CloudClip;
+using ClipServices;
+using Downloads;
+using static CloudClipApplication.Res.Delegates;
 using CloudClipApplication.Tools;
 
 namespace CloudClipApplication.Clip.LocalItem
@@ -16,13 +18,13 @@ namespace CloudClipApplication.Clip.LocalItem
         /// </summary>
         EmbedForm.FrmClips pFrm;
 
-        ClipItem mClip;
+        IClip mClip;
         private bool mIsLoading;
         public FileClipPanel()
         {
             InitializeComponent();
         }
-        public FileClipPanel(EmbedForm.FrmClips frmClips, ClipItem clip)
+        public FileClipPanel(EmbedForm.FrmClips frmClips, IClip clip)
         {
 
             pFrm = frmClips;
@@ -31,7 +33,7 @@ namespace CloudClipApplication.Clip.LocalItem
             // setTitleText and the text assignments below depend on it.
             InitializeComponent();
             setTitleText(clip);
-            Image image = ClipViewTool.getImageByExtension(Path.GetExtension(clip.getFileName()));
+            Image image = ClipViewTool.getImageByExtension(Path.GetExtension(clip.GetFileName()));
             // When no icon matches the extension, the designer's file_format_unknown image stays.
             if (image != null)
             {
@@ -59,7 +61,7 @@ namespace CloudClipApplication.Clip.LocalItem
         private void btnCancel_MouseClick(object sender, MouseEventArgs e)
         {
             pFrm.ClipSender.cancelFilePush(mClip);
-            pFrm.getClipService().getFileManager().cancelDownload(mClip);
+            pFrm.getClipService().getFileManager().Stop(mClip);
             onCompleted();
             pFrm.onDownloadCancel(mClip);
         }
@@ -78,10 +80,10 @@ namespace CloudClipApplication.Clip.LocalItem
                 // 本地文件
                 if (mClip.getFileSource().Equals(ClipConstants.FILE_SOURCE_LOCAL))
                 {
-                    string localFile = mClip.getFilePath(ClipConstants.FILE_SOURCE_LOCAL);
+                    string localFile = mClip.getMessage()[ClipConstants.FILE_SOURCE_LOCAL];
                     if (File.Exists(localFile))
                     {
-                        clipService.getFileManager().openFile(mClip);
+                        clipService.getFileManager().OpenFile(mClip);
                     }
                     else
                     {
@@ -93,10 +95,10 @@ namespace CloudClipApplication.Clip.LocalItem
                 {
                     if (mClip.getFileSource().Equals(ClipConstants.FILE_SOURCE_CLOUD))
                     {
-                        string state = clipService.getFileManager().getDownloadState(mClip);
+                        string state = clipService.getFileManager().GetState(mClip);
                         if (state.Equals("STATE_DOWNLOADED"))
                         {
-                            clipService.getFileManager().openFile(mClip);
+                            clipService.getFileManager().OpenFile(mClip);
                         }
                         else if (state.Equals("STATE_DOWNLOADING"))
                         {
@@ -106,8 +108,8 @@ namespace CloudClipApplication.Clip.LocalItem
                         {
                             // Opens the file only on success; DownloadDoneCallback ignores
                             // failure, progress and cancel.
-                            ClipDelegates.SimpleCallback callback = new ClipDelegates.SimpleCallback(openFile);
-                            clipService.getFileManager().download(mClip, new DownloadDoneCallback(callback));
+                            SimpleAction callback = new SimpleAction(openFile);
+                            clipService.getFileManager().Start(mClip, new DownloadDoneCallback(callback));
                         }
                     }
                   }
@@ -121,7 +123,7 @@ namespace CloudClipApplication.Clip.LocalItem
         void openFile()
         {
             ClipService clipService = pFrm.getClipService();
-            clipService.getFileManager().openFile(mClip);
+            clipService.getFileManager().OpenFile(mClip);
         }
         
         /// <summary>
@@ -156,7 +158,7 @@ namespace CloudClipApplication.Clip.LocalItem
             return mIsLoading;
         }
 
-        public ClipItem getClip()
+        public IClip getClip()
         {
             return mClip;
         }
@@ -258,13 +260,13 @@ namespace CloudClipApplication.Clip.LocalItem
         /// Null clips leave the designer title unchanged. The title is built as formatted name + "
         /// (" + formatted size + ")".
         /// </summary>
-        private void setTitleText(ClipItem clip)
+        private void setTitleText(IClip clip)
         {
             if (clip == null)
             {
                 return;
             }
-            lblTitle.Text = ClipUtils.formatName(clip.getFileName()) + " (" + ClipUtils.formatSize(clip.getFileSize()) + ")";
+            lblTitle.Text = ClipUtils.formatName(clip.GetFileName()) + " (" + ClipUtils.formatSize(clip.getFileSize()) + ")";
         }
 
         public ClipPanelFactory.PanelType getPanelType()
@@ -293,30 +295,30 @@ namespace CloudClipApplication.Clip.LocalItem
 
 
         /// <summary>
-        /// Adapts a SimpleCallback to IDownloadListener; only onDownloadDone does anything.
+        /// Adapts a SimpleAction to IDownloadListener; only onDownloadDone does anything.
         /// </summary>
         private class DownloadDoneCallback : IDownloadListener
         {
-            ClipDelegates.SimpleCallback mCallback;
-            public DownloadDoneCallback(ClipDelegates.SimpleCallback callback)
+            SimpleAction mCallback;
+            public DownloadDoneCallback(SimpleAction callback)
             {
                 this.mCallback = callback;
             }
 
-            public void onDownloadDone(ClipItem clip)
+            public void onDownloadDone(IDownloadItem clip)
             {
                 this.mCallback.Invoke();
             }
 
-            public void onDownloadFailed(ClipGlobal.enumClipErrType type, ClipItem clip)
+            public void onDownloadFailed(Downloader.DownloadError type, IDownloadItem clip)
             {
             }
 
-            public void onDownloadIng(ClipItem clip, Single precent)
+            public void onDownloadIng(IDownloadItem clip, Single precent)
             {
             }
 
-            public void onDownloadCancel(ClipItem clip)
+            public void onDownloadCancel(IDownloadItem clip)
             {
             }
         }

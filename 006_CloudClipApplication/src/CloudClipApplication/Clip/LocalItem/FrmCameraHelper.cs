@@ -18,10 +18,10 @@ namespace CloudClipApplication.Clip.LocalItem
             kLabel2.Text = Properties.Resources.Clip_Camera_Helper_text2;
             kLabel3.Text = Properties.Resources.Clip_Camera_Helper_text3;
 
-            // The localized text must contain linkTextEN exactly, case included; otherwise IndexOf
-            // returns -1.
+            // The link is set only where the localized text contains linkTextEN exactly, case
+            // included.
             var index = kLabel2.Text.IndexOf(linkTextEN);
-            kLabel2.LinkArea = new LinkArea(index, linkTextEN.Length);
+            kLabel2.LinkArea = index < 0 ? new LinkArea(0, 0) : new LinkArea(index, linkTextEN.Length);
         }
         protected override void OnPaint(PaintEventArgs e)
         {

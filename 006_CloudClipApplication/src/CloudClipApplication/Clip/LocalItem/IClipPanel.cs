@@ -1,6 +1,5 @@
 using System.Drawing;
-using ClipModels;
-using ClipPanelFactory;
+using ClipServices;
 
 namespace CloudClipApplication.Clip.LocalItem
 {
@@ -13,9 +12,9 @@ namespace CloudClipApplication.Clip.LocalItem
         Point Location { get; set; }
         int Height { get; set; }
         int Width { get; set; }
-        ClipItem getClip();
+        IClip getClip();
 
-        PanelType getPanelType();
+        ClipPanelFactory.PanelType getPanelType();
         void updateBorderState(bool isNormalState);
     }
 }

@@ -9,8 +9,7 @@ using System.Diagnostics;
 using CloudClipApplication.Properties;
 using CloudClipApplication.EmbedForm;
 
-using a;
-using A;
+using ClipServices;
 
 namespace CloudClipApplication.Clip.LocalItem
 {
@@ -22,7 +21,7 @@ namespace CloudClipApplication.Clip.LocalItem
     public class TextClipPanel : UserControl, IClipPanel
     {
         private FrmClips pFrm;
-        private y mClip;
+        private IClip mClip;
         private System.ComponentModel.IContainer components;
         private System.Windows.Forms.ContextMenuStrip cmsClip;
         private System.Windows.Forms.ToolStripMenuItem CopyToolStripMenuItem;
@@ -40,7 +39,7 @@ namespace CloudClipApplication.Clip.LocalItem
             this.lblSend.setBitmaps(CloudClipApplication.Res.R.Image_Push_Box_Backgroud);
         }
 
-        public TextClipPanel(FrmClips frm, y clip)
+        public TextClipPanel(FrmClips frm, IClip clip)
         {
             InitializeComponent();
 
@@ -51,14 +50,14 @@ namespace CloudClipApplication.Clip.LocalItem
             setClip(clip);
         }
 
-        public void setClip(y clip)
+        public void setClip(IClip clip)
         {
             this.mClip = clip;
             // The shown text always ends with one extra line break after the clip's text.
-            this.lblClip.Text = this.mClip.b(v.ar) + "\r\n";
+            this.lblClip.Text = this.mClip.getMessage()[ClipConstants.TEXT] + "\r\n";
         }
 
-        public y getClip()
+        public IClip getClip()
         {
             return this.mClip;
         }

@@ -2,7 +2,9 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using a;
+using Base;
+using ClipServices;
+using static CloudClipApplication.Res.Delegates;
 using CloudClipApplication.Clip.LocalItem;
 using System.Drawing.Drawing2D;
 using System.Timers;
@@ -41,7 +43,7 @@ namespace CloudClipApplication.Clip.NotifyWindow
         /// setAlwaysShow stops any running fade and restores full opacity before showing.
         /// hideAnimation then restarts the countdown from zero.
         /// </summary>
-        public void show(A.y clip)
+        public void show(IClip clip)
         {
             this.pnlSendClip.Visible = false;
             this.pnlNewClip.Visible = true;
@@ -62,7 +64,7 @@ namespace CloudClipApplication.Clip.NotifyWindow
             pnlNewClip.lblContent.HideCaretLater();
         }
 
-        public void setSendClipState(A.y clip, NotifyWindow_SendClip.SENDSTATE state)
+        public void setSendClipState(IClip clip, NotifyWindow_SendClip.SENDSTATE state)
         {
             this.pnlNewClip.Visible = false;
             this.pnlSendClip.Visible = true;
@@ -70,7 +72,7 @@ namespace CloudClipApplication.Clip.NotifyWindow
             // A null clip clears the title instead of keeping the previous one.
             if (clip != null)
             {
-                pnlSendClip.setTitle(a.aH.A(clip.f()));
+                pnlSendClip.setTitle(ClipUtils.formatName(clip.GetFileName()));
             }
             else { 
                 pnlSendClip.setTitle("");
@@ -148,12 +150,12 @@ namespace CloudClipApplication.Clip.NotifyWindow
             }
             try
             {
-                A.E.e ea3 = new A.E.e(_hideAnimation);
+                SimpleAction ea3 = new SimpleAction(_hideAnimation);
                 this.BeginInvoke(ea3);
             }
             catch
             {
-                A.d.a("NotifyWindow.Hide() meet unknown error");
+                Log.d("NotifyWindow.Hide() meet unknown error");
             }
         }
 
@@ -206,7 +208,7 @@ namespace CloudClipApplication.Clip.NotifyWindow
 
         void checkStateLaterHandler(object sender, ElapsedEventArgs e)
         {
-            A.E.e ea3 = new A.E.e(checkStateLater);
+            SimpleAction ea3 = new SimpleAction(checkStateLater);
             this.BeginInvoke(ea3);
         }
 

@@ -5,10 +5,8 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Diagnostics;
 using CloudClipApplication.Clip.LocalItem;
-using CloudClipApplication.WeiyunClip.LocalCache;
-using a;
+using ClipServices;
 using CloudClipApplication.EmbedForm;
-using CloudClipApplication.Clip.LocalCache;
 using CloudClipApplication.Properties;
 
 namespace CloudClipApplication.Clip.NotifyWindow
@@ -38,13 +36,13 @@ namespace CloudClipApplication.Clip.NotifyWindow
             if (this.mCurrentClip == null)
                 return;
 
-            aa clipService = App.getInstance().getClipService();
+            ClipService clipService = App.getInstance().getClipService();
             // Only these three state strings are handled; any other value does nothing. In both
             // the downloading and the not-yet-downloaded states, the main window is shown.
-            String state = clipService.b().A(this.mCurrentClip);
+            String state = clipService.getFileManager().GetState(this.mCurrentClip);
             if (state.Equals("STATE_DOWNLOADED"))
             {
-                clipService.b().b(this.mCurrentClip);
+                clipService.getFileManager().OpenFile(this.mCurrentClip);
             }
             else if (state.Equals("STATE_DOWNLOADING"))
             {
@@ -78,25 +76,25 @@ namespace CloudClipApplication.Clip.NotifyWindow
                     || link.Scheme == Uri.UriSchemeMailto);
         }
 
-        private A.y mCurrentClip;
-        public void setClip(A.y clip)
+        private IClip mCurrentClip;
+        public void setClip(IClip clip)
         {
             // A null clip is ignored, so the previous clip and its text stay shown.
             if (clip == null)
                 return;
             this.mCurrentClip = clip;
             // Both labels sit at (0, 18), so exactly one of them is made visible.
-            if (clip.G())
+            if (clip.isFile())
             {
                 this.lblContent.Visible = false;
                 this.lblFileName.Visible = true;
-                this.lblFileName.Text = a.aH.A(clip.f());
+                this.lblFileName.Text = ClipUtils.formatName(clip.GetFileName());
             }
             else
             {
                 this.lblFileName.Visible = false;
                 this.lblContent.Visible = true;
-                this.lblContent.Text = clip.f();
+                this.lblContent.Text = clip.GetFileName();
             }
         }
 

@@ -9,6 +9,8 @@ using CloudClipApplication.DialogForm.Login;
 using BaseUI.Dialog.BottomButton;
 using CloudClipApplication.Properties;
 using Base;
+using ClipServices;
+using CloudClipApplication.Res;
 
 namespace CloudClipApplication.DialogForm
 {
@@ -133,9 +135,15 @@ namespace CloudClipApplication.DialogForm
             Location = new Point(Location.X, Location.Y - (Height - oldHeight) / 2);
             this.showWebBrowserView();
 
-            String tUrl = webBrowser.Url.AbsoluteUri;
+            pickOutReturnUrl(webBrowser.Url.AbsoluteUri);
+        }
 
-            // Only the redirect to the configured return URL carries the sign-in result.
+        /// <summary>
+        /// Only the redirect to the configured return URL carries the sign-in result; any other
+        /// URL is left alone and false is returned.
+        /// </summary>
+        private bool pickOutReturnUrl(String tUrl)
+        {
             bool tIsReturnUrl = tUrl.StartsWith(mOpenIdInfo.getReturnUrl());
 
             if (tIsReturnUrl)
@@ -148,7 +156,7 @@ namespace CloudClipApplication.DialogForm
                 {
                     app.BeginLogin(mOpenIdInfo);
 
-                    return;
+                    return true;
                 }
                 else
                 {
@@ -157,7 +165,7 @@ namespace CloudClipApplication.DialogForm
                 }
 
             }
-
+            return tIsReturnUrl;
         }
 
         public void onGetRequestLongUrl(String url)
@@ -165,7 +173,7 @@ namespace CloudClipApplication.DialogForm
             // The listener can be called off the UI thread, so re-post before touching controls.
             if (webBrowser.InvokeRequired)
             {
-                Delegates.RequestLongUrlMethodInvoker myMI = new Delegates.RequestLongUrlMethodInvoker(onGetRequestLongUrl);
+                Delegates.SimpleStringAction myMI = new Delegates.SimpleStringAction(onGetRequestLongUrl);
 
                 webBrowser.BeginInvoke(myMI, url);
                 return;
@@ -181,7 +189,11 @@ namespace CloudClipApplication.DialogForm
                     this.showOpenIdChooserView();
                     return;
                 }
-                webBrowser.Url = new Uri(url);
+                // A return URL handed back directly signs in without loading a page.
+                if (!pickOutReturnUrl(url))
+                {
+                    webBrowser.Url = new Uri(url);
+                }
             }
 
         }

@@ -7,9 +7,8 @@ using BaseUI;
 using BaseUI.Dialog;
 using CloudClipApplication.DialogForm.Setting;
 using CloudClipApplication.Tools;
-using CloudHistoryRecord;
 using BaseUI.Dialog.BottomButton;
-using OffieService;
+using ClipServices;
 
 namespace CloudClipApplication.DialogForm
 {
@@ -238,7 +237,12 @@ namespace CloudClipApplication.DialogForm
             pnlSettings[PAGE_CLOUDHISTORY].ShowLoading(!tData.CloudHistoryCached);
             pnlSettings[PAGE_CLOUDFONT].ShowLoading(!tData.CloudFontCached);
             // The delegate's BeginInvoke runs the load on a thread-pool thread, and
-            // TaskCloudFinished is called on that thread when it returns.
+            // TaskCloudFinished is called on that thread when it returns. The first open runs
+            // before ShowDialog, so the handle is made here for UpdateCloudData to post back to.
+            if (!IsHandleCreated)
+            {
+                CreateHandle();
+            }
             loadCloudData.BeginInvoke(frmCloudApp.getServiceConnection(), TaskCloudFinished, null);
 
         }

@@ -2,6 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
+using Base;
 using CloudClipApplication.Properties;
 
 namespace CloudClipApplication.DialogForm.Login
@@ -24,7 +25,7 @@ namespace CloudClipApplication.DialogForm.Login
         /// </summary>
         private const int ITEM_WIDTH_WITH_PADDING = 535; 
         private const int ITEM_HEIGHT_WITH_PADDING = 74; 
-        private Font font = new Font(utils.getFontFamily(), 14, FontStyle.Bold);
+        private Font font = new Font(BaseFont.getFontName(), 14, FontStyle.Bold);
       
         private Boolean mIsMouseDown = false;
 

@@ -1,8 +1,5 @@
-using CloudClipApplication.Utils;
 using System;
 using System.Windows.Forms;
-using Canvas.Graph;
-using Canvas;
 
 namespace CloudClipApplication.DialogForm.Setting
 {

@@ -1,7 +1,4 @@
-using CloudClipApplication.Utils;
 using System.Windows.Forms;
-using Canvas.Graph;
-using Canvas;
 
 namespace CloudClipApplication.DialogForm.Setting
 {

@@ -1,6 +1,5 @@
 using System.Windows.Forms;
 using CloudClipApplication.Properties;
-using Clouder.Load.Base;
 
 namespace CloudClipApplication.DialogForm.Setting
 {

@@ -1,4 +1,3 @@
-using CloudClipApplication.Utils;
 using System.Windows.Forms;
 
 namespace CloudClipApplication.DialogForm.Setting

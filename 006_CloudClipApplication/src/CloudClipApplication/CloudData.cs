@@ -3,6 +3,9 @@ using System.Linq;
 using CloudClipApplication.FontRecord.src;
 using BaseUI.ScrollView;
 using CloudClipApplication.HistoryRecord.src;
+using System.Collections.Generic;
+using Base;
+using ClipServices;
 
 namespace CloudClipApplication
 {
@@ -97,38 +100,38 @@ namespace CloudClipApplication
         /// Does nothing once CloudHistoryCached is set; this method sets neither that flag nor
         /// CloudHistoryLimit.
         /// </summary>
-        public static void AsyncLoadHistoryData(a.aR connection)
+        public static void AsyncLoadHistoryData(ServiceConnection connection)
         {
             if (!Instance().CloudHistoryCached)
             {
-                b.bt clipsumranges = null;
+                int r = 0;
+                int s = 0;
                 try
                 {
-                    clipsumranges = HistoryRecordDataSource.instance(null).getCloudHistoryManager().F();
+                    r = HistoryRecordDataSource.instance(connection).getHistoryStarCount();
+                    s = HistoryRecordDataSource.instance(connection).getHistoryRecordCount();
                 }
                 catch (Exception ex)
                 {
                     // A failed range query is logged and counted as zero starred and zero stored
                     // items; the later manager calls are outside the try.
-                    A.d.A(TAG + ",getUsageThreadMethod:" + ex);
+                    Log.d(TAG + ",getUsageThreadMethod:" + ex);
                 }
-                int r = (clipsumranges != null ? clipsumranges.a() : 0);
-                int s = (clipsumranges != null ? clipsumranges.A() : 0);
-                int total = HistoryRecordDataSource.instance(null).getCloudHistoryManager().c().c();
+                int total = HistoryRecordDataSource.instance(connection).getCloudHistoryManager().getConfig().getStarLimit();
                 // Clamped to the total, e.g. 12 starred with a total of 10 gives 10.
                 CloudData.Instance().CloudHistoryStarred = Math.Min(r, total);
-                int limit = HistoryRecordDataSource.instance(null).getCloudHistoryManager().c().D();
+                int limit = HistoryRecordDataSource.instance(connection).getCloudHistoryManager().getConfig().getRecordLimit();
                 // Clamped to the limit, e.g. 130 stored with a limit of 100 gives 100.
                 CloudData.Instance().mCloudHistoryStored = Math.Min(s, limit);
             }
         }
 
-        public static void AsyncLoadFontData(a.aR connection)
+        public static void AsyncLoadFontData(ServiceConnection connection)
         {
             if (!Instance().CloudFontCached)
             {
                 FontDataSource fontDs = FontDataSource.instance(connection);
-                var results = new C.Ct<string, IListItemData>();
+                var results = new Dictionary<string, IListItemData>();
                 fontDs.loadFont(results);
                 CloudData.Instance().CloudFontStored = results.Count();
                 CloudData.Instance().CloudFontLimit = fontDs.getCloudFontManager().D();
@@ -138,7 +141,7 @@ namespace CloudClipApplication
         /// <summary>
         /// History loads first; each part is skipped on its own if it is already cached.
         /// </summary>
-        public static void AsyncLoadCloudData(a.aR connection)
+        public static void AsyncLoadCloudData(ServiceConnection connection)
         {
             AsyncLoadHistoryData(connection);
             AsyncLoadFontData(connection);

@@ -8,11 +8,11 @@ using System.Windows.Forms;
 using CloudClipApplication.HistoryRecord;
 using CloudClipApplication.HistoryRecord.src;
 using CloudClipApplication.HistoryRecord.src.entity;
-using CloudHistoryRecord;
 using CloudClipApplication.Res;
 using BaseUI;
 using CloudClipApplication.Tools;
-using A;
+using ClipServices;
+using CloudHistory;
 
 namespace CloudClipApplication.EmbedForm
 {
@@ -21,7 +21,7 @@ namespace CloudClipApplication.EmbedForm
     /// new-records badge and a limit notice. Callbacks may arrive off the UI thread, so UI updates
     /// marshal first.
     /// </summary>
-    public class FrmHistory : Form, B.BP
+    public class FrmHistory : Form, CloudHistoryListener
     {
         private delegate void DelegateDataChanged();
         private delegate void DelegateShowTips(TipsType tipsType, Control tipsBanner, string count);
@@ -46,7 +46,7 @@ namespace CloudClipApplication.EmbedForm
         };
 
         private FrmCloudApp frmCloudApp;
-        private a.aR connection;
+        private ServiceConnection connection;
         /// <summary>
         /// The placeholder colour also marks placeholder text in isDefaultSearchText.
         /// </summary>
@@ -87,7 +87,7 @@ namespace CloudClipApplication.EmbedForm
         private void initialConnection()
         {
             HistoryRecordDataSource.instance(connection).star();
-            HistoryRecordDataSource.instance(connection).getCloudHistoryManager().A(this);
+            HistoryRecordDataSource.instance(connection).getCloudHistoryManager().addListener(this);
 
             cloudSettings.addListener(HistoryRecordDataSource.instance(connection));
 
@@ -112,8 +112,8 @@ namespace CloudClipApplication.EmbedForm
         /// </summary>
         public void onStop()
         {
-            HistoryRecordDataSource.instance(connection).getCloudHistoryManager().e().a();
-            ((a.aO)HistoryRecordDataSource.instance(connection).getCloudHistoryManager()).b();
+            HistoryRecordDataSource.instance(connection).getCloudHistoryManager().getSynchronizer().stop();
+            HistoryRecordDataSource.instance(connection).getCloudHistoryManager().stop();
 
             HistoryRecordDataSource.instance(connection).stopLocalRecordRegister();
         }
@@ -230,20 +230,18 @@ namespace CloudClipApplication.EmbedForm
                 List<string> downloadIDList = new List<string>();
                 foreach (string uri in uriList)
                 {
-                    B.BR obtainInfo = HistoryRecordDataSource.instance(connection).getCloudHistoryManager().B(uri);
+                    CloudHistoryRecord obtainInfo = HistoryRecordDataSource.instance(connection).getCloudHistoryManager().getCloudHistoryRecord(uri);
                     // The object cast forces a reference null check, bypassing any == overload on
-                    // B.BR.
+                    // CloudHistoryRecord.
                     if ((object)obtainInfo != null)
                     {
-                        downloadIDList.Add(obtainInfo.A());
+                        downloadIDList.Add(obtainInfo.getId());
                     }
                 }
                 if (downloadIDList.Count > 0)
                 {
-                    // This cast throws InvalidCastException unless the manager also implements
-                    // B.BU.
-                    B.BU ihm = (B.BU)HistoryRecordDataSource.instance(connection).getCloudHistoryManager();
-                    ihm.e().a(downloadIDList.ToArray());
+                    CloudHistoryManager ihm = HistoryRecordDataSource.instance(connection).getCloudHistoryManager();
+                    ihm.getSynchronizer().downloadFiles(downloadIDList.ToArray());
                 }
             }
         }
@@ -266,18 +264,18 @@ namespace CloudClipApplication.EmbedForm
         /// FILE_UNAUTHENTICATED leaves its banner up with no timed dismissal. Network errors and
         /// no-new-record results hide after the delay. Other types are ignored.
         /// </summary>
-        public void onSyncFailed(B.BU.Bu type)
+        public void onSyncFailed(CloudHistoryManager.SyncFailedType type)
         {
             switch (type)
             {
-                case B.BU.Bu.NETWORK_ERROR:
+                case CloudHistoryManager.SyncFailedType.NETWORK_ERROR:
                     showTips(TipsType.NETWORK_ERROR, topTipsBanner, null);
                     dissmissTips();
                     break;
-                case B.BU.Bu.FILE_UNAUTHENTICATED:
+                case CloudHistoryManager.SyncFailedType.FILE_UNAUTHENTICATED:
                     showTips(TipsType.REFRESH_NOW, topTipsBanner, null);
                     break;
-                case B.BU.Bu.NO_NEW_RECORD:
+                case CloudHistoryManager.SyncFailedType.NO_NEW_RECORD:
                     showTips(TipsType.NO_NEW_RECORD, topTipsBanner, null);
                     dissmissTips();
                     break;
@@ -344,13 +342,13 @@ namespace CloudClipApplication.EmbedForm
             }
         }
 
-        public void onSyncStateChanged(B.BU.BV state)
+        public void onSyncStateChanged(CloudHistoryManager.SyncState state)
         {
-            if (state.Equals(B.BU.BV.ONLINE))
+            if (state.Equals(CloudHistoryManager.SyncState.ONLINE))
             {
                 showTips(TipsType.REFRESH_NOW, topTipsBanner, null);
             }
-            else if (state.Equals(B.BU.BV.REFRESHING))
+            else if (state.Equals(CloudHistoryManager.SyncState.REFRESHING))
             {
                 dissmissTips();
             }
@@ -358,7 +356,7 @@ namespace CloudClipApplication.EmbedForm
 
         private void syncDownload()
         {
-            HistoryRecordDataSource.instance(connection).getCloudHistoryManager().e().D();
+            HistoryRecordDataSource.instance(connection).getCloudHistoryManager().getSynchronizer().downloadNewRecords();
         }
 
 
@@ -524,16 +522,16 @@ namespace CloudClipApplication.EmbedForm
         {
             String starLimitTips = string.Format(
                  Properties.Resources.history_record_tips_star_limit,
-                 HistoryRecordDataSource.instance(connection).getCloudHistoryManager().c().c(), "");
+                 HistoryRecordDataSource.instance(connection).getCloudHistoryManager().getConfig().getStarLimit(), "");
             String recordLimitTips = string.Format(
                  Properties.Resources.history_record_tips_record_limit,
-                 HistoryRecordDataSource.instance(connection).getCloudHistoryManager().c().D());
+                 HistoryRecordDataSource.instance(connection).getCloudHistoryManager().getConfig().getRecordLimit());
 
             if (isStar && cloudSettings.History_record_show_star_limit_tips)
             {
                 starLimitTips = string.Format(
                         Properties.Resources.history_record_tips_star_limit,
-                        HistoryRecordDataSource.instance(connection).getCloudHistoryManager().c().c(), "\r\n");
+                        HistoryRecordDataSource.instance(connection).getCloudHistoryManager().getConfig().getStarLimit(), "\r\n");
 
                 Toast.Show(this, starLimitTips);
                 return;
@@ -680,15 +678,15 @@ namespace CloudClipApplication.EmbedForm
         {
             updateButtonRefresh(true);
             // With the badge up, refresh runs the same download as syncDownload. Otherwise it
-            // calls J. The spinner started here is stopped by onSyncDownload or dissmissTips.
+            // syncs. The spinner started here is stopped by onSyncDownload or dissmissTips.
             if (newButton.Visible)//显示‘新纪录’按钮
             {
                 newButton.Visible = false;
-                HistoryRecordDataSource.instance(connection).getCloudHistoryManager().e().D();
+                HistoryRecordDataSource.instance(connection).getCloudHistoryManager().getSynchronizer().downloadNewRecords();
             }
             else
             {
-                HistoryRecordDataSource.instance(connection).getCloudHistoryManager().e().J();
+                HistoryRecordDataSource.instance(connection).getCloudHistoryManager().getSynchronizer().sync();
             }
             historyRecordListView.Focus();
         }

@@ -78,15 +78,15 @@ namespace CloudClipApplication.HistoryRecord
                     + StringUtil.getFileType(finalName);
             }
             name.Text = finalName;
-            if (Output.s.getLanguage().Equals("zh-CN"))
+            if (App.getLang().Equals("zh-CN"))
             {
-                // Date holds ticks, so it goes straight into the DateTime constructor. The zh-CN
+                // Date holds UTC ticks, shown as the local date. The zh-CN
                 // UI gets year-first dates and every other language gets month/day/year.
-                date.Text = new DateTime(mDocumentSummary.Date).ToString("yyyy-MM-dd");
+                date.Text = new DateTime(mDocumentSummary.Date).ToLocalTime().ToString("yyyy-MM-dd");
             }
             else
             {
-                date.Text = new DateTime(mDocumentSummary.Date).ToString("MM/dd/yyyy");
+                date.Text = new DateTime(mDocumentSummary.Date).ToLocalTime().ToString("MM/dd/yyyy");
             }
 
             Bitmap thumbnailBitmap = HistoryRecordDataSource.instance().getHistoryRecordThumbBitmap(mDocumentSummary);
@@ -154,7 +154,7 @@ namespace CloudClipApplication.HistoryRecord
                     HistoryRecordDataSource.instance().setHistoryRecordStarred(mDocumentSummary.FileUri, true);
                     starButton.BackColors = this.starButtonSelectedColor;
                 }
-                catch (CloudClip.Exception.StarredRecordsSizeLimitExceededException)
+                catch (CloudHistory.StarredRecordsSizeLimitExceededException)
                 {
                     if (mFrmHistory == null)
                     {
@@ -194,7 +194,7 @@ namespace CloudClipApplication.HistoryRecord
                 else if (mFrmHistory.CurrentTab.Equals(FrmHistory.TabType.RecordTab))
                 {
                     string path = HistoryRecordDataSource.instance().uriToPath(mDocumentSummary.FileUri);
-                    CloudClip.History.HistoryRecordEntry history = HistoryRecordDataSource.instance().getCloudHistoryManager().findRecordByPath(path);
+                    CloudHistory.CloudHistoryRecord history = HistoryRecordDataSource.instance().getCloudHistoryManager().findRecordByPath(path);
                     if (history != null)
                     {
                         HistoryRecordDataSource.instance().getCloudHistoryManager().deleteRecord(history.getId());
@@ -277,15 +277,15 @@ namespace CloudClipApplication.HistoryRecord
         {
             if (type.Equals(EventType.mouseEnter))
             {
-                this.strokeFrame.setStrokeState(StrokeFrame.StrokeState.enterState);
+                this.strokeFrame.setStrokeState(StrokeFrame.StrokeState.enter);
             }
             else if (type.Equals(EventType.mouseUp) || type.Equals(EventType.mouseLeave))
             {
-                this.strokeFrame.setStrokeState(StrokeFrame.StrokeState.normalState);
+                this.strokeFrame.setStrokeState(StrokeFrame.StrokeState.normal);
             }
             else if (type.Equals(EventType.mouseDown))
             {
-                this.strokeFrame.setStrokeState(StrokeFrame.StrokeState.pressState);
+                this.strokeFrame.setStrokeState(StrokeFrame.StrokeState.press);
             }
 
         }

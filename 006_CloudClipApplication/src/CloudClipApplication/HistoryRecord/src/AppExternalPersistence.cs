@@ -1,5 +1,5 @@
-using CloudBase;
-using CloudCore;
+using Base;
+using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -49,11 +49,11 @@ namespace CloudClipApplication.HistoryRecord.src
 
         private void write()
         {
-            AssertUtil.Assert(File.Exists(mFilePath));
+            System.Diagnostics.Debug.Assert(File.Exists(mFilePath));
             string tempFilePath = mFilePath + ".tmp";
             try
             {
-                string json = JsonUtil.object2Json(settings);
+                string json = JsonConvert.SerializeObject(settings);
                 using (StreamWriter sw = new StreamWriter(tempFilePath, false))
                 {
                     sw.Write(json);
@@ -66,7 +66,7 @@ namespace CloudClipApplication.HistoryRecord.src
             }
             catch (Exception e)
             {
-                LogUtil.log("AppExternalPersistence: " + e.Message);
+                Log.d("AppExternalPersistence: " + e.Message);
             }
         }
 
@@ -81,7 +81,7 @@ namespace CloudClipApplication.HistoryRecord.src
                 }
                 if (line != null)
                 {
-                    var value = JsonUtil.json2Object<Dictionary<string, string>>(line);
+                    var value = JsonConvert.DeserializeObject<Dictionary<string, string>>(line);
                     settings = value;
                 }
                 if (settings == null)

@@ -1,13 +1,12 @@
-using CloudCore;
+using ClipServices;
 using CloudHistory;
-using CloudHistory.Local;
 namespace CloudClipApplication.HistoryRecord.src
 {
-    public class HistoryRecordConnectionProxy : NetworkListener
+    public class HistoryRecordConnectionProxy : IWpsService
     {
-        private ServiceController mServiceConnection;
+        private ServiceConnection mServiceConnection;
 
-        public HistoryRecordConnectionProxy(ServiceController connection,
+        public HistoryRecordConnectionProxy(ServiceConnection connection,
                 CloudHistoryParser parser)
         {
             this.mServiceConnection = connection;
@@ -19,12 +18,12 @@ namespace CloudClipApplication.HistoryRecord.src
             string filePath = CloudClipApplication.Tools.PersistencePath.getHistoryRecordAppDir();
             HistoryRecordSettings.instance(filePath);
 
-            CloudHistoryFileProviderFactory factory = new CloudHistoryFileProviderFactory(
+            CloudHistoryFileProvider factory = new CloudHistoryFileProvider(
                     filePath, "");
             SQLiteCloudHistoryTaskScheduler scheduler = new SQLiteCloudHistoryTaskScheduler(
                     mServiceConnection);
 
-            CloudHistoryManager mgr = CloudHistroyManagerFactory.createCloudHistoryManager(
+            CloudHistoryManager mgr = new CloudHistoryManager(
                     factory, scheduler, parser);
             mgr.init();
             this.mServiceConnection.registerService(ServiceNames.HISTORY_SERVICE, mgr);
@@ -33,7 +32,7 @@ namespace CloudClipApplication.HistoryRecord.src
         public void star()
         {
             getHistoryService().start();
-            this.mServiceConnection.addNetworkListener(this);
+            this.mServiceConnection.addConnectionListener(this);
         }
 
         public CloudHistoryManager getHistoryService()
@@ -42,7 +41,7 @@ namespace CloudClipApplication.HistoryRecord.src
                     .getService(ServiceNames.HISTORY_SERVICE);
         }
 
-        public ServiceController getConnection()
+        public ServiceConnection getConnection()
         {
             return this.mServiceConnection;
         }

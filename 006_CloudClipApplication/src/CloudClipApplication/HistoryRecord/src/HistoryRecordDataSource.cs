@@ -1,24 +1,28 @@
-using CloudBase;
-using CloudCore;
+using Base;
+using ClipServices;
 using CloudHistory;
-using CloudHistory.Local;
 using CloudClipApplication.HistoryRecord.src.entity;
 using CloudClipApplication.Properties;
+using CloudClipApplication.Tools;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
-using System.Management;
 
 namespace CloudClipApplication.HistoryRecord.src
 {
-    public class HistoryRecordDataSource : SQLiteCloudHistoryScheduler.SQLiteCloudHistoryTask, CloudHistoryParser, SQLiteCloudLocalMonitor.SQLiteCloudLocalChangeListener, CloudSettings.ICloudSettingListener
+    public class HistoryRecordDataSource : SQLiteCloudHistoryScheduler.SQLiteCloudHistoryTask, CloudHistoryParser, CloudSettings.ICloudSettingListener
     {
         private static string TAG = typeof(HistoryRecordDataSource).Name;
 
         private static HistoryRecordDataSource mDataSource = null;
 
-        public static HistoryRecordDataSource instance(ServiceController connect)
+        public static HistoryRecordDataSource instance()
+        {
+            return mDataSource;
+        }
+
+        public static HistoryRecordDataSource instance(ServiceConnection connect)
         {
             if (mDataSource == null)
             {
@@ -30,13 +34,12 @@ namespace CloudClipApplication.HistoryRecord.src
         private const string URI_TYPE_PC = "PC";
 
         private HistoryRecordConnectionProxy connectionProxy;
-        private ServiceController connect;
+        private ServiceConnection connect;
 
-        private HistoryRecordDataSource(ServiceController connect)
+        private HistoryRecordDataSource(ServiceConnection connect)
         {
             this.connect = connect;
             connectionProxy = new HistoryRecordConnectionProxy(connect, this);
-            ((SQLiteCloudHistoryManager)getCloudHistoryManager()).registerSQLiteCloudLocalChangeListener(this);
         }
 
         public void star()
@@ -68,29 +71,24 @@ namespace CloudClipApplication.HistoryRecord.src
                 return null;
             }
             long ms = DateTime.UtcNow.Ticks;
-            AssertUtil.Assert(Time.TicksToMillis(ms) > 0);
+            System.Diagnostics.Debug.Assert(TimeSpan.FromTicks(ms).TotalMilliseconds > 0);
             try
             {
                 return getCloudHistoryManager().insertRecord(new FileInfo(filePath), null, null, generateHistoryRecordFileUri(filePath), ms);
             }
             catch (Exception e)
             {
-                LogUtil.log(TAG + ",insertCloudRecord:" + e.Message);
+                Log.d(TAG + ",insertCloudRecord:" + e.Message);
                 return null;
             }
         }
 
+        /// <summary>
+        /// The id of this machine (systemd's machine id; the board's serial number on Windows).
+        /// </summary>
         private string getDiskID()
         {
-            ManagementClass managementClass = new ManagementClass("Win32_BaseBoard");
-            ManagementObjectCollection manageCollection = managementClass.GetInstances();
-            string disID = null;
-            foreach (ManagementObject item in manageCollection)
-            {
-                disID = item.Properties["SerialNumber"].Value.ToString();
-                break;
-            }
-            return disID;
+            return File.Exists("/etc/machine-id") ? File.ReadAllText("/etc/machine-id").Trim() : Environment.MachineName;
         }
 
         private string generateHistoryRecordFileUri(string filePath)
@@ -167,7 +165,7 @@ namespace CloudClipApplication.HistoryRecord.src
             }
             catch (FileNotFoundException e)
             {
-                LogUtil.log(TAG + ",getBitmap()" + e.Message);
+                Log.d(TAG + ",getBitmap()" + e.Message);
             }
             finally
             {
@@ -223,7 +221,7 @@ namespace CloudClipApplication.HistoryRecord.src
 
         private IDocumentSummary transformIDocumentSummary(CloudHistoryRecord record)
         {
-            SQLiteCloudHistoryManager historyManager = (SQLiteCloudHistoryManager)getCloudHistoryManager();
+            CloudHistoryManager historyManager = getCloudHistoryManager();
             IDocumentSummary summary = new KDocumentSummary();
             summary.Name = (record.getFileName());
             summary.Date = (record.getLastVisit());
@@ -249,7 +247,7 @@ namespace CloudClipApplication.HistoryRecord.src
                 }
                 catch (Exception e)
                 {
-                    LogUtil.log(TAG + ",Exception:" + e.Message);
+                    Log.d(TAG + ",Exception:" + e.Message);
                 }
                 if (thumbFile != null && thumbFile.Exists)
                 {
@@ -286,7 +284,7 @@ namespace CloudClipApplication.HistoryRecord.src
                 if (record != null)
                 {
                     summaryList.Add(transformIDocumentSummary(record));
-                    AssertUtil.Assert(record.isStarred());
+                    System.Diagnostics.Debug.Assert(record.isStarred());
                 }
             }
         }
@@ -297,15 +295,12 @@ namespace CloudClipApplication.HistoryRecord.src
             {
                 return null;
             }
-            return ((SQLiteCloudHistoryManager)getCloudHistoryManager()).getPathFromFileUri(uri);
+            return getCloudHistoryManager().getPathFromFileUri(uri);
         }
 
-        [System.Runtime.InteropServices.DllImport("wininet.dll")]
-        public extern static bool InternetGetConnectedState(out long lpdwFlags, Int64 dwReserved);
         public bool isNetworkEnabled()
         {
-            long mFlag;
-            if (InternetGetConnectedState(out mFlag, 0))
+            if (NetworkUtil.IsNetworkAvailable())
             {
                 return true;
             }
@@ -322,7 +317,7 @@ namespace CloudClipApplication.HistoryRecord.src
 
         public void localRecordIncrease(List<string> increaseRecord)
         {
-            LogUtil.log(TAG + ",localRecordIncrease,recordCount:" + increaseRecord.Count);
+            Log.d(TAG + ",localRecordIncrease,recordCount:" + increaseRecord.Count);
             List<string> fails = null;
             foreach (string filePath in increaseRecord)
             {

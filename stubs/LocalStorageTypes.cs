@@ -41,5 +41,10 @@ namespace LocalStorage.SyncErrors
     /// </summary>
     public enum SyncError
     {
+        NETWORK_ERROR,
+        FILE_UNAUTHENTICATED,
+        NO_NEW_RECORD,
+        CANCELED,
+        EXCEED_LIMIT
     }
 }

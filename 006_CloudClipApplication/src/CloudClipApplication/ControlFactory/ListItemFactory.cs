@@ -3,7 +3,6 @@ using BaseUI.ScrollView;
 using System.Drawing;
 using CloudClipApplication.FontRecord;
 using System.Windows.Forms;
-using CloudClipApplication.HistoryRecord;
 using CloudClipApplication;
 
 namespace CloudClipApplication.ControlFactory

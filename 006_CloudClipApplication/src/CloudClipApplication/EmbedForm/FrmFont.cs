@@ -3,20 +3,22 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using System.Drawing;
-using a;
-using A;
 using System.Drawing.Imaging;
 using System.IO;
 
+using Base;
 using BaseUI;
 using BaseUI.ScrollView;
+using ClipServices;
+using LocalStorage;
+using LocalStorage.SyncErrors;
 using CloudClipApplication.Tools;
 using CloudClipApplication.FontRecord;
 using CloudClipApplication.FontRecord.src;
 
 namespace CloudClipApplication.EmbedForm
 {
-    public class FrmFont : Form, a.ao, C.Cf, C.CI
+    public class FrmFont : Form, IWpsService, ISyncListener, INetworkStatus
     {
         private const string TAG = "FrmFont::";
         /// <summary>
@@ -53,9 +55,9 @@ namespace CloudClipApplication.EmbedForm
         private bool isLocalListRefreshing;
         private bool isNetListRefreshing;
 
-        C.Ct<string, IListItemData> mLocalItemListData = new C.Ct<string, IListItemData>();
-        C.Ct<string, IListItemData> mCloudItemListData = new C.Ct<string, IListItemData>();
-        C.Ct<string, IListItemData> mUploadListData = new C.Ct<string, IListItemData>();
+        Dictionary<string, IListItemData> mLocalItemListData = new Dictionary<string, IListItemData>();
+        Dictionary<string, IListItemData> mCloudItemListData = new Dictionary<string, IListItemData>();
+        Dictionary<string, IListItemData> mUploadListData = new Dictionary<string, IListItemData>();
         DragController mDragController;
 
         private delegate void InitialConnectDelegate();
@@ -160,18 +162,18 @@ namespace CloudClipApplication.EmbedForm
 
         /// <summary>
         /// Runs on a pool thread, so it must not touch controls. Listeners are registered before
-        /// B() is called on the manager, and the connection listener is registered last.
+        /// Connect() is called on the manager, and the connection listener is registered last.
         /// </summary>
         private void onInitialConnect()
         {
-            aR mConnection = frmCloudApp.getServiceConnection();
+            ServiceConnection mConnection = frmCloudApp.getServiceConnection();
 
             fontDataSource = FontDataSource.instance(mConnection);
-            fontDataSource.getCloudFontManager().A((C.Cf)this);
-            fontDataSource.getCloudFontManager().A(fontUploadHistoryWindow);
-            ((aO)fontDataSource.getCloudFontManager()).B();
-            fontDataSource.getCloudFontManager().A((C.CI)this);
-            mConnection.A(this);
+            fontDataSource.getCloudFontManager().AddListener((ISyncListener)this);
+            fontDataSource.getCloudFontManager().AddTransferListener(fontUploadHistoryWindow);
+            fontDataSource.getCloudFontManager().Connect();
+            fontDataSource.getCloudFontManager().SetNetworkStatus((INetworkStatus)this);
+            mConnection.addConnectionListener(this);
         }
 
         /// <summary>
@@ -206,24 +208,24 @@ namespace CloudClipApplication.EmbedForm
         {
             if (fontDataSource != null)
             {
-                fontDataSource.getCloudFontManager().G();
-                ((aO)fontDataSource.getCloudFontManager()).b();
+                fontDataSource.getCloudFontManager().Disconnect();
+                fontDataSource.getCloudFontManager().StopSync();
             }
             registeBoot();
         }
         
         /// <summary>
-        /// True as soon as one font from I() reports D() other than C.CD.fa. False before the
+        /// True as soon as one font from GetAllEntries() is not finished. False before the
         /// connection exists or when the manager holds no fonts.
         /// </summary>
         public bool hasFontUploading()
         {
             if (fontDataSource != null)
             {
-                C.CF[] fonts = fontDataSource.getCloudFontManager().I();
-                foreach (C.CF font in fonts)
+                ICacheEntry[] fonts = fontDataSource.getCloudFontManager().GetAllEntries();
+                foreach (ICacheEntry font in fonts)
                 {
-                    if (font.D()!= C.CD.fa)
+                    if (font.GetStatus()!= CacheState.FINISHED)
                     {
                         return true;
                     }
@@ -275,7 +277,7 @@ namespace CloudClipApplication.EmbedForm
         {
             if (fontDataSource != null)
             {
-                fontDataSource.getCloudFontManager().h();
+                fontDataSource.getCloudFontManager().FlushCache();
             }
         }
 
@@ -287,22 +289,22 @@ namespace CloudClipApplication.EmbedForm
         /// banner and re-rendering the current tab. Off the UI thread, that can block for 3
         /// seconds.
         /// </summary>
-        public void onSyncFailed(C.CP.Cp type)
+        public void onSyncFailed(SyncError type)
         {
             switch (type)
             {
-                case C.CP.Cp.cp:
+                case SyncError.NETWORK_ERROR:
                     showTips(TipsType.NETWORK_ERROR, topTipsBanner, null);
                     break;
-                case C.CP.Cp.cv:
+                case SyncError.EXCEED_LIMIT:
                     onExceedLimit();
                     break;
-                case C.CP.Cp.cq:
+                case SyncError.FILE_UNAUTHENTICATED:
                     refreshCloudFontListState();
                     break;
-                case C.CP.Cp.cr:
+                case SyncError.NO_NEW_RECORD:
                     break;
-                case C.CP.Cp.cs:
+                case SyncError.CANCELED:
                     break;
                 default:
                     refreshCloudFontListState();
@@ -363,10 +365,10 @@ namespace CloudClipApplication.EmbedForm
         #endregion
         public void onConnectionChanged()
         {
-            if (fontDataSource != null && fontDataSource.getCloudFontManager().c())
+            if (fontDataSource != null && fontDataSource.getCloudFontManager().IsOnline())
             {
                 fontDataSource.init(frmCloudApp.getServiceConnection());
-                fontDataSource.getCloudFontManager().E();
+                fontDataSource.getCloudFontManager().StartSync();
             }
         }
 
@@ -374,7 +376,7 @@ namespace CloudClipApplication.EmbedForm
         {
             if (fontDataSource != null)
             {
-                fontDataSource.getCloudFontManager().G();
+                fontDataSource.getCloudFontManager().Disconnect();
             }
         }
 
@@ -440,7 +442,7 @@ namespace CloudClipApplication.EmbedForm
                 cloudFontListView.getScrollListView().showLoading(true);
                 if (fontDataSource != null)
                 {
-                    fontDataSource.getCloudFontManager().f();
+                    fontDataSource.getCloudFontManager().Refresh();
                 }
             }
             else
@@ -548,7 +550,7 @@ namespace CloudClipApplication.EmbedForm
             {
                 fontDataSource.loadUploadHistory(mUploadListData);
                 int index = 0;
-                foreach (IListItemData itemList in mUploadListData.B())
+                foreach (IListItemData itemList in mUploadListData.Values)
                 {
                     FontEntry entry = (FontEntry)itemList;
                     if (entry.UploadState == 100)
@@ -592,13 +594,13 @@ namespace CloudClipApplication.EmbedForm
             }
 
             IListItem listItem = ((IListItem)obj);
-            A.D.A(listItem);
-            A.D.A(listItem.getListItemData());
-            A.D.A(listItem.getListItemData().getListItemType() == ListItemType.FONT_UPLOAD_LIST_TYPE); 
+            Check.NotNull(listItem);
+            Check.NotNull(listItem.getListItemData());
+            Debug.ASSERT(listItem.getListItemData().getListItemType() == ListItemType.FONT_UPLOAD_LIST_TYPE); 
             FontEntry entry = (FontEntry)listItem.getListItemData();
 
             string fileName = entry.getKey();
-            int limitNum = fontDataSource.getCloudFontManager().D();
+            int limitNum = fontDataSource.getCloudFontManager().GetLimit();
             IDictionary<string, IListItemData> netItems = getNetListItems();
 
             //if there are too much fonts, remind user
@@ -609,16 +611,16 @@ namespace CloudClipApplication.EmbedForm
             }
 
             //upload selected font family
-            Dictionary<string, C.CF> dict = (Dictionary<string, C.CF>)entry.Fonts;
+            Dictionary<string, ICacheEntry> dict = entry.Fonts;
             // Each font in the family gets its own cache entry from the manager, keyed by the
             // family's file name. The local font takes the entry's B() value before the entry is
             // passed to a().
-            foreach (KeyValuePair<string, C.CF> pair in dict)
+            foreach (KeyValuePair<string, ICacheEntry> pair in dict)
             {
-                C.CF localFont = pair.Value;                
-                C.CF cacheFont = fontDataSource.getCloudFontManager().A(fileName, localFont.C(), true);
-                localFont.A(cacheFont.B());
-                fontDataSource.getCloudFontManager().a(cacheFont);
+                ICacheEntry localFont = pair.Value;                
+                ICacheEntry cacheFont = fontDataSource.getCloudFontManager().CreateEntry(fileName, localFont.GetFilePath(), true);
+                localFont.SetCreateTime(cacheFont.GetCreateTime());
+                fontDataSource.getCloudFontManager().AddEntry(cacheFont);
             }
 
             //update record in listview
@@ -652,14 +654,14 @@ namespace CloudClipApplication.EmbedForm
             this.isNetListRefreshing = true;
 
             IListItem listItem = ((IListItem)obj);
-            A.D.A(listItem);
-            A.D.A(listItem.getListItemData());
-            A.D.A(listItem.getListItemData().getListItemType() == ListItemType.FONT_DOWNLOAD_LIST_TYPE);
+            Check.NotNull(listItem);
+            Check.NotNull(listItem.getListItemData());
+            Debug.ASSERT(listItem.getListItemData().getListItemType() == ListItemType.FONT_DOWNLOAD_LIST_TYPE);
             FontEntry entry = (FontEntry)listItem.getListItemData();
             string fileName = entry.getKey();
 
             //this item is located in cloud
-            fontDataSource.getCloudFontManager().A(fileName, false);
+            fontDataSource.getCloudFontManager().RemoveEntry(fileName);
         }
 
         /// <summary>
@@ -682,13 +684,13 @@ namespace CloudClipApplication.EmbedForm
                 {
                     FontEntry entry = (FontEntry)item;
                     string fileName = entry.getKey();
-                    Dictionary<string, C.CF> dict= (Dictionary<string, C.CF>)entry.Fonts;
-                    foreach (KeyValuePair<string, C.CF> pair in dict)
+                    Dictionary<string, ICacheEntry> dict= entry.Fonts;
+                    foreach (KeyValuePair<string, ICacheEntry> pair in dict)
                     {
-                        C.CF localFont = pair.Value;
-                        C.CF cacheFont = fontDataSource.getCloudFontManager().A(fileName, localFont.C(), true);
-                        localFont.A(cacheFont.B());
-                        fontDataSource.getCloudFontManager().a(cacheFont);
+                        ICacheEntry localFont = pair.Value;
+                        ICacheEntry cacheFont = fontDataSource.getCloudFontManager().CreateEntry(fileName, localFont.GetFilePath(), true);
+                        localFont.SetCreateTime(cacheFont.GetCreateTime());
+                        fontDataSource.getCloudFontManager().AddEntry(cacheFont);
                     }
                 }
                 refreshLocalFontListState();
@@ -705,10 +707,10 @@ namespace CloudClipApplication.EmbedForm
         /// </summary>
         private IDictionary<string, IListItemData> getNetListItems()
         {
-            C.Ct<string, IListItemData> netListData = new C.Ct<string, IListItemData>();
+            Dictionary<string, IListItemData> netListData = new Dictionary<string, IListItemData>();
             fontDataSource.loadFont(netListData);
             
-            C.Ct<string, IListItemData> cacheListData = new C.Ct<string, IListItemData>();
+            Dictionary<string, IListItemData> cacheListData = new Dictionary<string, IListItemData>();
             fontDataSource.loadCacheFont(cacheListData);
 
             mergeListItems(cacheListData, netListData);//net list now holds net+cache
@@ -736,7 +738,7 @@ namespace CloudClipApplication.EmbedForm
 
         private void DragDrop_Event(Object obj)
         {
-            A.D.A(obj);
+            Check.NotNull(obj);
             
             switchTab(TabType.NetFontTab);
             string[] fileList = (string[])obj;
@@ -751,7 +753,7 @@ namespace CloudClipApplication.EmbedForm
                 }
             }
 
-            int limit = fontDataSource.getCloudFontManager().D();
+            int limit = fontDataSource.getCloudFontManager().GetLimit();
             List<string> exceedFileList = new List<string>();
             List<string> fepFileList = new List<string>();
             // Only the first CHECK_LIMIT paths are examined even after the user confirms a larger
@@ -780,7 +782,7 @@ namespace CloudClipApplication.EmbedForm
             if (fepFileList != null)
             {
                 IDictionary<string, IListItemData> netListItems = getNetListItems();
-                C.Ct<string, IListItemData> listItemData = new C.Ct<string, IListItemData>();
+                Dictionary<string, IListItemData> listItemData = new Dictionary<string, IListItemData>();
 
                 foreach (string file in fepFileList)
                 {
@@ -789,7 +791,7 @@ namespace CloudClipApplication.EmbedForm
 
                 IListItemData item;
                 {
-                    C.Ct<string, IListItemData> cacheUploadItems = new C.Ct<string, IListItemData>();
+                    Dictionary<string, IListItemData> cacheUploadItems = new Dictionary<string, IListItemData>();
                     {   //cache all available to upload list
                         // Free quota slots for fonts that are not yet in the cloud, counting
                         // cached fonts as well as stored ones. With a limit of 50 and 47 entries,
@@ -800,14 +802,14 @@ namespace CloudClipApplication.EmbedForm
                         //add font in upload directory but not upload yet
                         foreach (KeyValuePair<string, IListItemData> pair in netListItems)
                         {
-                            if (listItemData.A(pair.Key))
+                            if (listItemData.ContainsKey(pair.Key))
                             {
-                                item = listItemData.B(pair.Key);
+                                item = listItemData[pair.Key];
                                 if (!FontEntry.CheckUploadedState(pair.Value, item))
                                 {
-                                    cacheUploadItems.A(pair.Key, item);
+                                    cacheUploadItems.Add(pair.Key, item);
                                 }
-                                listItemData.a(pair.Key);
+                                listItemData.Remove(pair.Key);
                             }
                         }
 
@@ -819,7 +821,7 @@ namespace CloudClipApplication.EmbedForm
                                 break;
                             }
 
-                            cacheUploadItems.A(pair.Key, listItemData.B(pair.Key));
+                            cacheUploadItems.Add(pair.Key, listItemData[pair.Key]);
                             limitNum--;
                         }
 
@@ -1004,10 +1006,10 @@ namespace CloudClipApplication.EmbedForm
                 //refresh the current data state online ones
                 refreshCloudFontListState();
                 kvArray = mCloudItemListData.OrderBy(s => s.Key).ToArray();
-                C.Ct<string, IListItemData> sortCloudData = new C.Ct<string, IListItemData>();
+                Dictionary<string, IListItemData> sortCloudData = new Dictionary<string, IListItemData>();
                 foreach (KeyValuePair<string, IListItemData> kv in kvArray)
                 {
-                    sortCloudData.A(kv.Key, kv.Value);
+                    sortCloudData.Add(kv.Key, kv.Value);
                 }
                 cloudFontListView.updateList(sortCloudData);
                 if (mCloudItemListData.Count() > 0)
@@ -1022,10 +1024,10 @@ namespace CloudClipApplication.EmbedForm
             {
                 kvArray = mLocalItemListData.OrderBy(s => s.Key).ToArray();
                 
-                C.Ct<string, IListItemData> sortLocalData = new C.Ct<string, IListItemData>();
+                Dictionary<string, IListItemData> sortLocalData = new Dictionary<string, IListItemData>();
                 foreach (KeyValuePair<string, IListItemData> kv in kvArray)
                 {
-                    sortLocalData.A(kv.Key, kv.Value);
+                    sortLocalData.Add(kv.Key, kv.Value);
                 }
 
                 // The scroll offset is captured before the rebuild and restored after it, so
@@ -1036,7 +1038,7 @@ namespace CloudClipApplication.EmbedForm
                 refreshLocalFontListState();
                 this.isLocalListRefreshing = false;
 
-                string bootDir = C.CU.A().a();
+                string bootDir = PersistencePath.getFontRecordAppDir();
                 string bootFile = bootDir + "boot.ini";
                 bool hasBoot = File.Exists(bootFile);
                 //show the boot tip
@@ -1110,13 +1112,13 @@ namespace CloudClipApplication.EmbedForm
                 // updateMsg is reused, so Obj is reset each pass to stop the previous key's state
                 // carrying over.
                 updateMsg.Obj = ListItemOperationType.FONT_UPDATE_DATA_CURRENT_STATE_SET_DOWNLOAD;
-                if (mLocalItemListData.a().Contains(key))
+                if (mLocalItemListData.Keys.Contains(key))
                 {
-                    if (FontEntry.CheckUploadedState(netListItems[key], mLocalItemListData.B(key)))
+                    if (FontEntry.CheckUploadedState(netListItems[key], mLocalItemListData[key]))
                     {
                         updateMsg.Obj = ListItemOperationType.FONT_UPDATE_DATA_CURRENT_STATE_SET_DOWNLOADED;
                     }
-                    else if (FontEntry.CompareContent(netListItems[key], mLocalItemListData.B(key)) == 0
+                    else if (FontEntry.CompareContent(netListItems[key], mLocalItemListData[key]) == 0
                         && !FontEntry.IsUploaded(netListItems[key]))
                     {
                         updateMsg.Obj = ListItemOperationType.FONT_UPDATE_DATA_CURRENT_STATE_SET_UPLOAD;
@@ -1128,7 +1130,7 @@ namespace CloudClipApplication.EmbedForm
         }
 
         /// <summary>
-        /// Publishes the cloud font count and the manager's D() and d() values to the shared
+        /// Publishes the cloud font count and the manager's limit and maximum to the shared
         /// CloudData instance.
         /// </summary>
         private void UpdateCloudDataCache()
@@ -1140,8 +1142,8 @@ namespace CloudClipApplication.EmbedForm
             cloudState.CloudFontStored = mCloudItemListData.Count();
             if (fontDataSource != null)
             {
-                cloudState.CloudFontLimit = fontDataSource.getCloudFontManager().D();
-                cloudState.CloudFontLimitMax = fontDataSource.getCloudFontManager().d();
+                cloudState.CloudFontLimit = fontDataSource.getCloudFontManager().GetLimit();
+                cloudState.CloudFontLimitMax = fontDataSource.getCloudFontManager().GetLimitMax();
             }
         }
 
@@ -1149,7 +1151,7 @@ namespace CloudClipApplication.EmbedForm
         /// <summary>
         /// Marshals through the banner's own Invoke. NEW_RECORD and NEW_RECORD_CLICK parse count,
         /// so for those types it must be an integer string, and null throws. Singular wording is
-        /// applied unless A.s.a() equals "zh-CN".
+        /// applied unless App.getLang() equals "zh-CN".
         /// </summary>
         private void showTips(TipsType tipsType, Control tipsBanner, String count) 
         {
@@ -1172,7 +1174,7 @@ namespace CloudClipApplication.EmbedForm
                     tipsBanner.Text = CloudClipApplication.Properties.Resources.history_record_tips_no_new_record;
                     break;
                 case TipsType.NEW_RECORD:
-                    if (Int32.Parse(count) == 1 && !A.s.a().Equals("zh-CN"))
+                    if (Int32.Parse(count) == 1 && !App.getLang().Equals("zh-CN"))
                     {
                         tipsBanner.Text = tipsBanner.Text.Replace("records", "record");
                     }
@@ -1185,13 +1187,13 @@ namespace CloudClipApplication.EmbedForm
                     break;
                 case TipsType.NEW_RECORD_CLICK:
                     tipsBanner.Text = CloudClipApplication.Properties.Resources.history_record_tips_new_record.Replace("X", count);
-                    if (Int32.Parse(count) == 1 && !A.s.a().Equals("zh-CN"))
+                    if (Int32.Parse(count) == 1 && !App.getLang().Equals("zh-CN"))
                     {
                         tipsBanner.Text = tipsBanner.Text.Replace("records", "record");
                     }
                     break;
                 case TipsType.EXCEED_SERVICE_LIMIT:
-                    A.d.A(TAG + "Record Exceed Error!");
+                    Log.d(TAG + "Record Exceed Error!");
                     break;
             }
 
@@ -1248,18 +1250,18 @@ namespace CloudClipApplication.EmbedForm
 
         private void syncDownload()
         {
-            A.D.A(this.fontDataSource);
-            fontDataSource.getCloudFontManager().F();
+            Check.NotNull(this.fontDataSource);
+            fontDataSource.getCloudFontManager().StartSync();
             showTips(TipsType.REFRESH_NOW, topTipsBanner, null);
         }
 
         /// <summary>
-        /// The path is a plain concatenation, so C.CU.A().a() must end with a directory separator.
+        /// The path is a plain concatenation, so getFontRecordAppDir() must end with a directory separator.
         /// The file is only a marker and is created empty.
         /// </summary>
         private void registeBoot()
         {
-            string bootDir = C.CU.A().a();
+            string bootDir = PersistencePath.getFontRecordAppDir();
             string bootFile = bootDir + "boot.ini";
             if (!File.Exists(bootFile))
             {

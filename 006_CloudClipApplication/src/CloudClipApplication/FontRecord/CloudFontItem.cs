@@ -300,7 +300,7 @@ namespace CloudClipApplication.FontRecord
 
         private void CloudFontItem_MouseHover(object sender, EventArgs e)
         {
-            if (isCursorInPanel()) return;
+            if (!isCursorInPanel()) return;
             updateBackGroundState(MOVE);
         }
 

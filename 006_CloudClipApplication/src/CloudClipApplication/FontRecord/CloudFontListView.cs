@@ -10,8 +10,6 @@ using Base;
 
 namespace CloudClipApplication.FontRecord
 {
-    using DelegateItemClick = EmbedForm.FrmFont.DelegateItemClick;
-
     /// <summary>
     /// Lists the user's cloud fonts, with an empty-state panel (hint, upload button, rights notice)
     /// that can cover the list.

@@ -5,20 +5,17 @@ using System.Drawing;
 using System.Windows.Forms;
 using BaseUI;
 using BaseUI.ScrollView;
-using CloudClip;
-using CloudClipApplication.FileTransfer;
 using CloudClipApplication.Properties;
 using Base;
+using LocalStorage;
 
 namespace CloudClipApplication.FontRecord
 {
-    using DelegateItemClick = EmbedForm.FrmFont.DelegateItemClick;
-
     /// <summary>
     /// Borderless popup listing per-font upload progress; transfer callbacks may arrive off the UI
     /// thread.
     /// </summary>
-    public class FontUploadHistoryWindow : Form, IDataTransferListener
+    public class FontUploadHistoryWindow : Form, ITransferListener
     {
         bool isShow = false;
         List<FontUploadItem> mItems = new List<FontUploadItem>();
@@ -82,7 +79,7 @@ namespace CloudClipApplication.FontRecord
                 return;
             }
 
-            KLogger.d("IDataTransferListener:: (State=" + state + "),(Font="+name+"),(Id="+id +"),(Percent="+percent+")");
+            Log.d("ITransferListener:: (State=" + state + "),(Font="+name+"),(Id="+id +"),(Percent="+percent+")");
             UpdateMessage message = new UpdateMessage();
             message.What = state;
             message.Obj = new string[2] { name, id };

@@ -4,8 +4,8 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using BaseUI.ScrollView;
-using C;
-using A;
+using Base;
+using LocalStorage;
 
 namespace CloudClipApplication.FontRecord.src
 {
@@ -29,37 +29,37 @@ namespace CloudClipApplication.FontRecord.src
         {
         }
 
-        private Dictionary<string, CF> fonts = new Dictionary<string, CF>();
+        private Dictionary<string, ICacheEntry> fonts = new Dictionary<string, ICacheEntry>();
 
         private long totalSize;
         private long finishedSize;
 
         /// <summary>
-        /// Fonts are keyed by A(). Re-adding a key replaces that font and first takes its size out
+        /// Fonts are keyed by GetId(). Re-adding a key replaces that font and first takes its size out
         /// of both totals, so the same file is never counted twice.
         /// </summary>
-        public void AddFont(CF font)
+        public void AddFont(ICacheEntry font)
         {
-            D.A(font);
-            if (!fonts.ContainsKey(font.A()))
+            Check.NotNull(font);
+            if (!fonts.ContainsKey(font.GetId()))
             {
-                fonts.Add(font.A(), font);
+                fonts.Add(font.GetId(), font);
             }
             else
             {
-                CF oldFont = fonts[font.A()];
-                totalSize -= oldFont.b();
-                if (oldFont.D() == CD.fa)
-                    finishedSize -= oldFont.b();
-                fonts[font.A()] = font;
+                ICacheEntry oldFont = fonts[font.GetId()];
+                totalSize -= oldFont.GetSize();
+                if (oldFont.GetStatus() == CacheState.FINISHED)
+                    finishedSize -= oldFont.GetSize();
+                fonts[font.GetId()] = font;
             }
-            // The entry date only moves forward: it keeps the largest B() seen, even when a font
+            // The entry date only moves forward: it keeps the largest create time seen, even when a font
             // is replaced.
-            if (createDateTime < font.B())
-                createDateTime = font.B();
-            totalSize += font.b();
-            if (font.D() == CD.fa)
-                finishedSize += font.b();
+            if (createDateTime < font.GetCreateTime())
+                createDateTime = font.GetCreateTime();
+            totalSize += font.GetSize();
+            if (font.GetStatus() == CacheState.FINISHED)
+                finishedSize += font.GetSize();
         }
 
         public String FontFamily
@@ -68,7 +68,7 @@ namespace CloudClipApplication.FontRecord.src
             set { this.fonFamily = value; }
         }
 
-        public Dictionary<string, CF> Fonts
+        public Dictionary<string, ICacheEntry> Fonts
         {
             get { return fonts; }
             set { this.fonts = value; }
@@ -139,8 +139,8 @@ namespace CloudClipApplication.FontRecord.src
             if (fonFamily.Equals(data.getKey()) && (listItemType == data.getListItemType()))
             {
                 FontEntry fontEntry = (FontEntry)data;
-                Dictionary<String, CF> fonts = fontEntry.Fonts;
-                foreach (KeyValuePair<String, CF> pair in fonts)
+                Dictionary<String, ICacheEntry> fonts = fontEntry.Fonts;
+                foreach (KeyValuePair<String, ICacheEntry> pair in fonts)
                 {
                     AddFont(pair.Value);
                 }
@@ -150,15 +150,15 @@ namespace CloudClipApplication.FontRecord.src
         public string toString()
         {
             string result = "";
-            foreach (KeyValuePair<String, CF> pair in fonts)
+            foreach (KeyValuePair<String, ICacheEntry> pair in fonts)
             {
-                result += pair.Value.a() + "\n" + pair.Value.C() + "\n";
+                result += pair.Value.GetName() + "\n" + pair.Value.GetFilePath() + "\n";
             }
             return result;
         }
 
         /// <summary>
-        /// True when every font of the second entry is in the first and marked CD.fa there. Extra
+        /// True when every font of the second entry is in the first and finished there. Extra
         /// fonts in the first are ignored, and an empty second entry gives true.
         /// </summary>
         public static bool CheckUploadedState(IListItemData listItemData1, IListItemData listItemData2)
@@ -169,7 +169,7 @@ namespace CloudClipApplication.FontRecord.src
             {
                 if (!fontEntry1.Fonts.Keys.Contains(fontName2))
                     return false;
-                else if (fontEntry1.Fonts[fontName2].D() != CD.fa)
+                else if (fontEntry1.Fonts[fontName2].GetStatus() != CacheState.FINISHED)
                 {
                     return false;
                 }

@@ -1,4 +1,5 @@
 using System;
+using CloudClipApplication.HistoryRecord.src;
 
 namespace CloudClipApplication.FontRecord.src
 {

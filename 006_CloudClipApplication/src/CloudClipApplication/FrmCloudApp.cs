@@ -724,11 +724,12 @@ namespace CloudClipApplication
         //主页窗口
         private EmbedForm.FrmHome getFrmHome()
         {
-            // Child forms are created on first use, made MDI children and placed inside pnlEmbed.
+            // Child forms are created on first use and placed inside pnlEmbed as child controls
+            // (an MDI child placed in a panel is never drawn under Mono).
             if (frmHome == null)
             {
                 this.frmHome = new EmbedForm.FrmHome();
-                this.frmHome.MdiParent = this;
+                this.frmHome.TopLevel = false;
                 this.frmHome.Parent = this.pnlEmbed;   //设置子窗焦点
                 //注册登录点击函数
                 this.frmHome.InitializeListener(new MouseEventHandler(ShowLoginHandler));
@@ -741,7 +742,7 @@ namespace CloudClipApplication
             if (frmHistory == null)
             {
                 this.frmHistory = new EmbedForm.FrmHistory();
-                this.frmHistory.MdiParent = this;
+                this.frmHistory.TopLevel = false;
                 this.frmHistory.Parent = this.pnlEmbed;   //设置子窗焦点
                 frmHistory.initial();
             }
@@ -756,7 +757,7 @@ namespace CloudClipApplication
             if (frmClip == null)
             {
                 this.frmClip = new EmbedForm.FrmClips();
-                this.frmClip.MdiParent = this;
+                this.frmClip.TopLevel = false;
                 this.frmClip.Parent = this.pnlEmbed;   //设置子窗焦点
 
                 frmClip.InitializeCustom();
@@ -773,7 +774,7 @@ namespace CloudClipApplication
             if (frmPlay == null)
             {
                 this.frmPlay = new EmbedForm.FrmPlay();
-                this.frmPlay.MdiParent = this;
+                this.frmPlay.TopLevel = false;
                 this.frmPlay.Parent = this.pnlEmbed;   //设置子窗焦点
             }
             return this.frmPlay;
@@ -785,7 +786,7 @@ namespace CloudClipApplication
             if (frmFont == null)
             {
                 this.frmFont = new EmbedForm.FrmFont();
-                this.frmFont.MdiParent = this;
+                this.frmFont.TopLevel = false;
                 this.frmFont.Parent = this.pnlEmbed;   //设置子窗焦点
                 frmFont.initial();
             }

@@ -24,17 +24,25 @@ namespace CloudClipApplication.Home
             this.lblText.ForeColor = Color.FromArgb(52, 52, 52);
             this.lblText.Text = Resources.Send_File_2_Other_Devices;
             this.lblText.TextAlign = ContentAlignment.BottomCenter;
-            this.lnkDownload.Dock = DockStyle.Bottom;
+            this.lblText.Padding = new Padding(0, 0, 0, 60);
+            this.lnkDownload.AutoSize = true;
             this.lnkDownload.Font = new Font("微软雅黑", 10F);
-            this.lnkDownload.Size = new Size(300, 60);
             this.lnkDownload.Text = Resources.XPlat_Link;
-            this.lnkDownload.TextAlign = ContentAlignment.MiddleCenter;
             this.lnkDownload.LinkClicked += delegate { FeedBack.DownloadAndroid(); };
             this.BackColor = Color.Transparent;
-            this.Controls.Add(this.lblText);
             this.Controls.Add(this.lnkDownload);
+            this.Controls.Add(this.lblText);
             this.Name = "PageForAndroid";
             this.ResumeLayout(false);
+        }
+
+        /// <summary>
+        /// Centres the link under the text (Mono draws no centred LinkLabel text).
+        /// </summary>
+        protected override void OnLayout(LayoutEventArgs e)
+        {
+            base.OnLayout(e);
+            lnkDownload.Location = new Point((Width - lnkDownload.Width) / 2, Height - 50);
         }
     }
 }

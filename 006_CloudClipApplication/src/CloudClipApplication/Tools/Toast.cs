@@ -49,6 +49,11 @@ namespace CloudClipApplication.Tools
         }
 
 
+        public static void ShowError(Control frm, string text, bool autoHide, Image image)
+        {
+            ShowError(frm, text, autoHide, image, null);
+        }
+
         public static void ShowError(Control frm, ToastControl toastControl, string text, bool autoHide, Image image)
         {
             Show(frm, toastControl, text, autoHide, image, true, null);

@@ -3,7 +3,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using BaseUI;
 using System.Drawing.Drawing2D;
-using CloudClipApplication.Common;
 
 namespace CloudClipApplication.Tools
 {

@@ -1,19 +1,11 @@
 // Stands in for the file server of the cloud service that Downloads.Downloader fetches clip files
-// from. Here the cloud is a folder on this machine served over HTTP on 127.0.0.1; the base URL of
-// its files comes from the appSetting CloudFolderUrl, or is handed to the constructor.
-using System.Configuration;
-
+// from. Here the cloud is a folder on this machine served over HTTP on 127.0.0.1; whoever makes the
+// downloader hands over the base URL of its files (the clip service: the loopback server's address).
 namespace Downloads
 {
     public class DownloadHost
     {
-        public const string BaseUrlSetting = "CloudFolderUrl";
-
         Config config;
-
-        public DownloadHost() : this(ConfigurationManager.AppSettings[BaseUrlSetting])
-        {
-        }
 
         /// <summary>
         /// baseUrl is the address that a file's id is added to, such as http://127.0.0.1:port/files/.

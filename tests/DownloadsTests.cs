@@ -13,11 +13,13 @@ namespace CloudClipApplication.Tests
     [TestClass]
     public class DownloadsTests
     {
-        string home;
+        string home, oldHome, oldConfigHome;
 
         [TestInitialize]
         public void PointHomeAtTempFolder()
         {
+            oldHome = Environment.GetEnvironmentVariable("HOME");
+            oldConfigHome = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
             home = Path.Combine(Path.GetTempPath(), "cloudclip-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(home);
             Environment.SetEnvironmentVariable("HOME", home);
@@ -27,6 +29,8 @@ namespace CloudClipApplication.Tests
         [TestCleanup]
         public void RemoveTempFolder()
         {
+            Environment.SetEnvironmentVariable("HOME", oldHome);
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", oldConfigHome);
             Directory.Delete(home, true);
         }
 

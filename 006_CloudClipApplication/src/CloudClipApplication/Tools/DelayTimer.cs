@@ -16,6 +16,9 @@ namespace CloudClipApplication.Tools
     /// </summary>
     public class DelayTimer
     {
+        public delegate void Del_Void();
+        public delegate void DelayTickHandler();
+
         private System.Delegate mDelegate;
         private object[] mArgs;
         private Control mControl;

@@ -42,6 +42,11 @@ namespace CloudClipApplication.Tools
             Show(frm, text, autoHide, null, null);
         }
 
+        public static void ShowError(Control frm, string text, bool autoHide, Image image)
+        {
+            ShowError(frm, text, autoHide, image, null);
+        }
+
         //显示错误信息toast
         public static void ShowError(Control frm, string text, bool autoHide, Image image, ToastAnchor anchor) 
         {

@@ -42,17 +42,17 @@ namespace CloudClipApplication.Tools
             Show(frm, text, autoHide, null, null);
         }
 
-        public static void ShowError(Control frm, string text, bool autoHide, Image image)
-        {
-            ShowError(frm, text, autoHide, image, null);
-        }
-
         //显示错误信息toast
         public static void ShowError(Control frm, string text, bool autoHide, Image image, ToastAnchor anchor) 
         {
             Show(frm, text, autoHide, image, true,anchor);
         }
 
+
+        public static void ShowError(Control frm, string text, bool autoHide, Image image)
+        {
+            ShowError(frm, text, autoHide, image, null);
+        }
 
         public static void ShowError(Control frm, ToastControl toastControl, string text, bool autoHide, Image image)
         {

@@ -220,7 +220,8 @@ namespace CloudClipApplication.HistoryRecord
                 string path = HistoryRecordDataSource.instance().uriToPath(fileUri);
                 if (File.Exists(path))
                 {
-                    Process.Start(path);
+                    // Mono's shell execute does not reach the desktop's opener: ask it directly.
+                    Process.Start("xdg-open", "\"" + path + "\"");
                 }
                 else
                 {

@@ -709,7 +709,7 @@ namespace CloudHistory
         /// </summary>
         public void sync()
         {
-            run(delegate { download(true); });
+            run(delegate { reachCloud(true); });
         }
 
         /// <summary>
@@ -717,7 +717,7 @@ namespace CloudHistory
         /// </summary>
         public void downloadNewRecords()
         {
-            run(delegate { download(false); });
+            run(delegate { reachCloud(false); });
         }
 
         /// <summary>
@@ -933,6 +933,22 @@ namespace CloudHistory
             if (fresh)
             {
                 manager.notify(delegate(CloudHistoryListener l) { l.onServerDataChanged(); });
+            }
+        }
+
+        /// <summary>
+        /// A cloud that cannot be read or written is a network failure to the user.
+        /// </summary>
+        private void reachCloud(bool all)
+        {
+            try
+            {
+                download(all);
+            }
+            catch (Exception e) when (e is IOException || e is UnauthorizedAccessException)
+            {
+                Base.Log.w("CloudHistory: " + e.Message);
+                manager.notify(delegate(CloudHistoryListener l) { l.onSyncFailed(CloudHistoryManager.SyncFailedType.NETWORK_ERROR); });
             }
         }
 

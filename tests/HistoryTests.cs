@@ -132,6 +132,36 @@ namespace CloudClipApplication.Tests
             return Enumerable.Range(from, to - from + 1).Select(i => prefix + i + ".txt").ToArray();
         }
 
+        /// <summary>
+        /// Adds an entry to the desktop's recently-used list, as a program that opens a document does.
+        /// </summary>
+        static void OpenOnDesktop(string path)
+        {
+            string list = Path.Combine(Environment.GetEnvironmentVariable("XDG_DATA_HOME"), "recently-used.xbel");
+            Directory.CreateDirectory(Path.GetDirectoryName(list));
+            string stamp = DateTime.UtcNow.ToString("yyyy-MM-ddTHH:mm:ss.ffffffZ");
+            string entries = File.Exists(list) ? File.ReadAllText(list).Replace("</xbel>", "") : "<?xml version=\"1.0\"?>\n<xbel version=\"1.0\">\n";
+            File.WriteAllText(list, entries + "<bookmark href=\"" + new Uri(path).AbsoluteUri + "\" added=\"" + stamp
+                + "\" modified=\"" + stamp + "\" visited=\"" + stamp + "\"/>\n</xbel>");
+        }
+
+        [TestMethod]
+        public void OpenedDocumentsAreRecordedWhileTheSettingIsOn()
+        {
+            dataSource.starLocalRecordRegister(true);
+            Thread.Sleep(100);
+            OpenOnDesktop(Document("opened.txt", "opened on the desktop"));
+            WaitFor(() => Records().Count == 1);
+            Assert.AreEqual("opened.txt", Records()[0].Name);
+
+            dataSource.notifySettingChange(new CloudSettings { HistoryRecordSetting_historyRecordOpen = false });
+            OpenOnDesktop(Document("private.txt", "not recorded"));
+            Thread.Sleep(3000);
+            dataSource.notifySettingChange(new CloudSettings { HistoryRecordSetting_historyRecordOpen = true });
+            Thread.Sleep(3000);
+            CollectionAssert.AreEqual(new[] { "opened.txt" }, Names(Records()));
+        }
+
         [TestMethod]
         public void RecordLimitKeepsTheNewestAndTheStarred()
         {

@@ -134,7 +134,7 @@ namespace CloudClipApplication
                 var results = new Dictionary<string, IListItemData>();
                 fontDs.loadFont(results);
                 CloudData.Instance().CloudFontStored = results.Count();
-                CloudData.Instance().CloudFontLimit = fontDs.getCloudFontManager().D();
+                CloudData.Instance().CloudFontLimit = fontDs.getCloudFontManager().GetLimit();
             }
         }
 

@@ -175,7 +175,10 @@ namespace CloudClipApplication.Tests
             CollectionAssert.Contains(names, "doc1.txt");
             CollectionAssert.DoesNotContain(names, "doc2.txt");
             CollectionAssert.DoesNotContain(names, "doc4.txt");
-            Assert.AreEqual(15, dataSource.getHistoryRecordCount());
+            CloudData.Instance().Clear();
+            CloudData.AsyncLoadHistoryData(connection);
+            Assert.AreEqual(1, CloudData.Instance().CloudHistoryStarred);
+            Assert.AreEqual(15, CloudData.Instance().CloudHistoryStored);
         }
 
         [TestMethod]

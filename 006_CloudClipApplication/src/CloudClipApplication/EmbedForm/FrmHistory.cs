@@ -465,11 +465,12 @@ namespace CloudClipApplication.EmbedForm
         private void showTips(TipsType tipsType, Control tipsBanner, string count)
         {
             // The marshalled call always passes topTipsBanner as the banner. Every caller here
-            // passes that banner anyway.
-            if (topTipsBanner.InvokeRequired)
+            // passes that banner anyway. The form decides: the hidden banner may have no window
+            // yet, and one made on a worker thread would never answer an Invoke again.
+            if (InvokeRequired)
             {
                 DelegateShowTips del = showTips;
-                topTipsBanner.Invoke(del, tipsType, topTipsBanner, count);
+                Invoke(del, tipsType, topTipsBanner, count);
                 return;
             }
             // A sync or search banner hides the limit notice first, so the two never show

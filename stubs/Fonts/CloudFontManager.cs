@@ -56,9 +56,12 @@ namespace ClipServices
             return account == null ? null : Path.Combine(account, FONT_FOLDER);
         }
 
-        public static string getUserFontFolder()
+        /// <summary>
+        /// ~/.fonts, read from HOME each time (Mono keeps the user profile folder it started with).
+        /// </summary>
+        private static string getUserFontFolder()
         {
-            return Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), ".fonts");
+            return Path.Combine(Environment.GetEnvironmentVariable("HOME"), ".fonts");
         }
 
         public bool IsOnline()
@@ -431,9 +434,9 @@ namespace ClipServices
         private static HashSet<string> installedFontFiles()
         {
             HashSet<string> files = new HashSet<string>();
-            foreach (string line in run("fc-list", "--format=%{file}\\n").Split('\n'))
+            foreach (string line in run("fc-list", ": file").Split('\n'))
             {
-                files.Add(Path.GetFileName(line.Trim()));
+                files.Add(Path.GetFileName(line.Trim().TrimEnd(':')));
             }
             return files;
         }

@@ -84,7 +84,7 @@ namespace CloudClipApplication.FontRecord.src
         public void loadLocalFont(IDictionary<string, IListItemData> dict)
         {
             dict.Clear();
-            ProcessStartInfo info = new ProcessStartInfo("fc-list", "--format=%{file}\\n");
+            ProcessStartInfo info = new ProcessStartInfo("fc-list", ": file");
             info.UseShellExecute = false;
             info.RedirectStandardOutput = true;
             string files;
@@ -93,8 +93,10 @@ namespace CloudClipApplication.FontRecord.src
                 files = process.StandardOutput.ReadToEnd();
                 process.WaitForExit();
             }
-            foreach (string file in files.Split('\n'))
+            foreach (string line in files.Split('\n'))
             {
+                // Each line is "path: ".
+                string file = line.Trim().TrimEnd(':');
                 if (String.Compare(Path.GetExtension(file), ".ttf", true) == 0)
                 {
                     addFontEntrybyFile(file, dict);

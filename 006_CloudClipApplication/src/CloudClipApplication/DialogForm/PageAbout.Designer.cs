@@ -74,7 +74,7 @@ namespace CloudClipApplication.DialogForm
             this.linkThirdParty.LinkColor = System.Drawing.Color.FromArgb(((int)(((byte)(60)))), ((int)(((byte)(131)))), ((int)(((byte)(216)))));
             this.linkThirdParty.Location = new System.Drawing.Point(0, 138);
             this.linkThirdParty.Name = "linkThirdParty";
-            this.linkThirdParty.Padding = new System.Windows.Forms.Padding(40, 15, 40, 0);
+            this.linkThirdParty.Padding = new System.Windows.Forms.Padding(0);
             this.linkThirdParty.Size = new System.Drawing.Size(448, 32);
             this.linkThirdParty.TabIndex = 2;
             this.linkThirdParty.TabStop = true;

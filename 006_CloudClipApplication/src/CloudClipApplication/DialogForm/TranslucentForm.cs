@@ -1,3 +1,4 @@
+using System;
 using System.Windows.Forms;
 
 namespace CloudClipApplication.DialogForm
@@ -11,6 +12,19 @@ namespace CloudClipApplication.DialogForm
         public TranslucentForm()
         {
             InitializeComponent();
+        }
+
+        /// <summary>
+        /// The main window ends this overlay's modal loop by hiding it. Mono ends the loop on Hide
+        /// but leaves the windows the loop disabled disabled; a dialog result ends it as Windows does.
+        /// </summary>
+        protected override void OnVisibleChanged(EventArgs e)
+        {
+            base.OnVisibleChanged(e);
+            if (!Visible && Modal)
+            {
+                DialogResult = DialogResult.Cancel;
+            }
         }
     }
 }

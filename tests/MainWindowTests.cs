@@ -141,6 +141,8 @@ namespace CloudClipApplication.Tests
             menu[2].PerformClick();
             Assert.IsTrue(app.IsDisposed);
             Assert.IsFalse(tray.Visible);
+            // The quit that Application.Exit posts ends here, not in a later test's message loop.
+            Application.DoEvents();
         }
 
         [TestMethod]
@@ -163,10 +165,21 @@ namespace CloudClipApplication.Tests
                 app.Close();
             };
             look.Start();
-
-            typeof(FrmCloudApp).Assembly.GetType("CloudClipApplication.Program")
-                .GetMethod("Main", BindingFlags.NonPublic | BindingFlags.Static)
-                .Invoke(null, new object[] { new string[] { "-sendfile-" + file, "min" } });
+            App.setInstance(null);
+            try
+            {
+                typeof(FrmCloudApp).Assembly.GetType("CloudClipApplication.Program")
+                    .GetMethod("Main", BindingFlags.NonPublic | BindingFlags.Static)
+                    .Invoke(null, new object[] { new string[] { "-sendfile-" + file, "min" } });
+            }
+            finally
+            {
+                look.Dispose();
+                if (App.getInstance() != null)
+                {
+                    forms.Add((Form)App.getInstance());
+                }
+            }
 
             Assert.IsTrue(hidden);
             Assert.IsTrue(failedSignInToast);

@@ -1,7 +1,10 @@
 using System;
 using System.Diagnostics;
 using System.Windows.Forms;
+using System.Runtime.CompilerServices;
 using CloudClipApplication.Tools;
+
+[assembly: InternalsVisibleTo("CloudClipApplication.Tests")]
 
 namespace CloudClipApplication
 {

@@ -24,12 +24,15 @@ namespace CloudClipApplication.Tests
     public class MainWindowTests
     {
         private static string home;
+        private static readonly string[] variables = { "HOME", "XDG_CONFIG_HOME", "MONO_REGISTRY_PATH" };
+        private static string[] before;
         private string updateFolder;
         private readonly List<Form> forms = new List<Form>();
 
         [ClassInitialize]
         public static void PointHomeAtTempFolder(TestContext context)
         {
+            before = variables.Select(Environment.GetEnvironmentVariable).ToArray();
             home = Path.Combine(Path.GetTempPath(), "cloudclip-main-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(home);
             Environment.SetEnvironmentVariable("HOME", home);
@@ -40,6 +43,10 @@ namespace CloudClipApplication.Tests
         [ClassCleanup]
         public static void RemoveTempFolder()
         {
+            for (int i = 0; i < variables.Length; i++)
+            {
+                Environment.SetEnvironmentVariable(variables[i], before[i]);
+            }
             Directory.Delete(home, true);
         }
 

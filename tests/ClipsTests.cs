@@ -1,0 +1,373 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using ClipServices;
+using CloudClipApplication.Clip;
+using CloudClipApplication.Clip.Cloud;
+using CloudClipApplication.Clip.LocalItem;
+using CloudClipApplication.EmbedForm;
+using CloudClipApplication.Res;
+using Microsoft.VisualStudio.TestTools.UnitTesting;
+
+namespace CloudClipApplication.Tests
+{
+    /// <summary>
+    /// The clips page in the main window, signed in; the account's other device is a second connection with
+    /// its own HOME and the same cloud folder.
+    /// </summary>
+    [TestClass]
+    public class ClipsTests
+    {
+        const string Account = "https://openid.example/id/clips";
+
+        string root;
+        string savedHome;
+        FrmCloudApp app;
+        FrmClips page;
+
+        [TestInitialize]
+        public void StartSignedInWithHomeAndCloudInTempFolder()
+        {
+            savedHome = Environment.GetEnvironmentVariable("HOME");
+            root = Path.Combine(Path.GetTempPath(), "cloudclip-clips-" + Guid.NewGuid().ToString("N"));
+            CloudFolder.Root = Path.Combine(root, "cloud");
+            Home("a");
+            app = Start();
+        }
+
+        [TestCleanup]
+        public void CloseAndRemoveTempFolder()
+        {
+            app.Dispose();
+            Environment.SetEnvironmentVariable("HOME", savedHome);
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", null);
+            try { Directory.Delete(root, true); } catch (IOException) { }
+        }
+
+        void Home(string name)
+        {
+            string home = Path.Combine(root, name);
+            Directory.CreateDirectory(home);
+            Environment.SetEnvironmentVariable("HOME", home);
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(home, ".config"));
+        }
+
+        /// <summary>
+        /// The main window, signed in through the sign-in dialog's path, showing the clips page.
+        /// </summary>
+        FrmCloudApp Start()
+        {
+            FrmCloudApp window = new FrmCloudApp();
+            window.Show();
+            OpenIdInfo identity = new OpenIdInfo(null, "http://127.0.0.1/return", null, "openid.example");
+            identity.pickOutWithReturnUrl("http://127.0.0.1/return?openid.mode=id_res&openid.identity=" + Uri.EscapeDataString(Account));
+            window.BeginLogin(identity);
+            WaitFor(() => window.IsLogin() && window.Controls.Find("FrmClips", true).Length > 0);
+            page = (FrmClips)window.Controls.Find("FrmClips", true)[0];
+            return window;
+        }
+
+        /// <summary>
+        /// Another device of the account: its own HOME, signed in, with the clip service its page would make.
+        /// </summary>
+        ClipService OtherDevice()
+        {
+            string home = Environment.GetEnvironmentVariable("HOME");
+            Home("b");
+            ServiceAddressHelper address = new ServiceAddressHelper();
+            ServiceConnection device = new ServiceConnection(address.Scheme, address.getServiceAddress(), address.Port);
+            Assert.IsTrue(device.Login(Account, new Dictionary<string, string> { { OpenIdInfo.IDENTITY, Account } }));
+            ClipService service = new ClipService(device);
+            Environment.SetEnvironmentVariable("HOME", home);
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(home, ".config"));
+            return service;
+        }
+
+        static void WaitFor(Func<bool> done)
+        {
+            DateTime end = DateTime.Now.AddSeconds(10);
+            while (!done())
+            {
+                Assert.IsTrue(DateTime.Now < end, "timed out");
+                Application.DoEvents();
+                Thread.Sleep(20);
+            }
+        }
+
+        static void Pump(int milliseconds)
+        {
+            DateTime end = DateTime.Now.AddMilliseconds(milliseconds);
+            while (DateTime.Now < end)
+            {
+                Application.DoEvents();
+                Thread.Sleep(20);
+            }
+        }
+
+        /// <summary>
+        /// The texts of the cards on the page, as shown: newest first.
+        /// </summary>
+        List<string> Cards()
+        {
+            return Panel("flpClips").Controls.Cast<Control>().Select(c => ((IClipPanel)c).getClip())
+                .Select(c => c == null ? "camera" : c.isFile() ? c.GetFileName() : c.getMessage()[ClipConstants.TEXT]).ToList();
+        }
+
+        Control Panel(string name)
+        {
+            return page.Controls.Find(name, true)[0];
+        }
+
+        static void Raise(Control control, string handler, EventArgs e)
+        {
+            typeof(Control).GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { e });
+        }
+
+        static void Click(Control button)
+        {
+            Raise(button, "OnMouseClick", new MouseEventArgs(MouseButtons.Left, 1, 1, 1, 0));
+        }
+
+        string TempFile(string name, int size)
+        {
+            string path = Path.Combine(root, "files", name);
+            Directory.CreateDirectory(Path.GetDirectoryName(path));
+            File.WriteAllBytes(path, Enumerable.Range(0, size).Select(i => (byte)i).ToArray());
+            return path;
+        }
+
+        [TestMethod]
+        public void CopiedTextBecomesTheNewestCard()
+        {
+            Clipboard.SetText("first copied text");
+            WaitFor(() => Cards().Contains("first copied text"));
+            Clipboard.SetText("second copied text");
+            WaitFor(() => Cards().Count == 2);
+            CollectionAssert.AreEqual(new[] { "second copied text", "first copied text" }, Cards());
+        }
+
+        [TestMethod]
+        public void PageKeepsTheNineNewestClipsAcrossAStart()
+        {
+            for (int i = 0; i < 11; i++)
+            {
+                page.meetClipMessage(ClipFactory.getClip("clip " + i), true);
+            }
+            List<string> newest = Enumerable.Range(2, 9).Reverse().Select(i => "clip " + i).ToList();
+            CollectionAssert.AreEqual(newest, Cards());
+
+            page.SaveToDisk();
+            app.Dispose();
+            app = Start();
+            CollectionAssert.AreEqual(newest, Cards());
+        }
+
+        [TestMethod]
+        public void CopyPutsTheClipBackOnTheClipboardWithoutANewCard()
+        {
+            page.meetClipMessage(ClipFactory.getClip("older"), true);
+            page.meetClipMessage(ClipFactory.getClip("newer"), true);
+            IClipPanel older = page.findPanel(((IClipPanel)Panel("flpClips").Controls[1]).getClip().GetId());
+
+            page.setSystemClipAndNotify(older.getClip());
+            Assert.AreEqual("older", Clipboard.GetText());
+            Pump(500);
+            CollectionAssert.AreEqual(new[] { "newer", "older" }, Cards());
+        }
+
+        [TestMethod]
+        public void DeleteAndClearRemoveCardsAndKeptClips()
+        {
+            page.meetClipMessage(ClipFactory.getClip("one"), true);
+            page.meetClipMessage(ClipFactory.getClip("two"), true);
+            page.removeClip((IClipPanel)Panel("flpClips").Controls[0]);
+            CollectionAssert.AreEqual(new[] { "one" }, Cards());
+            Assert.AreEqual(1, page.getClipService().getClipIds(9).Length);
+
+            page.RemoveAll();
+            Assert.AreEqual(0, page.getClipService().getClipIds(9).Length);
+            Assert.IsFalse(Panel("flpClips").Visible);
+        }
+
+        [TestMethod]
+        public void EditReplacesTheCardsTextAndEmptyTextRemovesIt()
+        {
+            page.meetClipMessage(ClipFactory.getClip("draft"), true);
+            page.meetClipMessage(ClipFactory.getClip("other"), true);
+            IClipPanel draft = (IClipPanel)Panel("flpClips").Controls[1];
+
+            Raise(((Control)draft).Controls.Find("lblClip", true)[0], "OnClick", EventArgs.Empty);
+            ClipWindow window = page.getClipWindow();
+            Assert.IsTrue(window.Visible);
+            window.showEditView();
+            window.Controls.Find("lblContent", true).OfType<BaseUI.NormalRichEditText>().Single().Text = "final";
+            window.editDone();
+            CollectionAssert.AreEqual(new[] { "other", "final" }, Cards());
+            Assert.AreEqual("final", page.getClipService().getClip(page.getClipService().getClipIds(9)[0]).getMessage()[ClipConstants.TEXT]);
+
+            Raise(Panel("flpClips").Controls[1].Controls.Find("lblClip", true)[0], "OnClick", EventArgs.Empty);
+            window.showEditView();
+            window.Controls.Find("lblContent", true).OfType<BaseUI.NormalRichEditText>().Single().Text = "";
+            window.editDone();
+            CollectionAssert.AreEqual(new[] { "other" }, Cards());
+        }
+
+        [TestMethod]
+        public void SentTextReachesTheCloudAndTheMonthsCount()
+        {
+            ClipService other = OtherDevice();
+            page.meetClipMessage(ClipFactory.getClip("to my phone"), true);
+            page.BeginSendClip(((IClipPanel)Panel("flpClips").Controls[0]).getClip());
+            WaitFor(() => !page.IsSending);
+
+            LinkedList<IClip> cloud = other.getCloud().requestClips(10);
+            Assert.AreEqual("to my phone", cloud.Single().getMessage()[ClipConstants.TEXT]);
+            string format = new System.Resources.ResourceManager("CloudClipApplication.Properties.Resources", typeof(FrmClips).Assembly).GetString("Send_Clip_Count_Of_Month");
+            Assert.AreEqual(string.Format(format, 1), page.lttClipTip.lblContent.Text);
+        }
+
+        [TestMethod]
+        public void ClipPushedFromAnotherDeviceIsPulledShownAndCopied()
+        {
+            ClipService other = OtherDevice();
+            Pump(1500);
+            IClip clip = ClipFactory.getClip("from the other device");
+            other.addClip(clip);
+            other.pushClip(clip);
+
+            WaitFor(() => Cards().Contains("from the other device"));
+            Assert.AreEqual("from the other device", Clipboard.GetText());
+            Assert.IsTrue(page.mNotifyWindow.Visible);
+        }
+
+        [TestMethod]
+        public void FileSentFromThePageIsDownloadedOnAnotherDevice()
+        {
+            string file = TempFile("report.bin", 200000);
+            page.FileSendByRightButton = file;
+            page.checkNeedSendFile();
+            WaitFor(() => Cards().Contains("report.bin") && !page.IsSending);
+
+            ClipService other = OtherDevice();
+            IClip cloud = other.getCloud().requestClips(10).Single();
+            Assert.AreEqual("STATE_UNDOWNLOAD", other.getFileManager().GetState(cloud));
+            bool done = false;
+            other.getFileManager().Start(cloud, new DoneListener(() => done = true));
+            WaitFor(() => done);
+            Assert.AreEqual("STATE_DOWNLOADED", other.getFileManager().GetState(cloud));
+            CollectionAssert.AreEqual(File.ReadAllBytes(file), File.ReadAllBytes(other.getFileManager().GetFilePath(cloud)));
+        }
+
+        [TestMethod]
+        public void FileDroppedOnThePageIsSent()
+        {
+            string file = TempFile("photo.png", 1000);
+            DataObject data = new DataObject(DataFormats.FileDrop, new[] { file });
+            Raise(page, "OnDragDrop", new DragEventArgs(data, 0, 10, 10, DragDropEffects.Copy, DragDropEffects.Copy));
+            WaitFor(() => Cards().Contains("photo.png") && !page.IsSending);
+
+            Assert.AreEqual("photo.png", OtherDevice().getCloud().requestClips(10).Single().GetFileName());
+        }
+
+        [TestMethod]
+        public void CloudWindowListsNewestFirstLoadsMoreDeletesAndClears()
+        {
+            ClipService other = OtherDevice();
+            for (int i = 0; i < 12; i++)
+            {
+                other.pushClip(ClipFactory.getClip("cloud " + i));
+            }
+            Click(Panel("btnCloud"));
+            ClipCloudWindowContent rows = Application.OpenForms.OfType<ClipCloudWindow>().Single().getScrollView().getContent();
+            Func<List<string>> texts = () => rows.Controls.OfType<ClipCloudItem>().Select(r => r.getClip().getMessage()[ClipConstants.TEXT]).ToList();
+            WaitFor(() => texts().Count == ClipConstants.FIRST_SHOW_CLIP_COUNT);
+            Assert.AreEqual("cloud 11", texts()[0]);
+
+            Click(rows.Controls.OfType<CloudMoreButton>().Single().Controls.Find("lblMore", true)[0]);
+            WaitFor(() => texts().Count == 12);
+
+            ContextMenuStrip menu = rows.Controls.OfType<ClipCloudItem>().Last().Controls.Find("textView", false)[0].ContextMenuStrip;
+            menu.Items[0].PerformClick();
+            WaitFor(() => other.getCloud().requestClips(20).Count == 11);
+            menu.Items[1].PerformClick();
+            WaitFor(() => other.getCloud().requestClips(20).Count == 0);
+        }
+
+        [TestMethod]
+        public void CameraRequestAddsTheWaitingCardAndAsksTheAccount()
+        {
+            Click(Panel("btnCamera"));
+            CollectionAssert.AreEqual(new[] { "camera" }, Cards());
+            string request = Path.Combine(app.getServiceConnection().getAccountFolder(), "clips", "camera-request");
+            WaitFor(() => File.Exists(request));
+
+            page.meetClipMessage(ClipFactory.getClip("the photo"), true);
+            CollectionAssert.AreEqual(new[] { "the photo" }, Cards());
+        }
+
+        [TestMethod]
+        public void RightClickQueueHoldsOneFileAndNullDropsIt()
+        {
+            string first = TempFile("first.txt", 10), second = TempFile("second.txt", 10);
+            page.FileSendByRightButton = first;
+            page.FileSendByRightButton = null;
+            Assert.IsNull(page.FileSendByRightButton);
+
+            page.FileSendByRightButton = first;
+            page.FileSendByRightButton = second;
+            page.checkNeedSendFile();
+            WaitFor(() => page.FileSendByRightButton == null);
+            Assert.AreEqual(0, Cards().Count);
+            Assert.IsTrue(page.mNotifyWindow.Visible);
+        }
+
+        [TestMethod]
+        public void FilesTooLargeEmptyOrGoneAreNotSent()
+        {
+            foreach (string file in new[] { TempFile("large.bin", (int)ClipConstants.MAX_FILE_SIZE), TempFile("empty.txt", 0) })
+            {
+                DataObject data = new DataObject(DataFormats.FileDrop, new[] { file });
+                Raise(page, "OnDragDrop", new DragEventArgs(data, 0, 10, 10, DragDropEffects.Copy, DragDropEffects.Copy));
+            }
+            Assert.AreEqual(0, Cards().Count);
+
+            string gone = TempFile("gone.txt", 10);
+            page.meetClipMessage(ClipFactory.getFileClip(gone), false);
+            File.Delete(gone);
+            page.BeginSendClip(((IClipPanel)Panel("flpClips").Controls[0]).getClip());
+            WaitFor(() => !page.IsSending);
+            Assert.AreEqual(0, OtherDevice().getCloud().requestClips(10).Count);
+        }
+
+        private class DoneListener : Downloads.IDownloadListener
+        {
+            private Action done;
+
+            public DoneListener(Action done)
+            {
+                this.done = done;
+            }
+
+            public void onDownloadDone(Downloads.IDownloadItem item)
+            {
+                done();
+            }
+
+            public void onDownloadFailed(Downloads.Downloader.DownloadError error, Downloads.IDownloadItem item)
+            {
+            }
+
+            public void onDownloadIng(Downloads.IDownloadItem item, float progress)
+            {
+            }
+
+            public void onDownloadCancel(Downloads.IDownloadItem item)
+            {
+            }
+        }
+    }
+}

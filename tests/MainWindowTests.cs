@@ -24,12 +24,15 @@ namespace CloudClipApplication.Tests
     public class MainWindowTests
     {
         private static string home;
+        private static readonly string[] variables = { "HOME", "XDG_CONFIG_HOME", "MONO_REGISTRY_PATH" };
+        private static string[] before;
         private string updateFolder;
         private readonly List<Form> forms = new List<Form>();
 
         [ClassInitialize]
         public static void PointHomeAtTempFolder(TestContext context)
         {
+            before = variables.Select(Environment.GetEnvironmentVariable).ToArray();
             home = Path.Combine(Path.GetTempPath(), "cloudclip-main-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(home);
             Environment.SetEnvironmentVariable("HOME", home);
@@ -40,6 +43,10 @@ namespace CloudClipApplication.Tests
         [ClassCleanup]
         public static void RemoveTempFolder()
         {
+            for (int i = 0; i < variables.Length; i++)
+            {
+                Environment.SetEnvironmentVariable(variables[i], before[i]);
+            }
             Directory.Delete(home, true);
         }
 
@@ -141,6 +148,8 @@ namespace CloudClipApplication.Tests
             menu[2].PerformClick();
             Assert.IsTrue(app.IsDisposed);
             Assert.IsFalse(tray.Visible);
+            // The quit that Application.Exit posts ends here, not in a later test's message loop.
+            Application.DoEvents();
         }
 
         [TestMethod]
@@ -163,10 +172,21 @@ namespace CloudClipApplication.Tests
                 app.Close();
             };
             look.Start();
-
-            typeof(FrmCloudApp).Assembly.GetType("CloudClipApplication.Program")
-                .GetMethod("Main", BindingFlags.NonPublic | BindingFlags.Static)
-                .Invoke(null, new object[] { new string[] { "-sendfile-" + file, "min" } });
+            App.setInstance(null);
+            try
+            {
+                typeof(FrmCloudApp).Assembly.GetType("CloudClipApplication.Program")
+                    .GetMethod("Main", BindingFlags.NonPublic | BindingFlags.Static)
+                    .Invoke(null, new object[] { new string[] { "-sendfile-" + file, "min" } });
+            }
+            finally
+            {
+                look.Dispose();
+                if (App.getInstance() != null)
+                {
+                    forms.Add((Form)App.getInstance());
+                }
+            }
 
             Assert.IsTrue(hidden);
             Assert.IsTrue(failedSignInToast);

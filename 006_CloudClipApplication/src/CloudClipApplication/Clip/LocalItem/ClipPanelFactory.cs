@@ -81,13 +81,19 @@ namespace CloudClipApplication.Clip.LocalItem
             }
         }
 
+        /// <summary>
+        /// Shows the help below the card; a second click, leaving the window or the card leaving the page
+        /// closes it.
+        /// </summary>
         private void panel_Click(object sender, EventArgs e)
         {
-            if (mHelper == null || mHelper.IsDisposed)
+            if (mHelper != null && !mHelper.IsDisposed && mHelper.Visible)
             {
-                mHelper = new FrmCameraHelper();
-                mHelper.Deactivate += new EventHandler(helper_Deactivate);
+                mHelper.dissmissFrm();
+                return;
             }
+            mHelper = new FrmCameraHelper();
+            mHelper.Deactivate += new EventHandler(helper_Deactivate);
             mHelper.Location = PointToScreen(new Point(0, Height));
             mHelper.Show();
         }
@@ -95,6 +101,15 @@ namespace CloudClipApplication.Clip.LocalItem
         private void helper_Deactivate(object sender, EventArgs e)
         {
             mHelper.dissmissFrm();
+        }
+
+        protected override void OnParentChanged(EventArgs e)
+        {
+            base.OnParentChanged(e);
+            if (Parent == null && mHelper != null && !mHelper.IsDisposed)
+            {
+                mHelper.dissmissFrm();
+            }
         }
 
         private void DeleteToolStripMenuItem_Click(object sender, EventArgs e)

@@ -148,6 +148,27 @@ namespace CloudClipApplication.Tests
             Clipboard.SetText("second copied text");
             WaitFor(() => Cards().Count == 2);
             CollectionAssert.AreEqual(new[] { "second copied text", "first copied text" }, Cards());
+
+            // The same text again moves its card to the top.
+            Clipboard.SetText("first copied text");
+            WaitFor(() => Cards()[0] == "first copied text");
+            Assert.AreEqual(2, Cards().Count);
+        }
+
+        [TestMethod]
+        public void NothingIsTakenWhileClipboardWatchingIsOff()
+        {
+            app.getSetting().ClipSetting_clipOpen = false;
+            try
+            {
+                Clipboard.SetText("not watched");
+                Pump(1500);
+                Assert.AreEqual(0, Cards().Count);
+            }
+            finally
+            {
+                app.getSetting().ClipSetting_clipOpen = true;
+            }
         }
 
         [TestMethod]
@@ -289,6 +310,7 @@ namespace CloudClipApplication.Tests
 
             Click(rows.Controls.OfType<CloudMoreButton>().Single().Controls.Find("lblMore", true)[0]);
             WaitFor(() => texts().Count == 12);
+            Assert.AreEqual(0, rows.Controls.OfType<CloudMoreButton>().Count());
 
             ContextMenuStrip menu = rows.Controls.OfType<ClipCloudItem>().Last().Controls.Find("textView", false)[0].ContextMenuStrip;
             menu.Items[0].PerformClick();
@@ -328,9 +350,11 @@ namespace CloudClipApplication.Tests
         [TestMethod]
         public void FilesTooLargeEmptyOrGoneAreNotSent()
         {
-            foreach (string file in new[] { TempFile("large.bin", (int)ClipConstants.MAX_FILE_SIZE), TempFile("empty.txt", 0) })
+            string[][] drops = { new[] { TempFile("large.bin", (int)ClipConstants.MAX_FILE_SIZE) }, new[] { TempFile("empty.txt", 0) },
+                new[] { TempFile("one.txt", 10), TempFile("two.txt", 10) } };
+            foreach (string[] files in drops)
             {
-                DataObject data = new DataObject(DataFormats.FileDrop, new[] { file });
+                DataObject data = new DataObject(DataFormats.FileDrop, files);
                 Raise(page, "OnDragDrop", new DragEventArgs(data, 0, 10, 10, DragDropEffects.Copy, DragDropEffects.Copy));
             }
             Assert.AreEqual(0, Cards().Count);
@@ -341,6 +365,44 @@ namespace CloudClipApplication.Tests
             page.BeginSendClip(((IClipPanel)Panel("flpClips").Controls[0]).getClip());
             WaitFor(() => !page.IsSending);
             Assert.AreEqual(0, OtherDevice().getCloud().requestClips(10).Count);
+        }
+
+        [TestMethod]
+        public void CancelStopsAFileBeingSent()
+        {
+            page.meetClipMessage(ClipFactory.getFileClip(TempFile("big.bin", 1000000)), false);
+            Control card = Panel("flpClips").Controls[0];
+            page.getClipService().getClipUploader().addUploaderListener(new CancelOnFirstProgress(card));
+            page.BeginSendClip(((IClipPanel)card).getClip());
+            WaitFor(() => !page.IsSending);
+            Pump(500);
+
+            Assert.IsFalse(((FileClipPanel)card).isLoading());
+            Assert.AreEqual(0, OtherDevice().getCloud().requestClips(10).Count);
+            Assert.AreEqual(0, Directory.GetFiles(Path.Combine(CloudFolder.Root, "clipfiles")).Length);
+        }
+
+        /// <summary>
+        /// Clicks the card's Cancel (on the page's thread) when the upload first reports progress.
+        /// </summary>
+        private class CancelOnFirstProgress : IOnUploaderListener
+        {
+            private Control card;
+            private bool clicked;
+
+            public CancelOnFirstProgress(Control card)
+            {
+                this.card = card;
+            }
+
+            public void onUploaderIng(string clipId, float precent)
+            {
+                if (!clicked)
+                {
+                    clicked = true;
+                    card.Invoke(new Action(() => Click(card.Controls.Find("btnCancel", true)[0])));
+                }
+            }
         }
 
         private class DoneListener : Downloads.IDownloadListener

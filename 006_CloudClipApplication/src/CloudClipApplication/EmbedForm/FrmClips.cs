@@ -383,8 +383,9 @@ namespace CloudClipApplication.EmbedForm
 
         public void notifyUiClipChanged()
         {
+            // An empty clipboard (no owner) gives no data object.
             IDataObject dataObj = Clipboard.GetDataObject();
-            if ((dataObj.GetDataPresent(DataFormats.Text)
+            if (dataObj != null && (dataObj.GetDataPresent(DataFormats.Text)
                       || dataObj.GetDataPresent(DataFormats.OemText)))
             {
                 String s = (string)dataObj.GetData(DataFormats.Text);
@@ -695,7 +696,7 @@ namespace CloudClipApplication.EmbedForm
         {
             IDataObject dataObj = Clipboard.GetDataObject();
 
-            if ((dataObj.GetDataPresent(DataFormats.Text)
+            if (dataObj != null && (dataObj.GetDataPresent(DataFormats.Text)
                       || dataObj.GetDataPresent(DataFormats.OemText)))
             {
                 String text = (string)dataObj.GetData(DataFormats.Text);

@@ -10,6 +10,7 @@ using CloudClipApplication.Clip;
 using CloudClipApplication.Clip.Cloud;
 using CloudClipApplication.Clip.LocalItem;
 using CloudClipApplication.EmbedForm;
+using CloudClipApplication.HistoryRecord.src;
 using CloudClipApplication.Res;
 using Microsoft.VisualStudio.TestTools.UnitTesting;
 
@@ -43,6 +44,16 @@ namespace CloudClipApplication.Tests
         public void CloseAndRemoveTempFolder()
         {
             app.Dispose();
+            // Signing in started the history records part, one per program; stop it as its page does on
+            // close, so the next test's window starts its own.
+            HistoryRecordDataSource history = HistoryRecordDataSource.instance();
+            if (history != null)
+            {
+                history.getCloudHistoryManager().getSynchronizer().stop();
+                history.getCloudHistoryManager().stop();
+                history.stopLocalRecordRegister();
+                typeof(HistoryRecordDataSource).GetField("mDataSource", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+            }
             Environment.SetEnvironmentVariable("HOME", savedHome);
             Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", null);
             try { Directory.Delete(root, true); } catch (IOException) { }

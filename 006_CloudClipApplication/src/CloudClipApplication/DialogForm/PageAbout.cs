@@ -25,14 +25,15 @@ namespace CloudClipApplication.DialogForm
             // AppSettingsReader throws InvalidOperationException when "ThirdParty_Url" is absent
             // from the config file.
             String url = new AppSettingsReader().GetValue("ThirdParty_Url", typeof(String)) as String;
-            Process.Start(url);
+            // Mono's shell execute does not reach the desktop's opener: ask it directly.
+            Process.Start("xdg-open", url);
         }
 
         private void lblLink_Click(Object sender, EventArgs e)
         {
             // Opens whatever the label shows, which the constructor sets from
             // Resources.XPlat_Link.
-            Process.Start(lblLink.Text);
+            Process.Start("xdg-open", lblLink.Text);
         }
 
         #region ISetting 成员

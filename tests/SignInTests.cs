@@ -55,9 +55,16 @@ namespace CloudClipApplication.Tests
         {
             FrmCloudApp app = kit.Start();
 
-            kit.SignIn(app);
+            // The second page of providers, its first one.
+            DialogsKit.While<FrmLogin>(login =>
+            {
+                DialogsKit.Click(DialogsKit.All<BaseUI.KImageButton>(login).Single(b => b.Name == "btn_right"));
+                return DialogsKit.ClickProvider(login, 0);
+            });
+            DialogsKit.Click(DialogsKit.All<BaseUI.KButton>(DialogsKit.Home(app)).Single());
 
-            Assert.AreEqual(FrmHome.STATE_LOGGED, DialogsKit.Home(app).getLoginState());
+            Assert.IsTrue(DialogsKit.WaitFor(() => app.IsLogin()));
+            Assert.IsTrue(DialogsKit.WaitFor(() => DialogsKit.Home(app).getLoginState() == FrmHome.STATE_LOGGED));
             Assert.IsTrue(app.frmTitle.getLoginState());
             Assert.IsTrue(DialogsKit.TitleButton(app, "btnLogout").Visible);
             Assert.IsInstanceOfType(DialogsKit.Embedded(app).Single(f => f.Visible), typeof(FrmClips));
@@ -66,7 +73,7 @@ namespace CloudClipApplication.Tests
 
             JObject saved = kit.SettingsFile();
             Assert.AreEqual(app.getServiceConnection().GetLoginResult().getDradatoSid(), (string)saved["login_result"]["sid"]);
-            Assert.AreEqual("https://www.google.com/id/" + Environment.UserName, (string)saved["login_result"]["openid_url"]);
+            Assert.AreEqual("https://openid.aol.com/id/" + Environment.UserName, (string)saved["login_result"]["openid_url"]);
         }
 
         [TestMethod]
@@ -237,6 +244,9 @@ namespace CloudClipApplication.Tests
             }
             ForgetSettings();
             Directory.Delete(HomeFolder, true);
+            // A first start registers the program to run at sign-in (CloudSettings.InitSetting).
+            Microsoft.Win32.Registry.LocalMachine.CreateSubKey("SOFTWARE\\Microsoft\\Windows\\CurrentVersion\\Run")
+                .DeleteValue(Application.ExecutablePath + " min", false);
         }
 
         /// <summary>
@@ -315,8 +325,8 @@ namespace CloudClipApplication.Tests
         }
 
         /// <summary>
-        /// A dialog shown modally is worked from a timer: step runs while the dialog of that type is
-        /// up, until it returns true. A dialog still up after 20 seconds is closed.
+        /// A dialog shown modally is worked from a timer: step runs on each shown form of that type
+        /// until it returns true. Those still up after 20 seconds are closed.
         /// </summary>
         public static void While<T>(Func<T, bool> step) where T : Form
         {
@@ -324,16 +334,19 @@ namespace CloudClipApplication.Tests
             DateTime end = DateTime.Now.AddSeconds(20);
             timer.Tick += delegate
             {
-                T form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
-                if (DateTime.Now > end)
+                foreach (T form in Application.OpenForms.OfType<T>().Where(f => f.Visible).ToList())
                 {
-                    timer.Stop();
-                    if (form != null)
+                    if (DateTime.Now > end)
                     {
                         form.Close();
                     }
+                    else if (step(form))
+                    {
+                        timer.Stop();
+                        return;
+                    }
                 }
-                else if (form != null && step(form))
+                if (DateTime.Now > end)
                 {
                     timer.Stop();
                 }

@@ -2,9 +2,14 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Threading;
+using System.Windows.Forms;
+using BaseUI;
 using BaseUI.ScrollView;
 using ClipServices;
+using CloudClipApplication.EmbedForm;
+using CloudClipApplication.FontRecord;
 using CloudClipApplication.FontRecord.src;
 using CloudClipApplication.Res;
 using LocalStorage;
@@ -14,228 +19,226 @@ using Microsoft.VisualStudio.TestTools.UnitTesting;
 namespace CloudClipApplication.Tests
 {
     /// <summary>
-    /// The font page's data and the font manager as FrmFont joins them, with HOME and the cloud
-    /// folder in a temporary folder.
+    /// The font page as the main window opens it, and the font manager behind FontDataSource, with
+    /// HOME and the cloud folder in a temporary folder.
     /// </summary>
     [TestClass]
     public class FontsTests
     {
         private const string DEJAVU = "/usr/share/fonts/truetype/dejavu/";
+        private const BindingFlags PRIVATE = BindingFlags.NonPublic | BindingFlags.Instance;
         private string home;
+        private string savedHome;
         private ServiceConnection connection;
-        private FontDataSource fontDataSource;
-        private Listener listener;
-
-        private class Listener : ISyncListener, ITransferListener
-        {
-            public readonly List<string> Events = new List<string>();
-            public int Changes;
-            public SyncError? Failed;
-            public string[] Downloaded;
-
-            public void onSyncFailed(SyncError error) { Failed = error; }
-            public void onSyncDownload(string[] ids, bool flag) { Downloaded = ids; }
-            public void onCacheDataChanged() { Changes++; }
-            public void onServerDataChanged(int count) { }
-            public void started(string taskId, string file) { lock (Events) Events.Add("started " + taskId + " " + file); }
-            public void transferred(string taskId, string file, int percent) { lock (Events) Events.Add(percent.ToString()); }
-            public void completed(string taskId, string file, string info) { lock (Events) Events.Add("completed " + taskId + " " + file); }
-            public void aborted(string taskId, string file) { }
-            public void failed(string taskId, string file) { lock (Events) Events.Add("failed " + taskId + " " + file); }
-            public bool isCanceled(string taskId, string file, string info) { return false; }
-
-            public bool Has(string e)
-            {
-                lock (Events) return Events.Contains(e);
-            }
-        }
-
-        private static void waitFor(Func<bool> condition)
-        {
-            for (int i = 0; i < 200 && !condition(); i++)
-            {
-                Thread.Sleep(50);
-            }
-            Assert.IsTrue(condition(), "no answer from the font manager");
-        }
+        private FrmCloudApp app;
+        private List<Form> formsBefore;
 
         [TestInitialize]
-        public void SignInWithHomeInTempFolder()
+        public void SignInWithHomeAndCloudInTempFolder()
         {
+            formsBefore = Application.OpenForms.Cast<Form>().ToList();
+            savedHome = Environment.GetEnvironmentVariable("HOME");
             home = Path.Combine(Path.GetTempPath(), "cloudclip-fonts-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(home);
             Environment.SetEnvironmentVariable("HOME", home);
             Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(home, ".config"));
             Environment.SetEnvironmentVariable("XDG_CACHE_HOME", Path.Combine(home, ".cache"));
             CloudFolder.Root = Path.Combine(home, "cloud");
+            typeof(FontDataSource).GetField("sInstance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
 
             ServiceAddressHelper helper = new ServiceAddressHelper();
             connection = new ServiceConnection(helper.Scheme, helper.getServiceAddress(), helper.Port);
-            string openid = "https://fonts.example/id/" + Guid.NewGuid().ToString("N");
+            string openid = "https://fonts.example/id/tester";
             Assert.IsTrue(connection.Login(openid, new Dictionary<string, string> { { OpenIdInfo.IDENTITY, openid } }));
-
-            fontDataSource = FontDataSource.instance(connection);
-            fontDataSource.init(connection);
-            listener = new Listener();
-            fontDataSource.getCloudFontManager().AddListener(listener);
-            fontDataSource.getCloudFontManager().AddTransferListener(listener);
         }
 
         [TestCleanup]
-        public void SignOut()
+        public void CloseAndRemoveTempFolder()
         {
-            fontDataSource.onLogout();
+            // The main window closes as on exit (the font page stops), then what it opened goes: the
+            // page's pop-ups and the first-visit tip.
+            if (app != null)
+            {
+                app.Close();
+            }
+            foreach (Form form in Application.OpenForms.Cast<Form>().Except(formsBefore).ToList())
+            {
+                form.Dispose();
+            }
+            FontDataSource.instance(connection).onLogout();
             connection.Logout();
-            Directory.Delete(home, true);
+            Environment.SetEnvironmentVariable("HOME", savedHome);
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", null);
+            Environment.SetEnvironmentVariable("XDG_CACHE_HOME", null);
+            Thread.Sleep(200);
+            try { Directory.Delete(home, true); } catch (IOException) { }
         }
 
-        /// <summary>
-        /// What FrmFont.uploadLocalFontListItem does with one family.
-        /// </summary>
-        private void upload(FontEntry family)
-        {
-            CloudFontManager manager = fontDataSource.getCloudFontManager();
-            foreach (ICacheEntry localFont in family.Fonts.Values)
-            {
-                ICacheEntry cacheFont = manager.CreateEntry(family.getKey(), localFont.GetFilePath(), true);
-                localFont.SetCreateTime(cacheFont.GetCreateTime());
-                manager.AddEntry(cacheFont);
-            }
-        }
-
-        private static Dictionary<string, IListItemData> local(params string[] files)
-        {
-            Dictionary<string, IListItemData> dict = new Dictionary<string, IListItemData>();
-            foreach (string file in files)
-            {
-                FontDataSource.addFontEntrybyFile(file, dict);
-            }
-            return dict;
-        }
-
-        private Dictionary<string, IListItemData> cloud()
-        {
-            Dictionary<string, IListItemData> dict = new Dictionary<string, IListItemData>();
-            fontDataSource.loadFont(dict);
-            return dict;
-        }
+        // ---- the font page's jobs, through FrmFont
 
         [TestMethod]
-        public void UploadAFamilyStoresEveryFileInTheCloud()
+        public void OpeningThePageInstallsTheCloudFontsAndListsThem()
         {
-            Dictionary<string, IListItemData> dropped = local(DEJAVU + "DejaVuSans.ttf", DEJAVU + "DejaVuSans-Bold.ttf");
-            FontEntry family = (FontEntry)dropped["DejaVu Sans"];
-            upload(family);
-            waitFor(() => listener.Changes == 2);
-
-            Dictionary<string, IListItemData> stored = cloud();
-            CollectionAssert.AreEqual(new[] { "DejaVu Sans" }, stored.Keys.ToArray());
-            Assert.AreEqual(100, ((FontEntry)stored["DejaVu Sans"]).UploadState);
-            Assert.IsTrue(FontEntry.CheckUploadedState(stored["DejaVu Sans"], family));
-            CollectionAssert.AreEqual(File.ReadAllBytes(DEJAVU + "DejaVuSans-Bold.ttf"),
-                File.ReadAllBytes(((FontEntry)stored["DejaVu Sans"]).Fonts["DejaVuSans-Bold.ttf"].GetFilePath()));
-            // Progress is reported for the whole family, keyed by its name.
-            Assert.IsTrue(listener.Has("started DejaVu Sans DejaVuSans.ttf"));
-            Assert.IsTrue(listener.Has("completed DejaVu Sans DejaVuSans-Bold.ttf"));
-            Assert.AreEqual("100", listener.Events.Last(e => char.IsDigit(e[0])));
-        }
-
-        [TestMethod]
-        public void UploadHistoryListsTheUploadsAndClearsTheCompletedOnes()
-        {
-            upload((FontEntry)local(DEJAVU + "DejaVuSerif.ttf")["DejaVu Serif"]);
-            waitFor(() => listener.Changes == 1);
-
-            Dictionary<string, IListItemData> history = new Dictionary<string, IListItemData>();
-            fontDataSource.loadUploadHistory(history);
-            Assert.AreEqual(100, ((FontEntry)history["DejaVu Serif"]).UploadState);
-            Assert.AreEqual(ListItemType.FontUpLoadHistory, history["DejaVu Serif"].getListItemType());
-
-            fontDataSource.clearUploadedHistory();
-            fontDataSource.loadUploadHistory(history);
-            Assert.AreEqual(0, history.Count);
-            Assert.AreEqual(1, cloud().Count);
-        }
-
-        [TestMethod]
-        public void DeleteRemovesTheFamilyFromTheCloud()
-        {
-            upload((FontEntry)local(DEJAVU + "DejaVuSansMono.ttf")["DejaVu Sans Mono"]);
-            waitFor(() => listener.Changes == 1);
-            Assert.AreEqual(1, cloud().Count);
-
-            fontDataSource.getCloudFontManager().RemoveEntry("DejaVu Sans Mono");
-            waitFor(() => listener.Changes == 2);
-            Assert.AreEqual(0, cloud().Count);
-        }
-
-        [TestMethod]
-        public void SyncDownloadsAndInstallsTheFontsThisMachineLacks()
-        {
-            // A font that another device put in the account, under a file name no font folder here has.
-            string family = Path.Combine(connection.getAccountFolder(), "fonts", "DejaVu Serif");
-            Directory.CreateDirectory(family);
+            // Another device stored a family: one file no font folder here holds, one that is installed.
+            string family = CloudFamily("DejaVu Serif");
             File.Copy(DEJAVU + "DejaVuSerif-Bold.ttf", Path.Combine(family, "CloudOnlySerif-Bold.ttf"));
-            // One that is installed here already.
             File.Copy(DEJAVU + "DejaVuSerif.ttf", Path.Combine(family, "DejaVuSerif.ttf"));
 
-            fontDataSource.getCloudFontManager().Connect();
-            waitFor(() => listener.Downloaded != null);
+            FrmFont page = OpenFontPage();
+            ScrollListView list = Get<CloudFontListView>(page, "cloudFontListView").getScrollListView();
+            Assert.IsTrue(WaitFor(() => Cards(list).Count == 1));
+            Assert.AreEqual("DejaVu Serif", Cards(list)[0].getKey());
 
-            CollectionAssert.AreEqual(new[] { "CloudOnlySerif-Bold.ttf" }, listener.Downloaded);
             string installed = Path.Combine(home, ".fonts", "CloudOnlySerif-Bold.ttf");
             CollectionAssert.AreEqual(File.ReadAllBytes(DEJAVU + "DejaVuSerif-Bold.ttf"), File.ReadAllBytes(installed));
             Assert.IsFalse(File.Exists(Path.Combine(home, ".fonts", "DejaVuSerif.ttf")));
-            // fontconfig knows the new file, so the system font list now holds it.
+            // fontconfig was told: the system font list holds the new file.
             Dictionary<string, IListItemData> system = new Dictionary<string, IListItemData>();
-            fontDataSource.loadLocalFont(system);
+            FontDataSource.instance(connection).loadLocalFont(system);
             Assert.IsTrue(((FontEntry)system["DejaVu Serif"]).Fonts.ContainsKey("CloudOnlySerif-Bold.ttf"));
         }
 
         [TestMethod]
+        public void UploadAFamilyFromTheSystemTab()
+        {
+            FrmFont page = OpenFontPage();
+            ScrollListView cloudList = Get<CloudFontListView>(page, "cloudFontListView").getScrollListView();
+            Assert.IsTrue(WaitFor(() => !cloudList.isLoading()));
+            Click(Get<Control>(Get<TextTabButton>(page, "loacleFontTab"), "btnTab"));
+            ScrollListView localList = Get<ScrollListView>(page, "localFontListView");
+            Assert.IsTrue(WaitFor(() => Cards(localList).Any(c => c.getKey() == "DejaVu Sans Mono")));
+
+            CloudFontItem card = Cards(localList).Single(c => c.getKey() == "DejaVu Sans Mono");
+            Assert.AreEqual(ListItemOperationType.UPLOAD, OperationType(card));
+            Click(Get<KImageButton>(card, "btnUpload"));
+
+            string family = Path.Combine(connection.getAccountFolder(), "fonts", "DejaVu Sans Mono");
+            Assert.IsTrue(WaitFor(() => Directory.Exists(family) && Directory.GetFiles(family).Length == 4
+                && OperationType(card) == ListItemOperationType.EXISTS));
+            CollectionAssert.AreEqual(File.ReadAllBytes(DEJAVU + "DejaVuSansMono-Bold.ttf"),
+                File.ReadAllBytes(Path.Combine(family, "DejaVuSansMono-Bold.ttf")));
+            Click(Get<Control>(Get<TextTabButton>(page, "netFontTab"), "btnTab"));
+            Assert.IsTrue(WaitFor(() => Cards(cloudList).Select(c => c.getKey()).SequenceEqual(new[] { "DejaVu Sans Mono" })));
+        }
+
+        [TestMethod]
+        public void DroppedTtfFilesAreUploadedByFamily()
+        {
+            FrmFont page = OpenFontPage();
+            Assert.IsTrue(WaitFor(() => !Get<CloudFontListView>(page, "cloudFontListView").isLoading()));
+
+            string[] files = { DEJAVU + "DejaVuSerif.ttf", DEJAVU + "DejaVuSerif-Italic.ttf" };
+            typeof(Control).GetMethod("OnDragDrop", PRIVATE).Invoke(page, new object[] {
+                new DragEventArgs(new DataObject(DataFormats.FileDrop, files), 0, 10, 10, DragDropEffects.Copy, DragDropEffects.None) });
+
+            string family = Path.Combine(connection.getAccountFolder(), "fonts", "DejaVu Serif");
+            Assert.IsTrue(WaitFor(() => Directory.Exists(family) && Directory.GetFiles(family).Length == 2));
+            ScrollListView cloudList = Get<CloudFontListView>(page, "cloudFontListView").getScrollListView();
+            Assert.IsTrue(WaitFor(() => Cards(cloudList).Count == 1 && !cloudList.isLoading()));
+        }
+
+        [TestMethod]
+        public void DeleteACloudFontFromItsCard()
+        {
+            File.Copy(DEJAVU + "DejaVuSans.ttf", Path.Combine(CloudFamily("DejaVu Sans"), "DejaVuSans.ttf"));
+            File.Copy(DEJAVU + "DejaVuSerif.ttf", Path.Combine(CloudFamily("DejaVu Serif"), "DejaVuSerif.ttf"));
+            FrmFont page = OpenFontPage();
+            ScrollListView list = Get<CloudFontListView>(page, "cloudFontListView").getScrollListView();
+            Assert.IsTrue(WaitFor(() => Cards(list).Count == 2));
+
+            CloudFontItem card = Cards(list).Single(c => c.getKey() == "DejaVu Sans");
+            Assert.AreEqual(ListItemOperationType.DELETE, OperationType(card));
+            Click(Get<KImageButton>(card, "btnDelete"));
+            PopMenuWindow confirm = Application.OpenForms.OfType<PopMenuWindow>().Single(w => w.Visible);
+            Click(Get<Control>(confirm, "mBtnOperate"));
+
+            Assert.IsTrue(WaitFor(() => Cards(list).Count == 1 && !list.isLoading()));
+            Assert.IsFalse(Directory.Exists(Path.Combine(connection.getAccountFolder(), "fonts", "DejaVu Sans")));
+            Assert.AreEqual("DejaVu Serif", Cards(list)[0].getKey());
+        }
+
+        [TestMethod]
+        public void UploadHistoryShowsEachFamilyAndClearsTheCompletedOnes()
+        {
+            FrmFont page = OpenFontPage();
+            ScrollListView cloudList = Get<CloudFontListView>(page, "cloudFontListView").getScrollListView();
+            Assert.IsTrue(WaitFor(() => !cloudList.isLoading()));
+            typeof(Control).GetMethod("OnDragDrop", PRIVATE).Invoke(page, new object[] {
+                new DragEventArgs(new DataObject(DataFormats.FileDrop, new[] { DEJAVU + "DejaVuSans.ttf" }), 0, 10, 10, DragDropEffects.Copy, DragDropEffects.None) });
+            Assert.IsTrue(WaitFor(() => Cards(cloudList).Count == 1));
+
+            Click(Get<KImageButton>(page, "picUploadHistory"));
+            FontUploadHistoryWindow window = Get<FontUploadHistoryWindow>(page, "fontUploadHistoryWindow");
+            Assert.IsTrue(window.Visible);
+            List<FontUploadItem> rows = All<FontUploadItem>(window).ToList();
+            Assert.AreEqual(1, rows.Count);
+            Assert.AreEqual("DejaVu Sans", rows[0].getKey());
+            Assert.AreEqual(100, All<ProgressBar>(rows[0]).Single().Value);
+
+            KImageButton clear = Get<KImageButton>(window, "btnClearUploaded");
+            Assert.IsTrue(clear.Enabled);
+            Click(clear);
+            Assert.AreEqual(0, All<FontUploadItem>(window).Count());
+            Assert.IsFalse(clear.Enabled);
+            Assert.AreEqual(1, Cards(cloudList).Count);
+        }
+
+        // ---- the rules the jobs rest on
+
+        [TestMethod]
         public void FamilyNameComesFromTheNameTableLessTheStyle()
         {
-            Dictionary<string, IListItemData> fonts = local(DEJAVU + "DejaVuSans.ttf", DEJAVU + "DejaVuSans-Bold.ttf",
-                DEJAVU + "DejaVuSerif-Italic.ttf", DEJAVU + "DejaVuSerif-BoldItalic.ttf", DEJAVU + "DejaVuSansMono.ttf");
+            Dictionary<string, IListItemData> fonts = Local(DEJAVU + "DejaVuSans.ttf", DEJAVU + "DejaVuSans-Bold.ttf",
+                DEJAVU + "DejaVuSans-BoldOblique.ttf", DEJAVU + "DejaVuSerif-Italic.ttf", DEJAVU + "DejaVuSerif-BoldItalic.ttf",
+                DEJAVU + "DejaVuSansMono-Oblique.ttf");
             CollectionAssert.AreEquivalent(new[] { "DejaVu Sans", "DejaVu Serif", "DejaVu Sans Mono" }, fonts.Keys.ToArray());
+            Assert.AreEqual(3, ((FontEntry)fonts["DejaVu Sans"]).Fonts.Count);
             Assert.AreEqual(2, ((FontEntry)fonts["DejaVu Serif"]).Fonts.Count);
             Assert.AreEqual(ListItemType.FONT_UPLOAD_LIST_TYPE, fonts["DejaVu Sans"].getListItemType());
 
             // A file that is no font gives no family.
             string bogus = Path.Combine(home, "bogus.ttf");
             File.WriteAllText(bogus, "this is not a TrueType font at all");
-            Assert.AreEqual(0, local(bogus).Count);
+            Assert.AreEqual(0, Local(bogus).Count);
         }
 
         [TestMethod]
         public void UploadBeyondTheQuotaFailsButAStoredFamilyTakesMoreFiles()
         {
-            CloudFontManager manager = fontDataSource.getCloudFontManager();
-            string fonts = Path.Combine(connection.getAccountFolder(), "fonts");
+            FontDataSource fonts = FontDataSource.instance(connection);
+            CloudFontManager manager = fonts.getCloudFontManager();
+            Listener listener = new Listener();
+            manager.AddListener(listener);
+            manager.AddTransferListener(listener);
             for (int i = 1; i < manager.GetLimit(); i++)
             {
-                Directory.CreateDirectory(Path.Combine(fonts, "Family " + i));
+                CloudFamily("Family " + i);
             }
-            upload((FontEntry)local(DEJAVU + "DejaVuSans.ttf")["DejaVu Sans"]);
-            waitFor(() => listener.Changes == 1);
+            Upload(manager, (FontEntry)Local(DEJAVU + "DejaVuSans.ttf")["DejaVu Sans"]);
+            Assert.IsTrue(WaitFor(() => listener.Changes == 1));
 
-            upload((FontEntry)local(DEJAVU + "DejaVuSerif.ttf")["DejaVu Serif"]);
-            waitFor(() => listener.Failed != null);
+            Upload(manager, (FontEntry)Local(DEJAVU + "DejaVuSerif.ttf")["DejaVu Serif"]);
+            Assert.IsTrue(WaitFor(() => listener.Failed != null));
             Assert.AreEqual(SyncError.EXCEED_LIMIT, listener.Failed);
-            Assert.IsTrue(listener.Has("failed DejaVu Serif DejaVuSerif.ttf"));
-            Assert.IsFalse(Directory.Exists(Path.Combine(fonts, "DejaVu Serif")));
+            Assert.IsTrue(listener.Events.Contains("failed DejaVu Serif DejaVuSerif.ttf"));
+            Assert.IsFalse(Directory.Exists(Path.Combine(connection.getAccountFolder(), "fonts", "DejaVu Serif")));
             Assert.AreEqual(1, manager.GetAllEntries().Length);
 
-            upload((FontEntry)local(DEJAVU + "DejaVuSans-Bold.ttf")["DejaVu Sans"]);
-            waitFor(() => listener.Changes == 2);
-            Assert.AreEqual(2, ((FontEntry)cloud()["DejaVu Sans"]).Fonts.Count);
+            Upload(manager, (FontEntry)Local(DEJAVU + "DejaVuSans-Bold.ttf")["DejaVu Sans"]);
+            Assert.IsTrue(WaitFor(() => listener.Changes == 2));
+            Dictionary<string, IListItemData> stored = new Dictionary<string, IListItemData>();
+            fonts.loadFont(stored);
+            Assert.AreEqual(2, ((FontEntry)stored["DejaVu Sans"]).Fonts.Count);
+            // Progress goes to the transfer listeners by family, the last report being the whole family.
+            Assert.IsTrue(listener.Events.Contains("started DejaVu Sans DejaVuSans-Bold.ttf"));
+            Assert.AreEqual("100", listener.Events.Last(e => char.IsDigit(e[0])));
         }
 
         [TestMethod]
         public void EntryStateFollowsTheFilesFinished()
         {
-            FontEntry cloudFamily = (FontEntry)local(DEJAVU + "DejaVuSans.ttf", DEJAVU + "DejaVuSans-Bold.ttf")["DejaVu Sans"];
-            FontEntry localFamily = (FontEntry)local(DEJAVU + "DejaVuSans.ttf")["DejaVu Sans"];
+            FontEntry cloudFamily = (FontEntry)Local(DEJAVU + "DejaVuSans.ttf", DEJAVU + "DejaVuSans-Bold.ttf")["DejaVu Sans"];
+            FontEntry localFamily = (FontEntry)Local(DEJAVU + "DejaVuSans.ttf")["DejaVu Sans"];
             Assert.IsFalse(FontEntry.IsUploaded(cloudFamily));
             Assert.IsFalse(FontEntry.CheckUploadedState(cloudFamily, localFamily));
             Assert.AreEqual(1, FontEntry.CompareContent(cloudFamily, localFamily));
@@ -248,6 +251,124 @@ namespace CloudClipApplication.Tests
             Assert.IsTrue(FontEntry.CheckUploadedState(cloudFamily, localFamily));
             Assert.AreEqual(regular.GetSize() * 100 / cloudFamily.TotalSize, cloudFamily.UploadState);
             Assert.AreEqual(regular.GetSize() + cloudFamily.Fonts["DejaVuSans-Bold.ttf"].GetSize(), cloudFamily.TotalSize);
+        }
+
+        // ---- helpers
+
+        private class Listener : ISyncListener, ITransferListener
+        {
+            public readonly List<string> Events = new List<string>();
+            public int Changes;
+            public SyncError? Failed;
+
+            public void onSyncFailed(SyncError error) { Failed = error; }
+            public void onSyncDownload(string[] ids, bool flag) { }
+            public void onCacheDataChanged() { Changes++; }
+            public void onServerDataChanged(int count) { }
+            public void started(string taskId, string file) { lock (Events) Events.Add("started " + taskId + " " + file); }
+            public void transferred(string taskId, string file, int percent) { lock (Events) Events.Add(percent.ToString()); }
+            public void completed(string taskId, string file, string info) { }
+            public void aborted(string taskId, string file) { }
+            public void failed(string taskId, string file) { lock (Events) Events.Add("failed " + taskId + " " + file); }
+            public bool isCanceled(string taskId, string file, string info) { return false; }
+        }
+
+        /// <summary>
+        /// Signed in with the saved login at start, then the font tab.
+        /// </summary>
+        private FrmFont OpenFontPage()
+        {
+            CloudSettings.Instance().SetLoginResult(connection.GetLoginResult(), "https://fonts.example/", "tester");
+            app = new FrmCloudApp();
+            App.setInstance(app);
+            app.Show();
+            Assert.IsTrue(WaitFor(() => app.IsLogin()));
+            app.SwitchPage(2);
+            return Get<FrmFont>(app, "frmFont");
+        }
+
+        private string CloudFamily(string name)
+        {
+            return Directory.CreateDirectory(Path.Combine(connection.getAccountFolder(), "fonts", name)).FullName;
+        }
+
+        /// <summary>
+        /// What FrmFont.uploadLocalFontListItem does with one family.
+        /// </summary>
+        private static void Upload(CloudFontManager manager, FontEntry family)
+        {
+            foreach (ICacheEntry localFont in family.Fonts.Values)
+            {
+                ICacheEntry cacheFont = manager.CreateEntry(family.getKey(), localFont.GetFilePath(), true);
+                localFont.SetCreateTime(cacheFont.GetCreateTime());
+                manager.AddEntry(cacheFont);
+            }
+        }
+
+        private static Dictionary<string, IListItemData> Local(params string[] files)
+        {
+            Dictionary<string, IListItemData> dict = new Dictionary<string, IListItemData>();
+            foreach (string file in files)
+            {
+                FontDataSource.addFontEntrybyFile(file, dict);
+            }
+            return dict;
+        }
+
+        private static T Get<T>(object owner, string field)
+        {
+            for (Type type = owner.GetType(); type != null; type = type.BaseType)
+            {
+                FieldInfo info = type.GetField(field, PRIVATE);
+                if (info != null)
+                {
+                    return (T)info.GetValue(owner);
+                }
+            }
+            throw new MissingFieldException(owner.GetType().Name, field);
+        }
+
+        private static List<CloudFontItem> Cards(ScrollListView list)
+        {
+            return All<CloudFontItem>(list).ToList();
+        }
+
+        private static ListItemOperationType OperationType(CloudFontItem card)
+        {
+            return Get<ListItemOperationType>(card, "mOperateType");
+        }
+
+        private static IEnumerable<T> All<T>(Control root) where T : Control
+        {
+            foreach (Control child in root.Controls)
+            {
+                if (child is T)
+                {
+                    yield return (T)child;
+                }
+                foreach (T inner in All<T>(child))
+                {
+                    yield return inner;
+                }
+            }
+        }
+
+        private static void Click(Control control)
+        {
+            typeof(Control).GetMethod("OnMouseClick", PRIVATE)
+                .Invoke(control, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 2, 2, 0) });
+            Application.DoEvents();
+        }
+
+        private static bool WaitFor(Func<bool> condition)
+        {
+            DateTime end = DateTime.Now.AddSeconds(15);
+            while (!condition() && DateTime.Now < end)
+            {
+                Application.DoEvents();
+                Thread.Sleep(10);
+            }
+            return condition();
         }
     }
 }

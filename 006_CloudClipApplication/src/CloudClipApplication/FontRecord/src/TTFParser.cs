@@ -5,7 +5,7 @@ namespace CloudClipApplication.FontRecord.src
 {
     internal class TTFParser : FontParser
     {
-        private static string[] FONT_NAME_END = { " Demibold", " Demibold Italic", " Regular", " Bold", " Bold Italic", " Italic" };
+        private static string[] FONT_NAME_END = { " Demibold", " Demibold Italic", " Regular", " Bold", " Bold Italic", " Italic", " Bold Oblique", " Oblique" };
         /// <summary>
         /// Returns "" for a file of 16 bytes or fewer or on any exception, and null when no name
         /// record matches.
@@ -27,7 +27,7 @@ namespace CloudClipApplication.FontRecord.src
                     if (null != fontName)
                     {
                         // Only the first matching suffix is removed. Longer suffixes come before "
-                        // Italic", so "Foo Bold Italic" becomes "Foo".
+                        // Italic" and " Oblique", so "Foo Bold Italic" becomes "Foo".
                         foreach (string fontNameEnd in FONT_NAME_END)
                         {
                             if (fontName.EndsWith(fontNameEnd))

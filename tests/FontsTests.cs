@@ -212,7 +212,7 @@ namespace CloudClipApplication.Tests
             manager.AddTransferListener(listener);
             for (int i = 1; i < manager.GetLimit(); i++)
             {
-                CloudFamily("Family " + i);
+                File.Copy(DEJAVU + "DejaVuSans.ttf", Path.Combine(CloudFamily("Family " + i), "Family" + i + ".ttf"));
             }
             Upload(manager, (FontEntry)Local(DEJAVU + "DejaVuSans.ttf")["DejaVu Sans"]);
             Assert.IsTrue(WaitFor(() => listener.Changes == 1));

@@ -303,7 +303,8 @@ namespace ClipServices
                 return;
             }
             string familyFolder = Path.Combine(folder, family);
-            if (!Directory.Exists(familyFolder) && Directory.Exists(folder) && Directory.GetDirectories(folder).Length >= GetLimit())
+            List<string> stored = GetEntriesFrom(0).Select(e => e.GetName()).Distinct().ToList();
+            if (!stored.Contains(family) && stored.Count >= GetLimit())
             {
                 dropEntry(entry);
                 notifyFailed(SyncError.EXCEED_LIMIT);

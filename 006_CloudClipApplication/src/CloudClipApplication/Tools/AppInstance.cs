@@ -1,4 +1,6 @@
 using System;
+using System.IO;
+using System.Linq;
 using System.Text;
 using System.Diagnostics;
 using System.Runtime.InteropServices;
@@ -79,7 +81,9 @@ namespace CloudClipApplication.Tools
 
         /// <summary>
         /// Matches on the main module file name, so a renamed copy of the executable is not found.
-        /// Returns the first match other than this process, or null.
+        /// Under Mono another process's main module is the runtime, and the program is a file it
+        /// has loaded; only a process on this X display counts, as FindWindow reaches only the
+        /// windows of this display. Returns the first match other than this process, or null.
         /// </summary>
         public static Process GetRunningInstance()
         {
@@ -91,7 +95,11 @@ namespace CloudClipApplication.Tools
             {
                 try
                 {
-                    if (p.MainModule.ModuleName == moduleName)
+                    if (p.MainModule.ModuleName == moduleName
+                        || (p.MainModule.ModuleName.StartsWith("mono")
+                            && p.Modules.Cast<ProcessModule>().Any(m => m.ModuleName == moduleName)
+                            && File.ReadAllText("/proc/" + p.Id + "/environ").Split('\0')
+                                .Contains("DISPLAY=" + Environment.GetEnvironmentVariable("DISPLAY"))))
                     {
                         // 忽略当前进程
                         if (p.Id != currentProcess.Id)

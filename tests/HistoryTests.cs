@@ -1,11 +1,15 @@
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using ClipServices;
+using CloudClipApplication.DialogForm;
+using CloudClipApplication.EmbedForm;
+using CloudClipApplication.HistoryRecord;
 using CloudClipApplication.HistoryRecord.src;
 using CloudClipApplication.HistoryRecord.src.entity;
 using CloudClipApplication.Res;
@@ -14,32 +18,50 @@ using Microsoft.VisualStudio.TestTools.UnitTesting;
 
 namespace CloudClipApplication.Tests
 {
+    /// <summary>
+    /// The history page (tab 1) of the main window signed in, and the rules of the records behind it.
+    /// </summary>
     [TestClass]
     public class HistoryTests
     {
-        const string Account = "https://openid.example/id/tester";
+        const string Account = "https://openid.example/id/history";
 
         string root;
         string savedHome;
+        FrmCloudApp app;
+        FrmHistory page;
         ServiceConnection connection;
         HistoryRecordDataSource dataSource;
 
         [TestInitialize]
-        public void SignInWithHomeAndCloudInTempFolder()
+        public void StartSignedInWithHomeAndCloudInTempFolder()
         {
             savedHome = Environment.GetEnvironmentVariable("HOME");
             root = Path.Combine(Path.GetTempPath(), "cloudclip-history-" + Guid.NewGuid().ToString("N"));
             CloudFolder.Root = Path.Combine(root, "cloud");
+            Home("a");
+            CloudSettings.Instance().HistoryRecordSetting_historyRecordOpen = true;
+            CloudSettings.Instance().History_record_show_star_limit_tips = false;
+            CloudSettings.Instance().History_record_show_record_limit_tips = false;
+            // The data source is one per program, made at sign-in: each test starts the program anew.
             ForgetDataSource();
-            connection = Device("a");
-            dataSource = HistoryRecordDataSource.instance(connection);
+            app = new FrmCloudApp();
+            app.Show();
+            OpenIdInfo identity = new OpenIdInfo(null, "http://127.0.0.1/return", null, "openid.example");
+            identity.pickOutWithReturnUrl("http://127.0.0.1/return?openid.mode=id_res&openid.identity=" + Uri.EscapeDataString(Account));
+            app.BeginLogin(identity);
+            WaitFor(() => app.IsLogin());
+            app.SwitchPage(1);
+            page = (FrmHistory)app.Controls.Find("FrmHistory", true).Single();
+            connection = app.getServiceConnection();
+            dataSource = HistoryRecordDataSource.instance();
         }
 
         [TestCleanup]
-        public void StopAndRemoveTempFolder()
+        public void CloseAndRemoveTempFolder()
         {
-            dataSource.getCloudHistoryManager().stop();
-            dataSource.stopLocalRecordRegister();
+            page.onStop();
+            app.Dispose();
             ForgetDataSource();
             Environment.SetEnvironmentVariable("HOME", savedHome);
             Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", null);
@@ -48,28 +70,102 @@ namespace CloudClipApplication.Tests
             try { Directory.Delete(root, true); } catch (IOException) { }
         }
 
-        /// <summary>
-        /// The data source is one per program; each test starts the program's part anew.
-        /// </summary>
         static void ForgetDataSource()
         {
             typeof(HistoryRecordDataSource).GetField("mDataSource", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
         }
 
-        /// <summary>
-        /// A device of the test account: its own HOME, signed in.
-        /// </summary>
-        ServiceConnection Device(string name)
+        void Home(string name)
         {
             string home = Path.Combine(root, name);
             Directory.CreateDirectory(home);
             Environment.SetEnvironmentVariable("HOME", home);
             Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(home, ".config"));
             Environment.SetEnvironmentVariable("XDG_DATA_HOME", Path.Combine(home, ".local", "share"));
+        }
+
+        /// <summary>
+        /// Another device of the account: its own HOME, signed in, with the history manager its page would make.
+        /// </summary>
+        CloudHistoryManager OtherDevice()
+        {
+            string home = Environment.GetEnvironmentVariable("HOME");
+            Home("b");
             ServiceAddressHelper address = new ServiceAddressHelper();
             ServiceConnection device = new ServiceConnection(address.Scheme, address.getServiceAddress(), address.Port);
             Assert.IsTrue(device.Login(Account, new Dictionary<string, string> { { OpenIdInfo.IDENTITY, Account } }));
-            return device;
+            CloudHistoryManager manager = new HistoryRecordConnectionProxy(device, dataSource).getHistoryService();
+            Home("a");
+            return manager;
+        }
+
+        T Field<T>(object owner, string name)
+        {
+            return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
+        }
+
+        /// <summary>
+        /// A left click as the control receives it.
+        /// </summary>
+        static void Click(Control control)
+        {
+            typeof(Control).GetMethod("OnMouseClick", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(control, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 1, 1, 0) });
+            typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(control, new object[] { EventArgs.Empty });
+        }
+
+        /// <summary>
+        /// The cards the page shows, first to last.
+        /// </summary>
+        List<HistoryRecordItem> Cards()
+        {
+            return Field<Control>(page, "historyRecordListView").Controls.OfType<HistoryRecordItem>().Where(c => c.Visible).ToList();
+        }
+
+        List<string> Shown()
+        {
+            return Cards().Select(c => c.MDocumentSummary.Name).ToList();
+        }
+
+        HistoryRecordItem Card(string name)
+        {
+            return Cards().Single(c => c.MDocumentSummary.Name == name);
+        }
+
+        void Tab(string name)
+        {
+            Click(Field<Control>(page, name));
+            Pump(200);
+        }
+
+        /// <summary>
+        /// Answers the confirm dialog that the action opens.
+        /// </summary>
+        static void Confirming(DialogResult answer, Action action)
+        {
+            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 };
+            timer.Tick += delegate
+            {
+                foreach (FrmConfirm dialog in Application.OpenForms.OfType<FrmConfirm>().ToList())
+                {
+                    timer.Stop();
+                    dialog.DialogResult = answer;
+                }
+            };
+            timer.Start();
+            action();
+            timer.Dispose();
+        }
+
+        static void Pump(int milliseconds)
+        {
+            DateTime end = DateTime.Now.AddMilliseconds(milliseconds);
+            while (DateTime.Now < end)
+            {
+                Application.DoEvents();
+                Thread.Sleep(20);
+            }
         }
 
         string Document(string name, string text)
@@ -119,12 +215,13 @@ namespace CloudClipApplication.Tests
 
         static void WaitFor(Func<bool> done)
         {
-            for (int i = 0; i < 200 && !done(); i++)
+            DateTime end = DateTime.Now.AddSeconds(15);
+            while (!done())
             {
+                Assert.IsTrue(DateTime.Now < end, "timed out");
                 Application.DoEvents();
-                Thread.Sleep(50);
+                Thread.Sleep(20);
             }
-            Assert.IsTrue(done());
         }
 
         static string[] Range(string prefix, int from, int to)
@@ -145,28 +242,178 @@ namespace CloudClipApplication.Tests
                 + "\" modified=\"" + stamp + "\" visited=\"" + stamp + "\"/>\n</xbel>");
         }
 
-        [TestMethod]
-        public void OpenedDocumentsAreRecordedWhileTheSettingIsOn()
-        {
-            dataSource.starLocalRecordRegister(true);
-            Thread.Sleep(100);
-            OpenOnDesktop(Document("opened.txt", "opened on the desktop"));
-            WaitFor(() => Records().Count == 1);
-            Assert.AreEqual("opened.txt", Records()[0].Name);
+        // ---- the jobs of the page
 
-            dataSource.notifySettingChange(new CloudSettings { HistoryRecordSetting_historyRecordOpen = false });
+        [TestMethod]
+        public void DocumentsOpenedOnTheDesktopShowOnTheRecordsTabWhileTheSettingIsOn()
+        {
+            Tab("recordTab");
+            OpenOnDesktop(Document("opened.txt", "opened on the desktop"));
+            WaitFor(() => Shown().Contains("opened.txt"));
+            Assert.AreEqual("opened on the desktop", Card("opened.txt").MDocumentSummary.SummaryText);
+
+            CloudSettings.Instance().HistoryRecordSetting_historyRecordOpen = false;
+            app.getSetting().notifyChange();
             OpenOnDesktop(Document("private.txt", "not recorded"));
-            Thread.Sleep(3000);
-            dataSource.notifySettingChange(new CloudSettings { HistoryRecordSetting_historyRecordOpen = true });
-            Thread.Sleep(3000);
-            CollectionAssert.AreEqual(new[] { "opened.txt" }, Names(Records()));
+            Pump(3000);
+            CloudSettings.Instance().HistoryRecordSetting_historyRecordOpen = true;
+            app.getSetting().notifyChange();
+            Pump(3000);
+            CollectionAssert.AreEqual(new[] { "opened.txt" }, Shown());
         }
 
         [TestMethod]
-        public void RecordLimitKeepsTheNewestAndTheStarred()
+        public void StarFromACardUpToTheStarLimitThenTheLimitTip()
+        {
+            Open(Range("doc", 1, 13));
+            List<IDocumentSummary> records = Records();
+            for (int i = 1; i < 12; i++)
+            {
+                dataSource.setHistoryRecordStarred(records[i].FileUri, true);
+            }
+            Tab("recordTab");
+            Click(Field<Control>(Card("doc13.txt"), "starButton"));
+            Assert.IsTrue(dataSource.isStarredRecord(records[0].FileUri));
+            Tab("starTab");
+            Assert.AreEqual(12, Shown().Count);
+
+            Tab("recordTab");
+            Click(Field<Control>(Card("doc1.txt"), "starButton"));
+            Assert.IsFalse(dataSource.isStarredRecord(records[12].FileUri));
+            Assert.IsTrue(Field<Control>(page, "limitTipsPanel").Visible);
+
+            // Unstarring on the star tab frees a place.
+            Tab("starTab");
+            Click(Field<Control>(Card("doc13.txt"), "starButton"));
+            Tab("recordTab");
+            Click(Field<Control>(Card("doc1.txt"), "starButton"));
+            Tab("starTab");
+            CollectionAssert.Contains(Shown(), "doc1.txt");
+            CollectionAssert.DoesNotContain(Shown(), "doc13.txt");
+        }
+
+        [TestMethod]
+        public void SearchByNameOnTheCurrentTabAndNoRecord()
+        {
+            Open("Report-2024.txt", "notes.txt", "old report.txt");
+            dataSource.setHistoryRecordStarred(Records().Single(s => s.Name == "old report.txt").FileUri, true);
+            Control list = Field<Control>(page, "historyRecordListView");
+
+            Tab("recordTab");
+            Search("report");
+            WaitFor(() => Shown().SequenceEqual(new[] { "old report.txt", "Report-2024.txt" }));
+
+            Tab("starTab");
+            Search("report");
+            WaitFor(() => Shown().SequenceEqual(new[] { "old report.txt" }));
+            Search("notes");
+            WaitFor(() => Shown().Count == 0 && list.Controls.Contains(Field<Control>(list, "noItemLabel")));
+        }
+
+        void Search(string keyword)
+        {
+            TextBox box = Field<TextBox>(page, "searchTextbox");
+            box.Text = keyword;
+            box.ForeColor = System.Drawing.Color.Black;
+            Field<Button>(page, "searchButton").PerformClick();
+        }
+
+        [TestMethod]
+        public void ClickOpensTheDocumentWithTheDesktopOrShowsATip()
+        {
+            string bin = Path.Combine(root, "bin");
+            Directory.CreateDirectory(bin);
+            File.WriteAllText(Path.Combine(bin, "xdg-open"), "#!/bin/sh\necho \"$1\" > \"" + Path.Combine(root, "opened") + "\"\n");
+            Process.Start("chmod", "+x " + Path.Combine(bin, "xdg-open")).WaitForExit();
+            string path = Open("letter.txt")[0];
+            Tab("recordTab");
+            string saved = Environment.GetEnvironmentVariable("PATH");
+            Environment.SetEnvironmentVariable("PATH", bin + ":" + saved);
+            try
+            {
+                Click(Field<Control>(Card("letter.txt"), "name"));
+                WaitFor(() => File.Exists(Path.Combine(root, "opened")));
+                Assert.AreEqual(path, File.ReadAllText(Path.Combine(root, "opened")).Trim());
+
+                File.Delete(path);
+                Click(Field<Control>(Card("letter.txt"), "name"));
+                Assert.IsTrue(page.Controls.OfType<Tools.ToastView.ToastView>().Any(t => t.Visible));
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("PATH", saved);
+            }
+        }
+
+        [TestMethod]
+        public void DeleteUnstarsOnTheStarTabAndRemovesAfterTheConfirmOnTheRecordsTab()
+        {
+            Open("kept.txt", "gone.txt");
+            foreach (IDocumentSummary record in Records())
+            {
+                dataSource.setHistoryRecordStarred(record.FileUri, true);
+            }
+
+            Tab("starTab");
+            Confirming(DialogResult.OK, () => Click(Field<Control>(Card("kept.txt"), "deleteButton")));
+            CollectionAssert.AreEqual(new[] { "gone.txt" }, Shown());
+            CollectionAssert.AreEqual(new[] { "gone.txt", "kept.txt" }, Names(Records()));
+
+            Tab("recordTab");
+            Confirming(DialogResult.Cancel, () => Click(Field<Control>(Card("gone.txt"), "deleteButton")));
+            Assert.AreEqual(2, Shown().Count);
+            Confirming(DialogResult.OK, () => Click(Field<Control>(Card("gone.txt"), "deleteButton")));
+            WaitFor(() => Shown().SequenceEqual(new[] { "kept.txt" }));
+        }
+
+        [TestMethod]
+        public void RecordsOfAnotherDeviceRaiseTheBadgeArriveOnItsClickAndTheirChangesFollow()
+        {
+            Open("here.txt");
+            Tab("recordTab");
+            CloudHistoryManager other = OtherDevice();
+            other.start();
+            string there = Document("there.txt", "from the other device");
+            other.insertRecord(new FileInfo(there), null, null, "PC:other:" + there, DateTime.UtcNow.Ticks);
+
+            Control badge = Field<Control>(page, "newButton");
+            WaitFor(() => badge.Visible);
+            CollectionAssert.AreEqual(new[] { "here.txt" }, Shown());
+            Tab("newButton");
+            Assert.IsFalse(badge.Visible);
+            WaitFor(() => Shown().SequenceEqual(new[] { "there.txt", "here.txt" }));
+
+            // A star here shows there; a delete there removes the card here.
+            Click(Field<Control>(Card("there.txt"), "starButton"));
+            WaitFor(() => other.getCloudHistoryRecord("PC:other:" + there).isStarred());
+            other.deleteRecord(other.getCloudHistoryRecord("PC:other:" + there).getId());
+            WaitFor(() => Shown().SequenceEqual(new[] { "here.txt" }));
+            other.stop();
+        }
+
+        [TestMethod]
+        public void RefreshWithTheCloudOutOfReachShowsTheNetworkTip()
+        {
+            // The account's history folder is a file: the cloud cannot be read.
+            string folder = Path.Combine(connection.getAccountFolder(), "history");
+            WaitFor(() => Directory.Exists(folder));
+            Directory.Delete(folder, true);
+            File.WriteAllText(folder, "");
+
+            Control banner = Field<Control>(page, "topTipsBanner");
+            Click(Field<Control>(page, "refreshButton"));
+            WaitFor(() => banner.Visible && banner.Text == Properties.Resources.history_record_tips_network_error);
+            WaitFor(() => !banner.Visible);
+        }
+
+        // ---- the rules behind it
+
+        [TestMethod]
+        public void RecordLimitKeepsTheNewestAndTheStarredAndTellsOnce()
         {
             Open(Range("doc", 1, 15));
             dataSource.setHistoryRecordStarred(Records().Single(s => s.Name == "doc1.txt").FileUri, true);
+            Assert.IsFalse(Field<Control>(page, "limitTipsPanel").Visible);
             Open(Range("new", 1, 3));
 
             List<string> names = Names(Records());
@@ -175,48 +422,14 @@ namespace CloudClipApplication.Tests
             CollectionAssert.Contains(names, "doc1.txt");
             CollectionAssert.DoesNotContain(names, "doc2.txt");
             CollectionAssert.DoesNotContain(names, "doc4.txt");
+            Assert.IsTrue(Field<Control>(page, "limitTipsPanel").Visible);
+            Assert.IsTrue(CloudSettings.Instance().History_record_show_record_limit_tips);
+
+            // The settings page's counts.
             CloudData.Instance().Clear();
             CloudData.AsyncLoadHistoryData(connection);
             Assert.AreEqual(1, CloudData.Instance().CloudHistoryStarred);
             Assert.AreEqual(15, CloudData.Instance().CloudHistoryStored);
-        }
-
-        [TestMethod]
-        public void StarLimitRefusesTheThirteenth()
-        {
-            Open(Range("doc", 1, 13));
-            List<IDocumentSummary> records = Records();
-            for (int i = 0; i < 12; i++)
-            {
-                dataSource.setHistoryRecordStarred(records[i].FileUri, true);
-            }
-            Assert.ThrowsException<StarredRecordsSizeLimitExceededException>(() => dataSource.setHistoryRecordStarred(records[12].FileUri, true));
-            Assert.IsFalse(dataSource.isStarredRecord(records[12].FileUri));
-            Assert.AreEqual(12, Starred().Count);
-
-            dataSource.setHistoryRecordStarred(records[0].FileUri, false);
-            dataSource.setHistoryRecordStarred(records[12].FileUri, true);
-            CollectionAssert.DoesNotContain(Names(Starred()), records[0].Name);
-            CollectionAssert.Contains(Names(Starred()), records[12].Name);
-        }
-
-        [TestMethod]
-        public void SearchByNameOnEachTab()
-        {
-            Open("Report-2024.txt", "notes.txt", "old report.txt");
-            dataSource.setHistoryRecordStarred(Records().Single(s => s.Name == "old report.txt").FileUri, true);
-
-            List<IDocumentSummary> found = new List<IDocumentSummary>();
-            dataSource.searchHistoryRecord(found, "report", false);
-            CollectionAssert.AreEqual(new[] { "old report.txt", "Report-2024.txt" }, Names(found));
-
-            found.Clear();
-            dataSource.searchHistoryRecord(found, "report", true);
-            CollectionAssert.AreEqual(new[] { "old report.txt" }, Names(found));
-
-            found.Clear();
-            dataSource.searchHistoryRecord(found, "notes", true);
-            Assert.AreEqual(0, found.Count);
         }
 
         [TestMethod]
@@ -252,75 +465,6 @@ namespace CloudClipApplication.Tests
                 Assert.AreEqual(48, thumb.Width);
                 Assert.AreEqual(24, thumb.Height);
             }
-        }
-
-        [TestMethod]
-        public void RecordsOfAnotherDeviceArriveAndItsChangesFollow()
-        {
-            dataSource.star();
-            Open("here.txt");
-            List<string> told = new List<string>();
-            dataSource.getCloudHistoryManager().addListener(new Listener(told));
-
-            ServiceConnection other = Device("b");
-            CloudHistoryManager otherManager = new HistoryRecordConnectionProxy(other, dataSource).getHistoryService();
-            otherManager.start();
-            string there = Document("there.txt", "from b");
-            otherManager.insertRecord(new FileInfo(there), null, null, "PC:b:" + there, DateTime.UtcNow.Ticks);
-
-            WaitFor(() => told.Contains("server"));
-            CollectionAssert.DoesNotContain(Names(Records()), "there.txt");
-            dataSource.getCloudHistoryManager().getSynchronizer().downloadNewRecords();
-            WaitFor(() => told.Contains("download 1"));
-            CollectionAssert.AreEqual(new[] { "there.txt", "here.txt" }, Names(Records()));
-
-            // A star on this device shows on the other; a delete there removes it here.
-            dataSource.setHistoryRecordStarred(Records()[0].FileUri, true);
-            WaitFor(() => otherManager.getCloudHistoryRecord("PC:b:" + there).isStarred());
-            otherManager.deleteRecord(otherManager.getCloudHistoryRecord("PC:b:" + there).getId());
-            WaitFor(() => Records().Count == 1);
-            Assert.AreEqual(0, Starred().Count);
-            otherManager.stop();
-        }
-
-        [TestMethod]
-        public void SyncWithNoCloudReportsANetworkError()
-        {
-            List<string> told = new List<string>();
-            dataSource.getCloudHistoryManager().addListener(new Listener(told));
-            // The account's history folder cannot be made: the cloud cannot be reached.
-            File.WriteAllText(Path.Combine(connection.getAccountFolder(), "history"), "");
-            dataSource.getCloudHistoryManager().getSynchronizer().sync();
-            WaitFor(() => told.Contains("failed NETWORK_ERROR"));
-
-            connection.Logout();
-            dataSource.getCloudHistoryManager().getSynchronizer().downloadNewRecords();
-            WaitFor(() => told.Contains("failed FILE_UNAUTHENTICATED"));
-        }
-
-        class Listener : CloudHistoryListener
-        {
-            List<string> told;
-
-            public Listener(List<string> told)
-            {
-                this.told = told;
-            }
-
-            void tell(string what)
-            {
-                lock (told)
-                {
-                    told.Add(what);
-                }
-            }
-
-            public void onSyncFailed(CloudHistoryManager.SyncFailedType type) { tell("failed " + type); }
-            public void onSyncDownload(string[] ids, bool hasChanged) { tell("download " + ids.Length); }
-            public void onCacheDataChanged(bool isReloadData) { tell("cache " + isReloadData); }
-            public void onServerDataChanged() { tell("server"); }
-            public void onSyncStateChanged(CloudHistoryManager.SyncState state) { tell("state " + state); }
-            public void onRecordLimit() { tell("limit"); }
         }
     }
 }

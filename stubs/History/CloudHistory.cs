@@ -640,7 +640,7 @@ namespace CloudHistory
     }
 
     /// <summary>
-    /// Runs the manager's cloud tasks one at a time on a pool thread: pushing the records changed here into the
+    /// Runs the manager's cloud tasks one at a time on a thread of its own: pushing the records changed here into the
     /// account's folder (history/ID.json and ID.png), and reading back those that the user's other devices put
     /// there. While started it looks at the cloud every few seconds and tells the listeners of new records there.
     /// </summary>
@@ -653,7 +653,9 @@ namespace CloudHistory
         private Timer timer;
         private int generation;
         private HashSet<string> announced = new HashSet<string>();
-        private object running = new object();
+        private Queue<Action> tasks = new Queue<Action>();
+        private Thread worker;
+        private bool checkQueued;
 
         public SQLiteCloudHistoryTaskScheduler(ServiceConnection connection)
         {
@@ -671,7 +673,15 @@ namespace CloudHistory
             {
                 if (timer == null)
                 {
-                    timer = new Timer(delegate { run(check); }, null, 0, CHECK_INTERVAL);
+                    timer = new Timer(delegate
+                    {
+                        // One look at a time waits in the queue.
+                        if (!checkQueued)
+                        {
+                            checkQueued = true;
+                            run(check);
+                        }
+                    }, null, 0, CHECK_INTERVAL);
                 }
             }
         }
@@ -702,6 +712,7 @@ namespace CloudHistory
         internal void abort()
         {
             Interlocked.Increment(ref generation);
+            checkQueued = false;
         }
 
         /// <summary>
@@ -765,24 +776,51 @@ namespace CloudHistory
         private void run(Action task)
         {
             int queued = generation;
-            ThreadPool.QueueUserWorkItem(delegate
+            lock (tasks)
             {
-                lock (running)
+                tasks.Enqueue(delegate
                 {
-                    if (queued != generation)
-                    {
-                        return;
-                    }
-                    try
+                    if (queued == generation)
                     {
                         task();
                     }
-                    catch (Exception e)
-                    {
-                        Base.Log.w("CloudHistory: " + e.Message);
-                    }
+                });
+                if (worker == null)
+                {
+                    worker = new Thread(work);
+                    worker.Name = "CloudHistory";
+                    worker.IsBackground = true;
+                    worker.Start();
                 }
-            });
+                Monitor.Pulse(tasks);
+            }
+        }
+
+        /// <summary>
+        /// The one thread that runs the tasks in order.
+        /// </summary>
+        private void work()
+        {
+            while (true)
+            {
+                Action task;
+                lock (tasks)
+                {
+                    while (tasks.Count == 0)
+                    {
+                        Monitor.Wait(tasks);
+                    }
+                    task = tasks.Dequeue();
+                }
+                try
+                {
+                    task();
+                }
+                catch (Exception e)
+                {
+                    Base.Log.w("CloudHistory: " + e.Message);
+                }
+            }
         }
 
         /// <summary>
@@ -910,6 +948,7 @@ namespace CloudHistory
         /// </summary>
         private void check()
         {
+            checkQueued = false;
             string folder = cloudFolder();
             if (folder == null)
             {

@@ -160,7 +160,7 @@ namespace CloudClipApplication.HistoryRecord.src
             FileStream fileStream = null;
             try
             {
-                fileStream = new FileStream(thumbPath, FileMode.Open);
+                fileStream = new FileStream(thumbPath, FileMode.Open, FileAccess.Read);
                 img = new Bitmap(fileStream);
             }
             catch (FileNotFoundException e)

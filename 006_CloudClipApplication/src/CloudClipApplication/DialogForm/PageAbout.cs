@@ -25,14 +25,14 @@ namespace CloudClipApplication.DialogForm
             // AppSettingsReader throws InvalidOperationException when "ThirdParty_Url" is absent
             // from the config file.
             String url = new AppSettingsReader().GetValue("ThirdParty_Url", typeof(String)) as String;
-            Process.Start(url);
+            Tools.Shell.Open(url);
         }
 
         private void lblLink_Click(Object sender, EventArgs e)
         {
             // Opens whatever the label shows, which the constructor sets from
             // Resources.XPlat_Link.
-            Process.Start(lblLink.Text);
+            Tools.Shell.Open(lblLink.Text);
         }
 
         #region ISetting 成员

@@ -220,8 +220,7 @@ namespace CloudClipApplication.HistoryRecord
                 string path = HistoryRecordDataSource.instance().uriToPath(fileUri);
                 if (File.Exists(path))
                 {
-                    // Mono's shell execute does not reach the desktop's opener: ask it directly.
-                    Process.Start("xdg-open", "\"" + path + "\"");
+                    Tools.Shell.Open(path);
                 }
                 else
                 {

@@ -15,7 +15,7 @@ namespace CloudClipApplication.Tools
 
                 // Opens the default mail handler through a mailto: link. If it fails to start, for
                 // example with no handler registered, StartEmailFail is shown.
-                Process.Start("mailto:" + EMAIL_URL + "?subject=" + subject);
+                Shell.Open("mailto:" + EMAIL_URL + "?subject=" + subject);
             }
             catch
             {
@@ -28,17 +28,17 @@ namespace CloudClipApplication.Tools
         {
             // Opens the URL in the default browser. There is no catch here, unlike Email, so a
             // start failure reaches the caller.
-            Process.Start(Properties.Resources.Feed_Back_Url);
+            Shell.Open(Properties.Resources.Feed_Back_Url);
         }
         //顯示應用商店客户端下载
         public static void DownloadAndroid()
         {
-            Process.Start(Properties.Resources.Store_XPlats);
+            Shell.Open(Properties.Resources.Store_XPlats);
         }
 
         public static void Home()
         {
-            Process.Start(Properties.Resources.Home_Url);
+            Shell.Open(Properties.Resources.Home_Url);
         }
     }
 }

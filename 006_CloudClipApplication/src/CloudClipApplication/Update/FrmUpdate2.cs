@@ -44,7 +44,7 @@ namespace CloudClipApplication.Update
         {
             try
             {
-                Process.Start(packagePath);
+                Tools.Shell.Open(packagePath);
             }
             catch (Exception e)
             {

@@ -56,7 +56,7 @@ namespace CloudClipApplication.Clip.Cloud
             Uri uri;
             if (tryGetWebLink(e.LinkText, out uri))
             {
-                Process.Start(uri.AbsoluteUri);
+                Tools.Shell.Open(uri.AbsoluteUri);
             }
         }
 

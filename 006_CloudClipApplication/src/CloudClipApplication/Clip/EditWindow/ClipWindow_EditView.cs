@@ -180,7 +180,7 @@ namespace CloudClipApplication.Clip.EditWindow
 
         private void lblClip_LinkClicked(object sender, LinkClickedEventArgs e)
         {
-            Process.Start(e.LinkText);
+            Tools.Shell.Open(e.LinkText);
         }
 #region Height
         private void lblContent_ContentsResized(object sender, ContentsResizedEventArgs e)

@@ -110,7 +110,7 @@ namespace CloudClipApplication.Clip.LocalItem
                 Uri link;
                 if (TryGetWebLink(e.LinkText, out link))
                 {
-                    Process.Start(link.AbsoluteUri);
+                    Tools.Shell.Open(link.AbsoluteUri);
                 }
             }
             catch

@@ -59,7 +59,7 @@ namespace CloudClipApplication.Clip.NotifyWindow
             Uri link;
             if (TryGetWebLink(e.LinkText, out link))
             {
-                Process.Start(link.AbsoluteUri);
+                Tools.Shell.Open(link.AbsoluteUri);
             }
         }
 

@@ -11,6 +11,7 @@ using ClipServices;
 using CloudClipApplication.EmbedForm;
 using CloudClipApplication.FontRecord;
 using CloudClipApplication.FontRecord.src;
+using CloudClipApplication.HistoryRecord.src;
 using CloudClipApplication.Res;
 using LocalStorage;
 using LocalStorage.SyncErrors;
@@ -67,6 +68,16 @@ namespace CloudClipApplication.Tests
             }
             FontDataSource.instance(connection).onLogout();
             connection.Logout();
+            // Signing in started the history records part, one per program: stop it as its page does on
+            // close, so the next test's window starts its own.
+            HistoryRecordDataSource history = HistoryRecordDataSource.instance();
+            if (history != null)
+            {
+                history.getCloudHistoryManager().getSynchronizer().stop();
+                history.getCloudHistoryManager().stop();
+                history.stopLocalRecordRegister();
+                typeof(HistoryRecordDataSource).GetField("mDataSource", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+            }
             Environment.SetEnvironmentVariable("HOME", savedHome);
             Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", null);
             Environment.SetEnvironmentVariable("XDG_CACHE_HOME", null);

@@ -47,6 +47,7 @@ namespace CloudClipApplication.Tests
         public void SignedOutWithAnEmptyCloud()
         {
             kit.NewCloudAndSettings();
+            File.Delete(opened);
         }
 
         [TestCleanup]
@@ -188,6 +189,17 @@ namespace CloudClipApplication.Tests
             Assert.IsTrue(DialogsKit.WaitFor(() => File.Exists(opened) && File.ReadAllLines(opened).Length == 2));
             CollectionAssert.AreEquivalent(new string[] { System.Configuration.ConfigurationManager.AppSettings["ThirdParty_Url"], Properties.Resources.XPlat_Link },
                 File.ReadAllLines(opened));
+        }
+
+        [TestMethod]
+        public void FeedbackFromTheTitleMenuOpensTheForum()
+        {
+            FrmCloudApp app = kit.Start();
+
+            DialogsKit.TitleButton(app, "btnSetting").ContextMenuStrip.Items[1].PerformClick();
+
+            Assert.IsTrue(DialogsKit.WaitFor(() => File.Exists(opened)));
+            CollectionAssert.AreEqual(new string[] { Properties.Resources.Feed_Back_Url }, File.ReadAllLines(opened));
         }
 
         [TestMethod]

@@ -10,6 +10,7 @@ using ClipServices;
 using CloudClipApplication.DialogForm;
 using CloudClipApplication.DialogForm.Login;
 using CloudClipApplication.EmbedForm;
+using CloudClipApplication.HistoryRecord.src;
 using Microsoft.VisualStudio.TestTools.UnitTesting;
 using Newtonsoft.Json.Linq;
 
@@ -279,11 +280,26 @@ namespace CloudClipApplication.Tests
 
         public void CloseWindows()
         {
+            // Signed out first: a connection keeps watching its session after its window is gone.
+            foreach (FrmCloudApp app in forms.OfType<FrmCloudApp>())
+            {
+                app.getServiceConnection().Logout();
+            }
             foreach (Form form in forms)
             {
                 form.Dispose();
             }
             forms.Clear();
+            // Signing in started the history records part, one per program; stop it as its page does
+            // on close, so the next window starts its own with its own connection.
+            HistoryRecordDataSource history = HistoryRecordDataSource.instance();
+            if (history != null)
+            {
+                history.getCloudHistoryManager().getSynchronizer().stop();
+                history.getCloudHistoryManager().stop();
+                history.stopLocalRecordRegister();
+                typeof(HistoryRecordDataSource).GetField("mDataSource", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+            }
         }
 
         public FrmCloudApp Open()

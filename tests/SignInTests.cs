@@ -256,6 +256,7 @@ namespace CloudClipApplication.Tests
         public void NewCloudAndSettings()
         {
             CloudFolder.Root = Path.Combine(HomeFolder, "cloud-" + Guid.NewGuid().ToString("N"));
+            StopHistory();
             ForgetSettings();
             CloudSettings.Instance().SetLoginResult(null, null, null);
             CloudSettings.Instance().AppSetting_autoUpdate = false;
@@ -290,14 +291,28 @@ namespace CloudClipApplication.Tests
                 form.Dispose();
             }
             forms.Clear();
-            // Signing in started the history records part, one per program; stop it as its page does
-            // on close, so the next window starts its own with its own connection.
+            StopHistory();
+        }
+
+        /// <summary>
+        /// Signing in starts the history records part, one per program; it is stopped as its page
+        /// does on close, so the next window starts its own with its own connection. One left by
+        /// other tests may find its folder gone.
+        /// </summary>
+        private static void StopHistory()
+        {
             HistoryRecordDataSource history = HistoryRecordDataSource.instance();
             if (history != null)
             {
-                history.getCloudHistoryManager().getSynchronizer().stop();
-                history.getCloudHistoryManager().stop();
-                history.stopLocalRecordRegister();
+                try
+                {
+                    history.getCloudHistoryManager().getSynchronizer().stop();
+                    history.getCloudHistoryManager().stop();
+                    history.stopLocalRecordRegister();
+                }
+                catch (IOException)
+                {
+                }
                 typeof(HistoryRecordDataSource).GetField("mDataSource", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
             }
         }

@@ -65,6 +65,11 @@ namespace CloudClipApplication.Tests
             Assert.IsFalse(multi.AutoEllipsis);
             Assert.AreEqual(80, multi.Width);
             Assert.IsTrue(multi.Height > 2 * lineHeight, "wraps over several lines at its width: " + multi.Height);
+
+            var bounded = new KLabel { MaximumSize = new Size(80, 0), Text = LONG_TEXT };
+            bounded.TextStyle = TextStyle.Multi_Line;
+            bounded.AutoSize = true;
+            Assert.IsTrue(bounded.Height > 2 * lineHeight, "wraps at its widest: " + bounded.Height);
         }
 
         private class Entry : IListItemData

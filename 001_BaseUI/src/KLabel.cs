@@ -83,11 +83,12 @@ namespace BaseUI
                 Size size = TextRenderer.MeasureText(Text, Font, new Size(int.MaxValue, int.MaxValue), TextFormatFlags.SingleLine);
                 return new Size(size.Width + Padding.Horizontal, size.Height + Padding.Vertical);
             }
-            if (mTextStyle == TextStyle.Multi_Line && AutoSize && MaximumSize.Width == 0 && Width > 0)
+            if (mTextStyle == TextStyle.Multi_Line && AutoSize && (MaximumSize.Width > 0 || Width > 0))
             {
-                // Grows downwards only: the text wraps at the current width.
-                Size size = TextRenderer.MeasureText(Text, Font, new Size(Width - Padding.Horizontal, int.MaxValue), TextFormatFlags.WordBreak);
-                return new Size(Width, size.Height + Padding.Vertical);
+                // Grows downwards only: the text wraps at the widest it may be, else at the current width.
+                int width = MaximumSize.Width > 0 ? MaximumSize.Width : Width;
+                Size size = TextRenderer.MeasureText(Text, Font, new Size(width - Padding.Horizontal, int.MaxValue), TextFormatFlags.WordBreak);
+                return new Size(width, size.Height + Padding.Vertical);
             }
             return base.GetPreferredSize(proposedSize);
         }

@@ -2,7 +2,6 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using CloudClipApplication.Home;
-using CloudClipApplication.Res;
 using CloudClipApplication.Properties;
 
 namespace CloudClipApplication.EmbedForm
@@ -21,8 +20,7 @@ namespace CloudClipApplication.EmbedForm
 
         private int loginState = STATE_NOLOGIN;
         private int pageIndex = 0;
-        private Object[] pictures;
-        private int pictureIndex = 0;
+        private HomePicturePager pager;
 
         private Panel pnlPicture;
         private BaseUI.KImageButton btnLeft;
@@ -34,8 +32,7 @@ namespace CloudClipApplication.EmbedForm
         public FrmHome()
         {
             InitializeComponent();
-            btnLeft.setMouseClickHandler(new MouseEventHandler(btnLeft_MouseClick));
-            btnRight.setMouseClickHandler(new MouseEventHandler(btnRight_MouseClick));
+            pager = new HomePicturePager(pnlPicture, btnLeft, btnRight);
             loadPictures();
             updateLoginView();
         }
@@ -92,60 +89,7 @@ namespace CloudClipApplication.EmbedForm
 
         private void loadPictures()
         {
-            if (pictures != null)
-            {
-                foreach (Object picture in pictures)
-                {
-                    if (picture is Control)
-                    {
-                        ((Control)picture).Dispose();
-                    }
-                }
-            }
-            pictures = loginState == STATE_LOGGED ? HomeTabTool.CreatePictures(pageIndex) : HomeTabTool.CreatePicturesNoLogin(pageIndex);
-            if (pictures == null)
-            {
-                pictures = new Object[0];
-            }
-            showPicture(0);
-        }
-
-        private void showPicture(int index)
-        {
-            pictureIndex = index;
-            pnlPicture.Controls.Clear();
-            pnlPicture.BackgroundImage = null;
-            if (index < pictures.Length)
-            {
-                if (pictures[index] is Control)
-                {
-                    pnlPicture.Controls.Add((Control)pictures[index]);
-                }
-                else
-                {
-                    pnlPicture.BackgroundImage = pictures[index] as Image;
-                }
-            }
-            btnLeft.BackImages = index > 0 ? R.Image_Home_Page_Left_Button_Icon : R.Image_Home_Page_Left_Button_Icon_Unable;
-            btnRight.BackImages = index < pictures.Length - 1 ? R.Image_Home_Page_Right_Button_Icon : R.Image_Home_Page_Right_Button_Icon_Unable;
-            btnLeft.Invalidate();
-            btnRight.Invalidate();
-        }
-
-        private void btnLeft_MouseClick(object sender, MouseEventArgs e)
-        {
-            if (pictureIndex > 0)
-            {
-                showPicture(pictureIndex - 1);
-            }
-        }
-
-        private void btnRight_MouseClick(object sender, MouseEventArgs e)
-        {
-            if (pictureIndex < pictures.Length - 1)
-            {
-                showPicture(pictureIndex + 1);
-            }
+            pager.setPictures(loginState == STATE_LOGGED ? HomeTabTool.CreatePictures(pageIndex) : HomeTabTool.CreatePicturesNoLogin(pageIndex));
         }
 
         private void updateLoginView()

@@ -1,7 +1,6 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using CloudClipApplication.Res;
 using CloudClipApplication.Properties;
 
 namespace CloudClipApplication.Home
@@ -12,8 +11,7 @@ namespace CloudClipApplication.Home
     /// </summary>
     public class HomeTabWindow : Form
     {
-        private Object[] pictures = new Object[0];
-        private int pictureIndex = 0;
+        private HomePicturePager pager;
         private Action closeAction;
 
         private Panel pnlPicture;
@@ -24,8 +22,7 @@ namespace CloudClipApplication.Home
         public HomeTabWindow()
         {
             InitializeComponent();
-            btnLeft.setMouseClickHandler(new MouseEventHandler(btnLeft_MouseClick));
-            btnRight.setMouseClickHandler(new MouseEventHandler(btnRight_MouseClick));
+            pager = new HomePicturePager(pnlPicture, btnLeft, btnRight);
             btnClose.setMouseClickHandler(new MouseEventHandler(btnClose_MouseClick));
         }
 
@@ -42,57 +39,7 @@ namespace CloudClipApplication.Home
         /// </summary>
         public void setBitmapsByIndex(int pageIndex)
         {
-            foreach (Object picture in pictures)
-            {
-                if (picture is Control)
-                {
-                    ((Control)picture).Dispose();
-                }
-            }
-            pictures = HomeTabTool.CreatePictures(pageIndex);
-            if (pictures == null)
-            {
-                pictures = new Object[0];
-            }
-            showPicture(0);
-        }
-
-        private void showPicture(int index)
-        {
-            pictureIndex = index;
-            pnlPicture.Controls.Clear();
-            pnlPicture.BackgroundImage = null;
-            if (index < pictures.Length)
-            {
-                if (pictures[index] is Control)
-                {
-                    pnlPicture.Controls.Add((Control)pictures[index]);
-                }
-                else
-                {
-                    pnlPicture.BackgroundImage = pictures[index] as Image;
-                }
-            }
-            btnLeft.BackImages = index > 0 ? R.Image_Home_Page_Left_Button_Icon : R.Image_Home_Page_Left_Button_Icon_Unable;
-            btnRight.BackImages = index < pictures.Length - 1 ? R.Image_Home_Page_Right_Button_Icon : R.Image_Home_Page_Right_Button_Icon_Unable;
-            btnLeft.Invalidate();
-            btnRight.Invalidate();
-        }
-
-        private void btnLeft_MouseClick(object sender, MouseEventArgs e)
-        {
-            if (pictureIndex > 0)
-            {
-                showPicture(pictureIndex - 1);
-            }
-        }
-
-        private void btnRight_MouseClick(object sender, MouseEventArgs e)
-        {
-            if (pictureIndex < pictures.Length - 1)
-            {
-                showPicture(pictureIndex + 1);
-            }
+            pager.setPictures(HomeTabTool.CreatePictures(pageIndex));
         }
 
         private void btnClose_MouseClick(object sender, MouseEventArgs e)

@@ -226,15 +226,7 @@ namespace ClipServices
             File.WriteAllText(countFile, (count + 1).ToString());
 
             RequestPushResult result = new RequestPushResult(count + 1);
-            IOnPushSuccessListener[] all;
-            lock (pushListeners)
-            {
-                all = pushListeners.ToArray();
-            }
-            foreach (IOnPushSuccessListener listener in all)
-            {
-                listener.onPushSuccess(result, clip);
-            }
+            Listeners.Notify(pushListeners, l => l.onPushSuccess(result, clip));
             return result;
         }
 
@@ -324,15 +316,7 @@ namespace ClipServices
 
         private void firePull(IClip clip)
         {
-            IClipBoardChanged[] all;
-            lock (clipListeners)
-            {
-                all = clipListeners.ToArray();
-            }
-            foreach (IClipBoardChanged listener in all)
-            {
-                listener.onPullClip(clip);
-            }
+            Listeners.Notify(clipListeners, l => l.onPullClip(clip));
         }
 
         #endregion
@@ -419,15 +403,7 @@ namespace ClipServices
 
         private void progress(string clipId, float precent)
         {
-            IOnUploaderListener[] all;
-            lock (listeners)
-            {
-                all = listeners.ToArray();
-            }
-            foreach (IOnUploaderListener listener in all)
-            {
-                listener.onUploaderIng(clipId, precent);
-            }
+            Listeners.Notify(listeners, l => l.onUploaderIng(clipId, precent));
         }
     }
 

@@ -291,12 +291,7 @@ namespace ClipServices
 
         private void fire(bool disconnect)
         {
-            IWpsService[] all;
-            lock (listeners)
-            {
-                all = listeners.ToArray();
-            }
-            foreach (IWpsService listener in all)
+            Listeners.Notify(listeners, listener =>
             {
                 if (disconnect)
                 {
@@ -306,7 +301,7 @@ namespace ClipServices
                 {
                     listener.onConnectionChanged();
                 }
-            }
+            });
         }
     }
 }

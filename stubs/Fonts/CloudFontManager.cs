@@ -457,28 +457,12 @@ namespace ClipServices
 
         private void notify(Action<ISyncListener> callback)
         {
-            ISyncListener[] all;
-            lock (mListeners)
-            {
-                all = mListeners.ToArray();
-            }
-            foreach (ISyncListener listener in all)
-            {
-                callback(listener);
-            }
+            Listeners.Notify(mListeners, callback);
         }
 
         private void notifyTransfer(Action<ITransferListener> callback)
         {
-            ITransferListener[] all;
-            lock (mTransferListeners)
-            {
-                all = mTransferListeners.ToArray();
-            }
-            foreach (ITransferListener listener in all)
-            {
-                callback(listener);
-            }
+            Listeners.Notify(mTransferListeners, callback);
         }
 
         private void notifyCacheDataChanged()

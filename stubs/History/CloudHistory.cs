@@ -404,15 +404,7 @@ namespace CloudHistory
 
         internal void notify(Action<CloudHistoryListener> call)
         {
-            CloudHistoryListener[] all;
-            lock (listeners)
-            {
-                all = listeners.ToArray();
-            }
-            foreach (CloudHistoryListener listener in all)
-            {
-                call(listener);
-            }
+            Listeners.Notify(listeners, call);
         }
 
         internal void save()

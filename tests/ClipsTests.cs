@@ -3,16 +3,14 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
-using System.Threading;
 using System.Windows.Forms;
 using ClipServices;
 using CloudClipApplication.Clip;
 using CloudClipApplication.Clip.Cloud;
 using CloudClipApplication.Clip.LocalItem;
 using CloudClipApplication.EmbedForm;
-using CloudClipApplication.HistoryRecord.src;
-using CloudClipApplication.Res;
 using Microsoft.VisualStudio.TestTools.UnitTesting;
+using static CloudClipApplication.Tests.TestSupport;
 
 namespace CloudClipApplication.Tests
 {
@@ -44,16 +42,7 @@ namespace CloudClipApplication.Tests
         public void CloseAndRemoveTempFolder()
         {
             app.Dispose();
-            // Signing in started the history records part, one per program; stop it as its page does on
-            // close, so the next test's window starts its own.
-            HistoryRecordDataSource history = HistoryRecordDataSource.instance();
-            if (history != null)
-            {
-                history.getCloudHistoryManager().getSynchronizer().stop();
-                history.getCloudHistoryManager().stop();
-                history.stopLocalRecordRegister();
-                typeof(HistoryRecordDataSource).GetField("mDataSource", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
-            }
+            StopHistory();
             Environment.SetEnvironmentVariable("HOME", savedHome);
             Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", null);
             try { Directory.Delete(root, true); } catch (IOException) { }
@@ -61,10 +50,7 @@ namespace CloudClipApplication.Tests
 
         void Home(string name)
         {
-            string home = Path.Combine(root, name);
-            Directory.CreateDirectory(home);
-            Environment.SetEnvironmentVariable("HOME", home);
-            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(home, ".config"));
+            PointHomeAt(Path.Combine(root, name));
         }
 
         /// <summary>
@@ -72,12 +58,8 @@ namespace CloudClipApplication.Tests
         /// </summary>
         FrmCloudApp Start()
         {
-            FrmCloudApp window = new FrmCloudApp();
-            window.Show();
-            OpenIdInfo identity = new OpenIdInfo(null, "http://127.0.0.1/return", null, "openid.example");
-            identity.pickOutWithReturnUrl("http://127.0.0.1/return?openid.mode=id_res&openid.identity=" + Uri.EscapeDataString(Account));
-            window.BeginLogin(identity);
-            WaitFor(() => window.IsLogin() && window.Controls.Find("FrmClips", true).Length > 0);
+            FrmCloudApp window = SignIn(Account);
+            WaitFor(() => window.Controls.Find("FrmClips", true).Length > 0);
             page = (FrmClips)window.Controls.Find("FrmClips", true)[0];
             return window;
         }
@@ -89,34 +71,9 @@ namespace CloudClipApplication.Tests
         {
             string home = Environment.GetEnvironmentVariable("HOME");
             Home("b");
-            ServiceAddressHelper address = new ServiceAddressHelper();
-            ServiceConnection device = new ServiceConnection(address.Scheme, address.getServiceAddress(), address.Port);
-            Assert.IsTrue(device.Login(Account, new Dictionary<string, string> { { OpenIdInfo.IDENTITY, Account } }));
-            ClipService service = new ClipService(device);
-            Environment.SetEnvironmentVariable("HOME", home);
-            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(home, ".config"));
+            ClipService service = new ClipService(Connect(Account));
+            PointHomeAt(home);
             return service;
-        }
-
-        static void WaitFor(Func<bool> done)
-        {
-            DateTime end = DateTime.Now.AddSeconds(10);
-            while (!done())
-            {
-                Assert.IsTrue(DateTime.Now < end, "timed out");
-                Application.DoEvents();
-                Thread.Sleep(20);
-            }
-        }
-
-        static void Pump(int milliseconds)
-        {
-            DateTime end = DateTime.Now.AddMilliseconds(milliseconds);
-            while (DateTime.Now < end)
-            {
-                Application.DoEvents();
-                Thread.Sleep(20);
-            }
         }
 
         /// <summary>

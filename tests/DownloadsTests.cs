@@ -7,6 +7,7 @@ using System.Net.Sockets;
 using System.Threading;
 using Downloads;
 using Microsoft.VisualStudio.TestTools.UnitTesting;
+using static CloudClipApplication.Tests.TestSupport;
 
 namespace CloudClipApplication.Tests
 {
@@ -21,9 +22,7 @@ namespace CloudClipApplication.Tests
             oldHome = Environment.GetEnvironmentVariable("HOME");
             oldConfigHome = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
             home = Path.Combine(Path.GetTempPath(), "cloudclip-" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(home);
-            Environment.SetEnvironmentVariable("HOME", home);
-            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(home, ".config"));
+            PointHomeAt(home);
         }
 
         [TestCleanup]

@@ -11,11 +11,10 @@ using ClipServices;
 using CloudClipApplication.EmbedForm;
 using CloudClipApplication.FontRecord;
 using CloudClipApplication.FontRecord.src;
-using CloudClipApplication.HistoryRecord.src;
-using CloudClipApplication.Res;
 using LocalStorage;
 using LocalStorage.SyncErrors;
 using Microsoft.VisualStudio.TestTools.UnitTesting;
+using static CloudClipApplication.Tests.TestSupport;
 
 namespace CloudClipApplication.Tests
 {
@@ -40,17 +39,12 @@ namespace CloudClipApplication.Tests
             formsBefore = Application.OpenForms.Cast<Form>().ToList();
             savedHome = Environment.GetEnvironmentVariable("HOME");
             home = Path.Combine(Path.GetTempPath(), "cloudclip-fonts-" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(home);
-            Environment.SetEnvironmentVariable("HOME", home);
-            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(home, ".config"));
+            PointHomeAt(home);
             Environment.SetEnvironmentVariable("XDG_CACHE_HOME", Path.Combine(home, ".cache"));
             CloudFolder.Root = Path.Combine(home, "cloud");
             typeof(FontDataSource).GetField("sInstance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
 
-            ServiceAddressHelper helper = new ServiceAddressHelper();
-            connection = new ServiceConnection(helper.Scheme, helper.getServiceAddress(), helper.Port);
-            string openid = "https://fonts.example/id/tester";
-            Assert.IsTrue(connection.Login(openid, new Dictionary<string, string> { { OpenIdInfo.IDENTITY, openid } }));
+            connection = Connect("https://fonts.example/id/tester");
         }
 
         [TestCleanup]
@@ -68,16 +62,7 @@ namespace CloudClipApplication.Tests
             }
             FontDataSource.instance(connection).onLogout();
             connection.Logout();
-            // Signing in started the history records part, one per program: stop it as its page does on
-            // close, so the next test's window starts its own.
-            HistoryRecordDataSource history = HistoryRecordDataSource.instance();
-            if (history != null)
-            {
-                history.getCloudHistoryManager().getSynchronizer().stop();
-                history.getCloudHistoryManager().stop();
-                history.stopLocalRecordRegister();
-                typeof(HistoryRecordDataSource).GetField("mDataSource", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
-            }
+            StopHistory();
             Environment.SetEnvironmentVariable("HOME", savedHome);
             Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", null);
             Environment.SetEnvironmentVariable("XDG_CACHE_HOME", null);
@@ -347,21 +332,6 @@ namespace CloudClipApplication.Tests
         private static ListItemOperationType OperationType(CloudFontItem card)
         {
             return Get<ListItemOperationType>(card, "mOperateType");
-        }
-
-        private static IEnumerable<T> All<T>(Control root) where T : Control
-        {
-            foreach (Control child in root.Controls)
-            {
-                if (child is T)
-                {
-                    yield return (T)child;
-                }
-                foreach (T inner in All<T>(child))
-                {
-                    yield return inner;
-                }
-            }
         }
 
         private static void Click(Control control)

@@ -12,9 +12,9 @@ using CloudClipApplication.EmbedForm;
 using CloudClipApplication.HistoryRecord;
 using CloudClipApplication.HistoryRecord.src;
 using CloudClipApplication.HistoryRecord.src.entity;
-using CloudClipApplication.Res;
 using CloudHistory;
 using Microsoft.VisualStudio.TestTools.UnitTesting;
+using static CloudClipApplication.Tests.TestSupport;
 
 namespace CloudClipApplication.Tests
 {
@@ -44,13 +44,8 @@ namespace CloudClipApplication.Tests
             CloudSettings.Instance().History_record_show_star_limit_tips = false;
             CloudSettings.Instance().History_record_show_record_limit_tips = false;
             // The data source is one per program, made at sign-in: each test starts the program anew.
-            ForgetDataSource();
-            app = new FrmCloudApp();
-            app.Show();
-            OpenIdInfo identity = new OpenIdInfo(null, "http://127.0.0.1/return", null, "openid.example");
-            identity.pickOutWithReturnUrl("http://127.0.0.1/return?openid.mode=id_res&openid.identity=" + Uri.EscapeDataString(Account));
-            app.BeginLogin(identity);
-            WaitFor(() => app.IsLogin());
+            ForgetHistory();
+            app = SignIn(Account);
             app.SwitchPage(1);
             page = (FrmHistory)app.Controls.Find("FrmHistory", true).Single();
             connection = app.getServiceConnection();
@@ -62,7 +57,7 @@ namespace CloudClipApplication.Tests
         {
             page.onStop();
             app.Dispose();
-            ForgetDataSource();
+            ForgetHistory();
             Environment.SetEnvironmentVariable("HOME", savedHome);
             Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", null);
             Environment.SetEnvironmentVariable("XDG_DATA_HOME", null);
@@ -70,17 +65,10 @@ namespace CloudClipApplication.Tests
             try { Directory.Delete(root, true); } catch (IOException) { }
         }
 
-        static void ForgetDataSource()
-        {
-            typeof(HistoryRecordDataSource).GetField("mDataSource", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
-        }
-
         void Home(string name)
         {
             string home = Path.Combine(root, name);
-            Directory.CreateDirectory(home);
-            Environment.SetEnvironmentVariable("HOME", home);
-            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(home, ".config"));
+            PointHomeAt(home);
             Environment.SetEnvironmentVariable("XDG_DATA_HOME", Path.Combine(home, ".local", "share"));
         }
 
@@ -91,10 +79,7 @@ namespace CloudClipApplication.Tests
         {
             string home = Environment.GetEnvironmentVariable("HOME");
             Home("b");
-            ServiceAddressHelper address = new ServiceAddressHelper();
-            ServiceConnection device = new ServiceConnection(address.Scheme, address.getServiceAddress(), address.Port);
-            Assert.IsTrue(device.Login(Account, new Dictionary<string, string> { { OpenIdInfo.IDENTITY, Account } }));
-            CloudHistoryManager manager = new HistoryRecordConnectionProxy(device, dataSource).getHistoryService();
+            CloudHistoryManager manager = new HistoryRecordConnectionProxy(Connect(Account), dataSource).getHistoryService();
             Home("a");
             return manager;
         }
@@ -158,16 +143,6 @@ namespace CloudClipApplication.Tests
             timer.Dispose();
         }
 
-        static void Pump(int milliseconds)
-        {
-            DateTime end = DateTime.Now.AddMilliseconds(milliseconds);
-            while (DateTime.Now < end)
-            {
-                Application.DoEvents();
-                Thread.Sleep(20);
-            }
-        }
-
         string Document(string name, string text)
         {
             string path = Path.Combine(root, "docs", name);
@@ -213,17 +188,6 @@ namespace CloudClipApplication.Tests
             return list.Select(s => s.Name).ToList();
         }
 
-        static void WaitFor(Func<bool> done)
-        {
-            DateTime end = DateTime.Now.AddSeconds(15);
-            while (!done())
-            {
-                Assert.IsTrue(DateTime.Now < end, "timed out");
-                Application.DoEvents();
-                Thread.Sleep(20);
-            }
-        }
-
         static string[] Range(string prefix, int from, int to)
         {
             return Enumerable.Range(from, to - from + 1).Select(i => prefix + i + ".txt").ToArray();
@@ -249,7 +213,7 @@ namespace CloudClipApplication.Tests
         {
             Tab("recordTab");
             OpenOnDesktop(Document("opened.txt", "opened on the desktop"));
-            WaitFor(() => Shown().Contains("opened.txt"));
+            WaitFor(() => Shown().Contains("opened.txt"), 15);
             Assert.AreEqual("opened on the desktop", Card("opened.txt").MDocumentSummary.SummaryText);
 
             CloudSettings.Instance().HistoryRecordSetting_historyRecordOpen = false;
@@ -301,13 +265,13 @@ namespace CloudClipApplication.Tests
 
             Tab("recordTab");
             Search("report");
-            WaitFor(() => Shown().SequenceEqual(new[] { "old report.txt", "Report-2024.txt" }));
+            WaitFor(() => Shown().SequenceEqual(new[] { "old report.txt", "Report-2024.txt" }), 15);
 
             Tab("starTab");
             Search("report");
-            WaitFor(() => Shown().SequenceEqual(new[] { "old report.txt" }));
+            WaitFor(() => Shown().SequenceEqual(new[] { "old report.txt" }), 15);
             Search("notes");
-            WaitFor(() => Shown().Count == 0 && list.Controls.Contains(Field<Control>(list, "noItemLabel")));
+            WaitFor(() => Shown().Count == 0 && list.Controls.Contains(Field<Control>(list, "noItemLabel")), 15);
         }
 
         void Search(string keyword)
@@ -332,7 +296,7 @@ namespace CloudClipApplication.Tests
             try
             {
                 Click(Field<Control>(Card("letter.txt"), "name"));
-                WaitFor(() => File.Exists(Path.Combine(root, "opened")));
+                WaitFor(() => File.Exists(Path.Combine(root, "opened")), 15);
                 Assert.AreEqual(path, File.ReadAllText(Path.Combine(root, "opened")).Trim());
 
                 File.Delete(path);
@@ -363,7 +327,7 @@ namespace CloudClipApplication.Tests
             Confirming(DialogResult.Cancel, () => Click(Field<Control>(Card("gone.txt"), "deleteButton")));
             Assert.AreEqual(2, Shown().Count);
             Confirming(DialogResult.OK, () => Click(Field<Control>(Card("gone.txt"), "deleteButton")));
-            WaitFor(() => Shown().SequenceEqual(new[] { "kept.txt" }));
+            WaitFor(() => Shown().SequenceEqual(new[] { "kept.txt" }), 15);
         }
 
         [TestMethod]
@@ -377,17 +341,17 @@ namespace CloudClipApplication.Tests
             other.insertRecord(new FileInfo(there), null, null, "PC:other:" + there, DateTime.UtcNow.Ticks);
 
             Control badge = Field<Control>(page, "newButton");
-            WaitFor(() => badge.Visible);
+            WaitFor(() => badge.Visible, 15);
             CollectionAssert.AreEqual(new[] { "here.txt" }, Shown());
             Tab("newButton");
             Assert.IsFalse(badge.Visible);
-            WaitFor(() => Shown().SequenceEqual(new[] { "there.txt", "here.txt" }));
+            WaitFor(() => Shown().SequenceEqual(new[] { "there.txt", "here.txt" }), 15);
 
             // A star here shows there; a delete there removes the card here.
             Click(Field<Control>(Card("there.txt"), "starButton"));
-            WaitFor(() => other.getCloudHistoryRecord("PC:other:" + there).isStarred());
+            WaitFor(() => other.getCloudHistoryRecord("PC:other:" + there).isStarred(), 15);
             other.deleteRecord(other.getCloudHistoryRecord("PC:other:" + there).getId());
-            WaitFor(() => Shown().SequenceEqual(new[] { "here.txt" }));
+            WaitFor(() => Shown().SequenceEqual(new[] { "here.txt" }), 15);
             other.stop();
         }
 
@@ -396,14 +360,14 @@ namespace CloudClipApplication.Tests
         {
             // The account's history folder is a file: the cloud cannot be read.
             string folder = Path.Combine(connection.getAccountFolder(), "history");
-            WaitFor(() => Directory.Exists(folder));
+            WaitFor(() => Directory.Exists(folder), 15);
             Directory.Delete(folder, true);
             File.WriteAllText(folder, "");
 
             Control banner = Field<Control>(page, "topTipsBanner");
             Click(Field<Control>(page, "refreshButton"));
-            WaitFor(() => banner.Visible && banner.Text == Properties.Resources.history_record_tips_network_error);
-            WaitFor(() => !banner.Visible);
+            WaitFor(() => banner.Visible && banner.Text == Properties.Resources.history_record_tips_network_error, 15);
+            WaitFor(() => !banner.Visible, 15);
         }
 
         // ---- the rules behind it

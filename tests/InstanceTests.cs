@@ -2,12 +2,12 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
-using System.Threading;
 using System.Windows.Forms;
 using ClipServices;
 using CloudClipApplication.Clip.LocalItem;
 using CloudClipApplication.EmbedForm;
 using Microsoft.VisualStudio.TestTools.UnitTesting;
+using static CloudClipApplication.Tests.TestSupport;
 
 namespace CloudClipApplication.Tests
 {
@@ -28,16 +28,8 @@ namespace CloudClipApplication.Tests
             savedHome = Environment.GetEnvironmentVariable("HOME");
             root = Path.Combine(Path.GetTempPath(), "cloudclip-instance-" + Guid.NewGuid().ToString("N"));
             CloudFolder.Root = Path.Combine(root, "cloud");
-            Directory.CreateDirectory(Path.Combine(root, "home"));
-            Environment.SetEnvironmentVariable("HOME", Path.Combine(root, "home"));
-            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(root, "home", ".config"));
-            app = new FrmCloudApp();
-            app.Show();
-            OpenIdInfo identity = new OpenIdInfo(null, "http://127.0.0.1/return", null, "openid.example");
-            identity.pickOutWithReturnUrl("http://127.0.0.1/return?openid.mode=id_res&openid.identity="
-                + Uri.EscapeDataString("https://openid.example/id/instance"));
-            app.BeginLogin(identity);
-            WaitFor(() => app.IsLogin());
+            PointHomeAt(Path.Combine(root, "home"));
+            app = SignIn("https://openid.example/id/instance");
         }
 
         [TestCleanup]
@@ -60,7 +52,7 @@ namespace CloudClipApplication.Tests
             FrmClips page = (FrmClips)app.Controls.Find("FrmClips", true)[0];
             Func<bool> sent = () => page.Controls.Find("flpClips", true)[0].Controls.Cast<Control>()
                 .Any(c => ((IClipPanel)c).getClip().GetFileName() == "sent by right click.txt");
-            WaitFor(() => sent() && !page.IsSending);
+            WaitFor(() => sent() && !page.IsSending, 20);
         }
 
         [TestMethod]
@@ -70,7 +62,7 @@ namespace CloudClipApplication.Tests
 
             StartSecond("");
 
-            WaitFor(() => app.Visible);
+            WaitFor(() => app.Visible, 20);
         }
 
         /// <summary>
@@ -84,20 +76,8 @@ namespace CloudClipApplication.Tests
             start.EnvironmentVariables["HOME"] = Environment.GetEnvironmentVariable("HOME");
             using (Process second = Process.Start(start))
             {
-                WaitFor(() => second.HasExited);
+                WaitFor(() => second.HasExited, 20);
                 Assert.AreEqual(0, second.ExitCode);
             }
-        }
-
-        static void WaitFor(Func<bool> done)
-        {
-            DateTime end = DateTime.Now.AddSeconds(20);
-            while (!done())
-            {
-                Assert.IsTrue(DateTime.Now < end, "timed out");
-                Application.DoEvents();
-                Thread.Sleep(20);
-            }
-        }
-    }
+        }    }
 }

@@ -12,6 +12,7 @@ using CloudClipApplication.Home;
 using CloudClipApplication.MyComponent;
 using CloudClipApplication.Update;
 using Microsoft.VisualStudio.TestTools.UnitTesting;
+using static CloudClipApplication.Tests.TestSupport;
 using Newtonsoft.Json.Linq;
 
 namespace CloudClipApplication.Tests
@@ -34,9 +35,7 @@ namespace CloudClipApplication.Tests
         {
             before = variables.Select(Environment.GetEnvironmentVariable).ToArray();
             home = Path.Combine(Path.GetTempPath(), "cloudclip-main-" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(home);
-            Environment.SetEnvironmentVariable("HOME", home);
-            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(home, ".config"));
+            PointHomeAt(home);
             Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", Path.Combine(home, "registry"));
         }
 
@@ -400,21 +399,6 @@ namespace CloudClipApplication.Tests
                 Thread.Sleep(10);
             }
             return condition();
-        }
-
-        private static IEnumerable<T> All<T>(Control root) where T : Control
-        {
-            foreach (Control child in root.Controls)
-            {
-                if (child is T)
-                {
-                    yield return (T)child;
-                }
-                foreach (T inner in All<T>(child))
-                {
-                    yield return inner;
-                }
-            }
         }
 
         private static List<Form> Embedded(FrmCloudApp app)

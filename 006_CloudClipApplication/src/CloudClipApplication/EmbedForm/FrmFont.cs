@@ -613,8 +613,8 @@ namespace CloudClipApplication.EmbedForm
             //upload selected font family
             Dictionary<string, ICacheEntry> dict = entry.Fonts;
             // Each font in the family gets its own cache entry from the manager, keyed by the
-            // family's file name. The local font takes the entry's B() value before the entry is
-            // passed to a().
+            // family's file name. The local font takes the entry's create time before the entry is
+            // passed to AddEntry().
             foreach (KeyValuePair<string, ICacheEntry> pair in dict)
             {
                 ICacheEntry localFont = pair.Value;                

@@ -76,7 +76,7 @@ namespace CloudClipApplication.Tests
                 foreach (string tab in new string[] { "lblCloudHistroy", "lblCouldFont" })
                 {
                     DialogsKit.Click(Label(dialog, tab));
-                    spinnersUp |= DialogsKit.All<SettingLoading>(Content(dialog)).Single().Visible;
+                    spinnersUp |= TestSupport.All<SettingLoading>(Content(dialog)).Single().Visible;
                 }
                 if (spinnersUp)
                 {
@@ -92,7 +92,7 @@ namespace CloudClipApplication.Tests
                     }
                     if (tab == "lblCouldFont")
                     {
-                        fontLimit = DialogsKit.All<BaseUI.KLabel>(Page<SettingCloudFont>(dialog)).Single(l => l.Name == "lblRecordLimit").Text;
+                        fontLimit = TestSupport.All<BaseUI.KLabel>(Page<SettingCloudFont>(dialog)).Single(l => l.Name == "lblRecordLimit").Text;
                     }
                 }
                 dialog.Close();
@@ -178,9 +178,9 @@ namespace CloudClipApplication.Tests
             {
                 DialogsKit.Click(Label(dialog, "lblAbout"));
                 PageAbout about = Page<PageAbout>(dialog);
-                version = DialogsKit.All<BaseUI.KLabel>(about).Single(l => l.Name == "lblVersion").Text;
-                DialogsKit.Invoke(DialogsKit.All<LinkLabel>(about).Single(), "OnClick", EventArgs.Empty);
-                DialogsKit.Invoke(DialogsKit.All<BaseUI.KLabel>(about).Single(l => l.Name == "lblLink"), "OnClick", EventArgs.Empty);
+                version = TestSupport.All<BaseUI.KLabel>(about).Single(l => l.Name == "lblVersion").Text;
+                DialogsKit.Invoke(TestSupport.All<LinkLabel>(about).Single(), "OnClick", EventArgs.Empty);
+                DialogsKit.Invoke(TestSupport.All<BaseUI.KLabel>(about).Single(l => l.Name == "lblLink"), "OnClick", EventArgs.Empty);
                 dialog.Close();
                 return true;
             });
@@ -288,10 +288,10 @@ namespace CloudClipApplication.Tests
             foreach (string tab in new string[] { "lblCloudHistroy", "lblCouldFont" })
             {
                 DialogsKit.Click(Label(dialog, tab));
-                Assert.IsTrue(DialogsKit.WaitFor(() => !DialogsKit.All<SettingLoading>(Content(dialog)).Single().Visible, 5), tab);
+                Assert.IsTrue(DialogsKit.WaitFor(() => !TestSupport.All<SettingLoading>(Content(dialog)).Single().Visible, 5), tab);
             }
             Assert.AreEqual(string.Format(Properties.Resources.Font_Store_Limit, CloudData.Instance().CloudFontLimit),
-                DialogsKit.All<BaseUI.KLabel>(Content(dialog)).Single(l => l.Name == "lblRecordLimit").Text);
+                TestSupport.All<BaseUI.KLabel>(Content(dialog)).Single(l => l.Name == "lblRecordLimit").Text);
             dialog.Dispose();
         }
 
@@ -308,7 +308,7 @@ namespace CloudClipApplication.Tests
 
         private static Control Content(FrmSetting dialog)
         {
-            return DialogsKit.All<Panel>(dialog).Single(p => p.Name == "pnlSettingContent");
+            return TestSupport.All<Panel>(dialog).Single(p => p.Name == "pnlSettingContent");
         }
 
         private static T Page<T>(FrmSetting dialog) where T : Control
@@ -319,17 +319,17 @@ namespace CloudClipApplication.Tests
 
         private static BaseUI.KLabel Label(FrmSetting dialog, string name)
         {
-            return DialogsKit.All<BaseUI.KLabel>(dialog).Single(l => l.Name == name);
+            return TestSupport.All<BaseUI.KLabel>(dialog).Single(l => l.Name == name);
         }
 
         private static BaseUI.KCheckBox Check(Control root, string name)
         {
-            return DialogsKit.All<BaseUI.KCheckBox>(root).Single(c => c.Name == name);
+            return TestSupport.All<BaseUI.KCheckBox>(root).Single(c => c.Name == name);
         }
 
         private static Button Ok(FrmSetting dialog)
         {
-            return DialogsKit.All<Button>(dialog).Single(b => b.DialogResult == DialogResult.OK);
+            return TestSupport.All<Button>(dialog).Single(b => b.DialogResult == DialogResult.OK);
         }
 
         private static RegistryKey Run()

@@ -59,10 +59,10 @@ namespace CloudClipApplication.Tests
             // The second page of providers, its first one.
             DialogsKit.While<FrmLogin>(login =>
             {
-                DialogsKit.Click(DialogsKit.All<BaseUI.KImageButton>(login).Single(b => b.Name == "btn_right"));
+                DialogsKit.Click(TestSupport.All<BaseUI.KImageButton>(login).Single(b => b.Name == "btn_right"));
                 return DialogsKit.ClickProvider(login, 0);
             });
-            DialogsKit.Click(DialogsKit.All<BaseUI.KButton>(DialogsKit.Home(app)).Single());
+            DialogsKit.Click(TestSupport.All<BaseUI.KButton>(DialogsKit.Home(app)).Single());
 
             Assert.IsTrue(DialogsKit.WaitFor(() => app.IsLogin()));
             Assert.IsTrue(DialogsKit.WaitFor(() => DialogsKit.Home(app).getLoginState() == FrmHome.STATE_LOGGED));
@@ -102,7 +102,7 @@ namespace CloudClipApplication.Tests
             DialogsKit.While<FrmConfirm>(confirm =>
             {
                 asked = true;
-                DialogsKit.All<BaseUI.KButton>(confirm).Single(b => b.DialogResult == DialogResult.OK).PerformClick();
+                TestSupport.All<BaseUI.KButton>(confirm).Single(b => b.DialogResult == DialogResult.OK).PerformClick();
                 return true;
             });
             DialogsKit.Click(DialogsKit.TitleButton(app, "btnLogout"));
@@ -138,7 +138,7 @@ namespace CloudClipApplication.Tests
 
             Assert.IsTrue(DialogsKit.WaitFor(() => DialogsKit.Home(app).getLoginState() == FrmHome.STATE_NOLOGIN));
             Assert.IsFalse(app.IsLogin());
-            Assert.IsTrue(DialogsKit.WaitFor(() => DialogsKit.All<Control>(app).Any(c => c.Text == "session invalid, please log in again")));
+            Assert.IsTrue(DialogsKit.WaitFor(() => TestSupport.All<Control>(app).Any(c => c.Text == "session invalid, please log in again")));
             Assert.IsNull(CloudSettings.Instance().LoginResult);
         }
 
@@ -155,13 +155,13 @@ namespace CloudClipApplication.Tests
             // As after a click on the second provider of the first page.
             typeof(FrmLogin).GetField("mOpenIdInfo", BindingFlags.NonPublic | BindingFlags.Instance)
                 .SetValue(login, new OpenIdInfo(login, returnUrl, ConfigurationManager.AppSettings["openid_return_url2"], OpenIdTable.getUrls(1)));
-            OpenIdsChooser chooser = DialogsKit.All<OpenIdsChooser>(login).Single();
+            OpenIdsChooser chooser = TestSupport.All<OpenIdsChooser>(login).Single();
 
             // No address (no network): the chooser again, with the failure toast.
             chooser.Hide();
             login.onGetRequestLongUrl(null);
             Assert.IsTrue(chooser.Visible);
-            Assert.IsTrue(DialogsKit.All<Control>(login).Any(c => c.Text == Properties.Resources.Get_Request_Url_Failed));
+            Assert.IsTrue(TestSupport.All<Control>(login).Any(c => c.Text == Properties.Resources.Get_Request_Url_Failed));
 
             // The provider sent the user back without an identity (cancelled).
             chooser.Hide();
@@ -193,12 +193,12 @@ namespace CloudClipApplication.Tests
             System.Windows.Forms.Timer look = new System.Windows.Forms.Timer { Interval = 50 };
             look.Tick += delegate
             {
-                toasts.AddRange(DialogsKit.All<Control>(app).Select(c => c.Text).Where(t =>
+                toasts.AddRange(TestSupport.All<Control>(app).Select(c => c.Text).Where(t =>
                     t == Properties.Resources.Too_Much_Connection || t == Properties.Resources.Login_Failed));
             };
             look.Start();
             DialogsKit.While<FrmLogin>(login => DialogsKit.ClickProvider(login, 0));
-            DialogsKit.Click(DialogsKit.All<BaseUI.KButton>(DialogsKit.Home(app)).Single());
+            DialogsKit.Click(TestSupport.All<BaseUI.KButton>(DialogsKit.Home(app)).Single());
             bool failed = DialogsKit.WaitFor(() => toasts.Contains(Properties.Resources.Login_Failed));
             look.Stop();
 
@@ -256,7 +256,7 @@ namespace CloudClipApplication.Tests
         public void NewCloudAndSettings()
         {
             CloudFolder.Root = Path.Combine(HomeFolder, "cloud-" + Guid.NewGuid().ToString("N"));
-            StopHistory();
+            TestSupport.StopHistory();
             ForgetSettings();
             CloudSettings.Instance().SetLoginResult(null, null, null);
             CloudSettings.Instance().AppSetting_autoUpdate = false;
@@ -291,30 +291,7 @@ namespace CloudClipApplication.Tests
                 form.Dispose();
             }
             forms.Clear();
-            StopHistory();
-        }
-
-        /// <summary>
-        /// Signing in starts the history records part, one per program; it is stopped as its page
-        /// does on close, so the next window starts its own with its own connection. One left by
-        /// other tests may find its folder gone.
-        /// </summary>
-        private static void StopHistory()
-        {
-            HistoryRecordDataSource history = HistoryRecordDataSource.instance();
-            if (history != null)
-            {
-                try
-                {
-                    history.getCloudHistoryManager().getSynchronizer().stop();
-                    history.getCloudHistoryManager().stop();
-                    history.stopLocalRecordRegister();
-                }
-                catch (IOException)
-                {
-                }
-                typeof(HistoryRecordDataSource).GetField("mDataSource", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
-            }
+            TestSupport.StopHistory();
         }
 
         public FrmCloudApp Open()
@@ -342,14 +319,14 @@ namespace CloudClipApplication.Tests
         public void SignIn(FrmCloudApp app)
         {
             While<FrmLogin>(login => ClickProvider(login, 0));
-            Click(All<BaseUI.KButton>(Home(app)).Single());
+            Click(TestSupport.All<BaseUI.KButton>(Home(app)).Single());
             Assert.IsTrue(WaitFor(() => app.IsLogin()));
             Assert.IsTrue(WaitFor(() => Home(app).getLoginState() == FrmHome.STATE_LOGGED));
         }
 
         public static bool ClickProvider(FrmLogin login, int row)
         {
-            OpenIdTable table = All<OpenIdTable>(login).Single();
+            OpenIdTable table = TestSupport.All<OpenIdTable>(login).Single();
             Invoke(table, "OnMouseMove", new MouseEventArgs(MouseButtons.None, 0, 200, row * 74 + 40, 0));
             Invoke(table, "OnClick", EventArgs.Empty);
             return true;
@@ -396,21 +373,6 @@ namespace CloudClipApplication.Tests
             return condition();
         }
 
-        public static IEnumerable<T> All<T>(Control root) where T : Control
-        {
-            foreach (Control child in root.Controls)
-            {
-                if (child is T)
-                {
-                    yield return (T)child;
-                }
-                foreach (T inner in All<T>(child))
-                {
-                    yield return inner;
-                }
-            }
-        }
-
         public static List<Form> Embedded(FrmCloudApp app)
         {
             return app.Controls.OfType<Panel>().Single().Controls.OfType<Form>().ToList();
@@ -423,7 +385,7 @@ namespace CloudClipApplication.Tests
 
         public static BaseUI.KImageButton TitleButton(FrmCloudApp app, string name)
         {
-            return All<BaseUI.KImageButton>(app.frmTitle).Single(b => b.Name == name);
+            return TestSupport.All<BaseUI.KImageButton>(app.frmTitle).Single(b => b.Name == name);
         }
 
         public static void Click(Control control)

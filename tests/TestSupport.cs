@@ -54,16 +54,22 @@ namespace CloudClipApplication.Tests
 
         /// <summary>
         /// Signing in started the history records part, one per program: stops it as its page does on close,
-        /// so the next test's window starts its own.
+        /// so the next test's window starts its own. One left by other tests may find its folder gone.
         /// </summary>
         public static void StopHistory()
         {
             HistoryRecordDataSource history = HistoryRecordDataSource.instance();
             if (history != null)
             {
-                history.getCloudHistoryManager().getSynchronizer().stop();
-                history.getCloudHistoryManager().stop();
-                history.stopLocalRecordRegister();
+                try
+                {
+                    history.getCloudHistoryManager().getSynchronizer().stop();
+                    history.getCloudHistoryManager().stop();
+                    history.stopLocalRecordRegister();
+                }
+                catch (IOException)
+                {
+                }
                 ForgetHistory();
             }
         }

@@ -304,6 +304,12 @@ namespace Downloads
             // Launch failures are swallowed, so a missing shell program does not reach the caller.
             try
             {
+                if (Environment.OSVersion.Platform != PlatformID.Win32NT)
+                {
+                    // Off Windows the desktop's opener opens the file.
+                    CloudClipApplication.Tools.Shell.Open(text);
+                    return;
+                }
                 Process.Start(StringTable.GetString23(), StringTable.GetString24() + text);
             }
             catch

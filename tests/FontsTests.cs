@@ -3,11 +3,14 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Text;
 using System.Threading;
 using System.Windows.Forms;
 using BaseUI;
+using BaseUI.Dialog.BottomButton;
 using BaseUI.ScrollView;
 using ClipServices;
+using CloudClipApplication.DialogForm;
 using CloudClipApplication.EmbedForm;
 using CloudClipApplication.FontRecord;
 using CloudClipApplication.FontRecord.src;
@@ -30,6 +33,8 @@ namespace CloudClipApplication.Tests
         private const BindingFlags PRIVATE = BindingFlags.NonPublic | BindingFlags.Instance;
         private string home;
         private string savedHome;
+        private string savedPath;
+        private string opened;
         private ServiceConnection connection;
         private FrmCloudApp app;
         private List<Form> formsBefore;
@@ -46,6 +51,13 @@ namespace CloudClipApplication.Tests
             Environment.SetEnvironmentVariable("XDG_CACHE_HOME", Path.Combine(home, ".cache"));
             CloudFolder.Root = Path.Combine(home, "cloud");
             typeof(FontDataSource).GetField("sInstance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+            // The desktop's opener writes down what it was asked to open.
+            string bin = Directory.CreateDirectory(Path.Combine(home, "bin")).FullName;
+            opened = Path.Combine(home, "opened.txt");
+            File.WriteAllText(Path.Combine(bin, "xdg-open"), "#!/bin/sh\necho \"$@\" >> '" + opened + "'\n");
+            System.Diagnostics.Process.Start("chmod", "+x " + Path.Combine(bin, "xdg-open")).WaitForExit();
+            savedPath = Environment.GetEnvironmentVariable("PATH");
+            Environment.SetEnvironmentVariable("PATH", bin + ":" + savedPath);
 
             ServiceAddressHelper helper = new ServiceAddressHelper();
             connection = new ServiceConnection(helper.Scheme, helper.getServiceAddress(), helper.Port);
@@ -79,6 +91,7 @@ namespace CloudClipApplication.Tests
                 typeof(HistoryRecordDataSource).GetField("mDataSource", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
             }
             Environment.SetEnvironmentVariable("HOME", savedHome);
+            Environment.SetEnvironmentVariable("PATH", savedPath);
             Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", null);
             Environment.SetEnvironmentVariable("XDG_CACHE_HOME", null);
             Thread.Sleep(200);
@@ -138,9 +151,7 @@ namespace CloudClipApplication.Tests
             FrmFont page = OpenFontPage();
             Assert.IsTrue(WaitFor(() => !Get<CloudFontListView>(page, "cloudFontListView").isLoading()));
 
-            string[] files = { DEJAVU + "DejaVuSerif.ttf", DEJAVU + "DejaVuSerif-Italic.ttf" };
-            typeof(Control).GetMethod("OnDragDrop", PRIVATE).Invoke(page, new object[] {
-                new DragEventArgs(new DataObject(DataFormats.FileDrop, files), 0, 10, 10, DragDropEffects.Copy, DragDropEffects.None) });
+            Drop(page, DEJAVU + "DejaVuSerif.ttf", DEJAVU + "DejaVuSerif-Italic.ttf");
 
             string family = Path.Combine(connection.getAccountFolder(), "fonts", "DejaVu Serif");
             Assert.IsTrue(WaitFor(() => Directory.Exists(family) && Directory.GetFiles(family).Length == 2));
@@ -174,8 +185,7 @@ namespace CloudClipApplication.Tests
             FrmFont page = OpenFontPage();
             ScrollListView cloudList = Get<CloudFontListView>(page, "cloudFontListView").getScrollListView();
             Assert.IsTrue(WaitFor(() => !cloudList.isLoading()));
-            typeof(Control).GetMethod("OnDragDrop", PRIVATE).Invoke(page, new object[] {
-                new DragEventArgs(new DataObject(DataFormats.FileDrop, new[] { DEJAVU + "DejaVuSans.ttf" }), 0, 10, 10, DragDropEffects.Copy, DragDropEffects.None) });
+            Drop(page, DEJAVU + "DejaVuSans.ttf");
             Assert.IsTrue(WaitFor(() => Cards(cloudList).Count == 1));
 
             Click(Get<KImageButton>(page, "picUploadHistory"));
@@ -192,6 +202,132 @@ namespace CloudClipApplication.Tests
             Assert.AreEqual(0, All<FontUploadItem>(window).Count());
             Assert.IsFalse(clear.Enabled);
             Assert.AreEqual(1, Cards(cloudList).Count);
+        }
+
+        [TestMethod]
+        public void UploadFontsOnTheEmptyCloudListGoesToTheSystemTab()
+        {
+            FrmFont page = OpenFontPage();
+            CloudFontListView cloudList = Get<CloudFontListView>(page, "cloudFontListView");
+            Assert.IsTrue(WaitFor(() => !cloudList.isLoading()));
+
+            Click(Get<KButton>(cloudList, "btnUpload"));
+            ScrollListView localList = Get<ScrollListView>(page, "localFontListView");
+            Assert.IsTrue(WaitFor(() => localList.Visible && Cards(localList).Any(c => c.getKey() == "DejaVu Sans")));
+            Assert.IsFalse(cloudList.Visible);
+        }
+
+        [TestMethod]
+        public void DropChecksShowTheFontTipAndUploadNothingUnlessConfirmed()
+        {
+            FrmFont page = OpenFontPage();
+            Assert.IsTrue(WaitFor(() => !Get<CloudFontListView>(page, "cloudFontListView").isLoading()));
+            string drop = Directory.CreateDirectory(Path.Combine(home, "drop")).FullName;
+            string[] many = Enumerable.Range(1, 21).Select(i => Path.Combine(drop, "Serif" + i + ".ttf")).ToArray();
+            foreach (string file in many)
+            {
+                File.Copy(DEJAVU + "DejaVuSerif.ttf", file);
+            }
+            string notes = Path.Combine(drop, "notes.txt");
+            File.WriteAllText(notes, "not a font");
+            int limit = FontDataSource.instance(connection).getCloudFontManager().GetLimit();
+            string[] full = Enumerable.Range(1, limit).Select(i => "Family " + i).ToArray();
+
+            // More than 20 files: Yes/No, and No drops them all.
+            Assert.AreEqual("Button_Yes_No", DropAndAnswer(page, DialogResult.Cancel, many));
+            // A file that is no .ttf: named in the tip.
+            Assert.AreEqual("Button_Ok notes.txt", DropAndAnswer(page, DialogResult.OK, notes));
+            // Room for one of two new families: the one that fits is named, its Feedback opens the
+            // forum and leaves the tip up, and Cancel uploads nothing.
+            foreach (string family in full.Take(limit - 1))
+            {
+                File.Copy(DEJAVU + "DejaVuSans.ttf", Path.Combine(CloudFamily(family), "DejaVuSans.ttf"));
+            }
+            Assert.AreEqual("Button_Ok_Cancel_FeedBack DejaVu Sans",
+                DropAndAnswer(page, DialogResult.Cancel, DEJAVU + "DejaVuSans.ttf", DEJAVU + "DejaVuSerif.ttf"));
+            // No room at all.
+            File.Copy(DEJAVU + "DejaVuSans.ttf", Path.Combine(CloudFamily(full[limit - 1]), "DejaVuSans.ttf"));
+            Assert.AreEqual("Button_Ok_FeedBack", DropAndAnswer(page, DialogResult.OK, DEJAVU + "DejaVuSans.ttf"));
+
+            Assert.AreEqual(0, FontDataSource.instance(connection).getCloudFontManager().GetAllEntries().Length);
+            CollectionAssert.AreEquivalent(full, Directory.GetDirectories(Path.Combine(connection.getAccountFolder(), "fonts")).Select(Path.GetFileName).ToArray());
+            Assert.IsTrue(WaitFor(() => File.Exists(opened) && File.ReadAllLines(opened).Length == 2));
+            CollectionAssert.AreEqual(new[] { Properties.Resources.Feed_Back_Url, Properties.Resources.Feed_Back_Url }, File.ReadAllLines(opened));
+        }
+
+        [TestMethod]
+        public void SigningOutWhileAFontUploadsAsksFirstAndCancelKeepsTheSession()
+        {
+            FrmFont page = OpenFontPage();
+            ScrollListView cloudList = Get<CloudFontListView>(page, "cloudFontListView").getScrollListView();
+            Assert.IsTrue(WaitFor(() => !cloudList.isLoading()));
+            Click(Get<Control>(Get<TextTabButton>(page, "loacleFontTab"), "btnTab"));
+            ScrollListView localList = Get<ScrollListView>(page, "localFontListView");
+            Assert.IsTrue(WaitFor(() => Cards(localList).Count(c => c.getKey().StartsWith("DejaVu Sans")) >= 2));
+            // The upload history is open: each upload reports its progress there, on the window's
+            // thread, so an upload started by a click is still running when the next click comes.
+            Click(Get<KImageButton>(page, "picUploadHistory"));
+
+            foreach (DialogResult answer in new[] { DialogResult.Cancel, DialogResult.OK })
+            {
+                CloudFontItem card = Cards(localList).First(c => c.getKey().StartsWith("DejaVu Sans") && OperationType(c) == ListItemOperationType.UPLOAD);
+                bool asked = false;
+                // The plain sign-out confirm, if it came instead, is answered too.
+                DialogsKit.While<KCustomDialog>(dialog =>
+                {
+                    asked = dialog is FrmFontLogout;
+                    DialogsKit.All<Button>(dialog).Single(b => b.DialogResult == answer).PerformClick();
+                    return true;
+                });
+                // Upload, then sign out before the window has handled anything else.
+                typeof(Control).GetMethod("OnMouseClick", PRIVATE).Invoke(Get<KImageButton>(card, "btnUpload"), new object[] { new MouseEventArgs(MouseButtons.Left, 1, 2, 2, 0) });
+                Click(DialogsKit.TitleButton(app, "btnLogout"));
+                Assert.IsTrue(asked);
+                if (answer == DialogResult.Cancel)
+                {
+                    string family = Path.Combine(connection.getAccountFolder(), "fonts", card.getKey());
+                    Assert.IsTrue(WaitFor(() => OperationType(card) == ListItemOperationType.EXISTS));
+                    Assert.IsTrue(app.IsLogin() && app.getServiceConnection().IsConnected());
+                    Assert.IsTrue(Directory.Exists(family));
+                }
+            }
+            Assert.IsTrue(WaitFor(() => !app.IsLogin()));
+            Assert.IsFalse(app.getServiceConnection().IsConnected());
+            Assert.IsNull(CloudSettings.Instance().LoginResult);
+        }
+
+        [TestMethod]
+        public void TheSystemTabListsTheFamiliesOfAFontCollection()
+        {
+            // A collection of two fonts (the 'ttcf' header, then each font with its tables moved).
+            string[] fonts = { DEJAVU + "DejaVuSerif-Bold.ttf", DEJAVU + "DejaVuSansMono-Oblique.ttf" };
+            byte[][] data = fonts.Select(File.ReadAllBytes).ToArray();
+            List<byte> collection = new List<byte>(Encoding.ASCII.GetBytes("ttcf"));
+            collection.AddRange(BigEndian(0x00010000).Concat(BigEndian(data.Length)));
+            int start = 12 + 4 * data.Length;
+            foreach (byte[] font in data)
+            {
+                collection.AddRange(BigEndian(start));
+                int tables = font[4] << 8 | font[5];
+                for (int i = 0; i < tables; i++)
+                {
+                    int at = 12 + 16 * i + 8;
+                    BigEndian(start + (font[at] << 24 | font[at + 1] << 16 | font[at + 2] << 8 | font[at + 3])).CopyTo(font, at);
+                }
+                start += font.Length;
+            }
+            collection.AddRange(data.SelectMany(font => font));
+            Directory.CreateDirectory(Path.Combine(home, ".fonts"));
+            File.WriteAllBytes(Path.Combine(home, ".fonts", "Collection.ttc"), collection.ToArray());
+
+            FrmFont page = OpenFontPage();
+            Assert.IsTrue(WaitFor(() => !Get<CloudFontListView>(page, "cloudFontListView").isLoading()));
+            Click(Get<Control>(Get<TextTabButton>(page, "loacleFontTab"), "btnTab"));
+            ScrollListView localList = Get<ScrollListView>(page, "localFontListView");
+            Assert.IsTrue(WaitFor(() => Cards(localList).Count > 0));
+            List<string> families = Cards(localList).Where(c => ((FontEntry)c.getListItemData()).Fonts.ContainsKey("Collection.ttc"))
+                .Select(c => c.getKey()).ToList();
+            CollectionAssert.AreEquivalent(new[] { "DejaVu Serif", "DejaVu Sans Mono" }, families);
         }
 
         // ---- the rules the jobs rest on
@@ -265,6 +401,44 @@ namespace CloudClipApplication.Tests
         }
 
         // ---- helpers
+
+        private static void Drop(FrmFont page, params string[] files)
+        {
+            typeof(Control).GetMethod("OnDragDrop", PRIVATE).Invoke(page, new object[] {
+                new DragEventArgs(new DataObject(DataFormats.FileDrop, files), 0, 10, 10, DragDropEffects.Copy, DragDropEffects.None) });
+        }
+
+        /// <summary>
+        /// Drops the files on the page and answers the font tip it shows, after its Feedback if it
+        /// has one; gives the tip's buttons and the names it lists.
+        /// </summary>
+        private static string DropAndAnswer(FrmFont page, DialogResult answer, params string[] files)
+        {
+            string shown = null;
+            DialogsKit.While<FrmFontTip>(tip =>
+            {
+                BottomButtonBar buttons = DialogsKit.All<BottomButtonBar>(tip).Single();
+                shown = buttons.GetType().Name;
+                if (DialogsKit.All<KStrokePanel>(tip).Single().Visible)
+                {
+                    shown += " " + string.Join(",", DialogsKit.All<FontFamilyItem>(tip).Select(i => i.getKey()));
+                }
+                foreach (KButton feedback in DialogsKit.All<KButton>(buttons).Where(b => b.DialogResult == DialogResult.None))
+                {
+                    Click(feedback);
+                }
+                DialogsKit.All<KButton>(buttons).Single(b => b.DialogResult == answer).PerformClick();
+                return true;
+            });
+            Drop(page, files);
+            Assert.IsTrue(WaitFor(() => shown != null));
+            return shown;
+        }
+
+        private static byte[] BigEndian(int value)
+        {
+            return new[] { (byte)(value >> 24), (byte)(value >> 16), (byte)(value >> 8), (byte)value };
+        }
 
         private class Listener : ISyncListener, ITransferListener
         {

@@ -95,7 +95,8 @@ namespace BaseUI.Dialog.BottomButton
 
         public Button_Yes_No()
         {
-            btnNo = addButton("No", DialogResult.No, false);
+            // No answers as Cancel does: the font tip's caller goes on unless the answer is Cancel.
+            btnNo = addButton("No", DialogResult.Cancel, false);
             btnYes = addButton("Yes", DialogResult.Yes, true);
         }
     }

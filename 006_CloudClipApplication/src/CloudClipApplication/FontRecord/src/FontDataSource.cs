@@ -79,7 +79,7 @@ namespace CloudClipApplication.FontRecord.src
         }
 
         /// <summary>
-        /// The .ttf fonts that fontconfig lists on this machine.
+        /// The .ttf and .ttc fonts that fontconfig lists on this machine.
         /// </summary>
         public void loadLocalFont(IDictionary<string, IListItemData> dict)
         {
@@ -100,6 +100,17 @@ namespace CloudClipApplication.FontRecord.src
                 if (String.Compare(Path.GetExtension(file), ".ttf", true) == 0)
                 {
                     addFontEntrybyFile(file, dict);
+                }
+                else if (String.Compare(Path.GetExtension(file), ".ttc", true) == 0)
+                {
+                    // A collection holds several fonts: the file goes to the family of each.
+                    foreach (string name in TTCParser.getFontNamesFromFile(file) ?? new string[0])
+                    {
+                        if (!String.IsNullOrEmpty(name))
+                        {
+                            addFontEntry(new CacheEntry(Path.GetFileName(file), TTFParser.getFamilyName(name), file), ListItemType.FONT_UPLOAD_LIST_TYPE, dict);
+                        }
+                    }
                 }
             }
         }

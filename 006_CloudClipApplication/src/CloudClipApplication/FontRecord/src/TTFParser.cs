@@ -26,21 +26,29 @@ namespace CloudClipApplication.FontRecord.src
                     ttfFile.Close();
                     if (null != fontName)
                     {
-                        // Only the first matching suffix is removed. Longer suffixes come before "
-                        // Italic" and " Oblique", so "Foo Bold Italic" becomes "Foo".
-                        foreach (string fontNameEnd in FONT_NAME_END)
-                        {
-                            if (fontName.EndsWith(fontNameEnd))
-                            {
-                                fontName = fontName.Substring(0, fontName.LastIndexOf(fontNameEnd));
-                                break;
-                            }
-                        }
+                        fontName = getFamilyName(fontName);
                     }
                 }
             }
             catch (Exception)
             {
+            }
+            return fontName;
+        }
+
+        /// <summary>
+        /// The family of a full font name (name record 4), for the fonts of a .ttc file too.
+        /// </summary>
+        public static string getFamilyName(string fontName)
+        {
+            // Only the first matching suffix is removed. Longer suffixes come before "
+            // Italic" and " Oblique", so "Foo Bold Italic" becomes "Foo".
+            foreach (string fontNameEnd in FONT_NAME_END)
+            {
+                if (fontName.EndsWith(fontNameEnd))
+                {
+                    return fontName.Substring(0, fontName.LastIndexOf(fontNameEnd));
+                }
             }
             return fontName;
         }

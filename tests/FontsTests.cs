@@ -48,13 +48,7 @@ namespace CloudClipApplication.Tests
             Environment.SetEnvironmentVariable("XDG_CACHE_HOME", Path.Combine(home, ".cache"));
             CloudFolder.Root = Path.Combine(home, "cloud");
             typeof(FontDataSource).GetField("sInstance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
-            // The desktop's opener writes down what it was asked to open.
-            string bin = Directory.CreateDirectory(Path.Combine(home, "bin")).FullName;
-            opened = Path.Combine(home, "opened.txt");
-            File.WriteAllText(Path.Combine(bin, "xdg-open"), "#!/bin/sh\necho \"$@\" >> '" + opened + "'\n");
-            System.Diagnostics.Process.Start("chmod", "+x " + Path.Combine(bin, "xdg-open")).WaitForExit();
-            savedPath = Environment.GetEnvironmentVariable("PATH");
-            Environment.SetEnvironmentVariable("PATH", bin + ":" + savedPath);
+            opened = FakeOpener(home, out savedPath);
 
             connection = Connect("https://fonts.example/id/tester");
         }
@@ -261,7 +255,7 @@ namespace CloudClipApplication.Tests
                 DialogsKit.While<KCustomDialog>(dialog =>
                 {
                     asked = dialog is FrmFontLogout;
-                    DialogsKit.All<Button>(dialog).Single(b => b.DialogResult == answer).PerformClick();
+                    TestSupport.All<Button>(dialog).Single(b => b.DialogResult == answer).PerformClick();
                     return true;
                 });
                 // Upload, then sign out before the window has handled anything else.
@@ -402,17 +396,17 @@ namespace CloudClipApplication.Tests
             string shown = null;
             DialogsKit.While<FrmFontTip>(tip =>
             {
-                BottomButtonBar buttons = DialogsKit.All<BottomButtonBar>(tip).Single();
+                BottomButtonBar buttons = TestSupport.All<BottomButtonBar>(tip).Single();
                 shown = buttons.GetType().Name;
-                if (DialogsKit.All<KStrokePanel>(tip).Single().Visible)
+                if (TestSupport.All<KStrokePanel>(tip).Single().Visible)
                 {
-                    shown += " " + string.Join(",", DialogsKit.All<FontFamilyItem>(tip).Select(i => i.getKey()));
+                    shown += " " + string.Join(",", TestSupport.All<FontFamilyItem>(tip).Select(i => i.getKey()));
                 }
-                foreach (KButton feedback in DialogsKit.All<KButton>(buttons).Where(b => b.DialogResult == DialogResult.None))
+                foreach (KButton feedback in TestSupport.All<KButton>(buttons).Where(b => b.DialogResult == DialogResult.None))
                 {
                     Click(feedback);
                 }
-                DialogsKit.All<KButton>(buttons).Single(b => b.DialogResult == answer).PerformClick();
+                TestSupport.All<KButton>(buttons).Single(b => b.DialogResult == answer).PerformClick();
                 return true;
             });
             Drop(page, files);

@@ -285,19 +285,15 @@ namespace CloudClipApplication.Tests
         [TestMethod]
         public void ClickOpensTheDocumentWithTheDesktopOrShowsATip()
         {
-            string bin = Path.Combine(root, "bin");
-            Directory.CreateDirectory(bin);
-            File.WriteAllText(Path.Combine(bin, "xdg-open"), "#!/bin/sh\necho \"$1\" > \"" + Path.Combine(root, "opened") + "\"\n");
-            Process.Start("chmod", "+x " + Path.Combine(bin, "xdg-open")).WaitForExit();
             string path = Open("letter.txt")[0];
             Tab("recordTab");
-            string saved = Environment.GetEnvironmentVariable("PATH");
-            Environment.SetEnvironmentVariable("PATH", bin + ":" + saved);
+            string saved;
+            string opened = FakeOpener(root, out saved);
             try
             {
                 Click(Field<Control>(Card("letter.txt"), "name"));
-                WaitFor(() => File.Exists(Path.Combine(root, "opened")), 15);
-                Assert.AreEqual(path, File.ReadAllText(Path.Combine(root, "opened")).Trim());
+                WaitFor(() => File.Exists(opened), 15);
+                Assert.AreEqual(path, File.ReadAllText(opened).Trim());
 
                 File.Delete(path);
                 Click(Field<Control>(Card("letter.txt"), "name"));

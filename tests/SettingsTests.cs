@@ -26,14 +26,7 @@ namespace CloudClipApplication.Tests
         public static void PointHomeAtTempFolder(TestContext context)
         {
             kit = new DialogsKit("cloudclip-settings-");
-            // The desktop's opener writes down what it was asked to open.
-            string bin = Path.Combine(kit.HomeFolder, "bin");
-            Directory.CreateDirectory(bin);
-            opened = Path.Combine(kit.HomeFolder, "opened.txt");
-            File.WriteAllText(Path.Combine(bin, "xdg-open"), "#!/bin/sh\necho \"$@\" >> '" + opened + "'\n");
-            System.Diagnostics.Process.Start("chmod", "+x " + Path.Combine(bin, "xdg-open")).WaitForExit();
-            path = Environment.GetEnvironmentVariable("PATH");
-            Environment.SetEnvironmentVariable("PATH", bin + ":" + path);
+            opened = TestSupport.FakeOpener(kit.HomeFolder, out path);
         }
 
         [ClassCleanup]

@@ -83,6 +83,21 @@ namespace CloudClipApplication.Tests
         }
 
         /// <summary>
+        /// Puts a desktop opener first in PATH that writes down what it is asked to open, a line each, into
+        /// the file it returns; savedPath is the PATH it replaced, to put back.
+        /// </summary>
+        public static string FakeOpener(string folder, out string savedPath)
+        {
+            string bin = Directory.CreateDirectory(Path.Combine(folder, "bin")).FullName;
+            string opened = Path.Combine(folder, "opened.txt");
+            File.WriteAllText(Path.Combine(bin, "xdg-open"), "#!/bin/sh\necho \"$@\" >> '" + opened + "'\n");
+            System.Diagnostics.Process.Start("chmod", "+x " + Path.Combine(bin, "xdg-open")).WaitForExit();
+            savedPath = Environment.GetEnvironmentVariable("PATH");
+            Environment.SetEnvironmentVariable("PATH", bin + ":" + savedPath);
+            return opened;
+        }
+
+        /// <summary>
         /// Runs the message loop until done, failing when that takes more than these seconds.
         /// </summary>
         public static void WaitFor(Func<bool> done, int seconds = 10)

@@ -83,7 +83,7 @@ namespace CloudClipApplication.Tests
             Assert.AreEqual(4, Tabs(app).Count);
             Assert.IsTrue(app.frmTitle.Visible && app.frmBottom.Visible);
             Assert.IsTrue(All<Control>(app.frmBottom).Any(c => c.Text.EndsWith("2.1.345(Beta)")));
-            FrmHome page = Home(app);
+            FrmHome page = TestSupport.Home(app);
             Assert.IsTrue(page.Visible);
             Assert.AreEqual(FrmHome.STATE_NOLOGIN, page.getLoginState());
             Assert.AreEqual(0, page.getPageIndex());
@@ -97,7 +97,7 @@ namespace CloudClipApplication.Tests
         public void EachTabSignedOutShowsTheHomePageWithThatTabsPicturesAndHelp()
         {
             FrmCloudApp app = Start();
-            FrmHome page = Home(app);
+            FrmHome page = TestSupport.Home(app);
             foreach (LabelButtonMenu tab in Tabs(app).AsEnumerable().Reverse())
             {
                 Click(tab);
@@ -373,7 +373,7 @@ namespace CloudClipApplication.Tests
             forms.Add(app);
             App.setInstance(app);
             app.Show();
-            Assert.IsTrue(WaitFor(() => Home(app).getLoginState() == FrmHome.STATE_NOLOGIN));
+            Assert.IsTrue(WaitFor(() => TestSupport.Home(app).getLoginState() == FrmHome.STATE_NOLOGIN));
             if (CloudSettings.Instance().AppSetting_autoUpdate)
             {
                 // The check of the start runs on a timer; it sets the day of the last check.
@@ -399,16 +399,6 @@ namespace CloudClipApplication.Tests
                 Thread.Sleep(10);
             }
             return condition();
-        }
-
-        private static List<Form> Embedded(FrmCloudApp app)
-        {
-            return app.Controls.OfType<Panel>().Single().Controls.OfType<Form>().ToList();
-        }
-
-        private static FrmHome Home(FrmCloudApp app)
-        {
-            return Embedded(app).OfType<FrmHome>().Single();
         }
 
         private static List<LabelButtonMenu> Tabs(FrmCloudApp app)

@@ -62,13 +62,13 @@ namespace CloudClipApplication.Tests
                 DialogsKit.Click(TestSupport.All<BaseUI.KImageButton>(login).Single(b => b.Name == "btn_right"));
                 return DialogsKit.ClickProvider(login, 0);
             });
-            DialogsKit.Click(TestSupport.All<BaseUI.KButton>(DialogsKit.Home(app)).Single());
+            DialogsKit.Click(TestSupport.All<BaseUI.KButton>(TestSupport.Home(app)).Single());
 
             Assert.IsTrue(DialogsKit.WaitFor(() => app.IsLogin()));
-            Assert.IsTrue(DialogsKit.WaitFor(() => DialogsKit.Home(app).getLoginState() == FrmHome.STATE_LOGGED));
+            Assert.IsTrue(DialogsKit.WaitFor(() => TestSupport.Home(app).getLoginState() == FrmHome.STATE_LOGGED));
             Assert.IsTrue(app.frmTitle.getLoginState());
             Assert.IsTrue(DialogsKit.TitleButton(app, "btnLogout").Visible);
-            Assert.IsInstanceOfType(DialogsKit.Embedded(app).Single(f => f.Visible), typeof(FrmClips));
+            Assert.IsInstanceOfType(TestSupport.Embedded(app).Single(f => f.Visible), typeof(FrmClips));
             Assert.IsFalse(Application.OpenForms.OfType<FrmLogin>().Any() || Application.OpenForms.OfType<TranslucentForm>().Any());
             Assert.IsTrue(app.Enabled, "the dialogs gave the main window back");
 
@@ -88,7 +88,7 @@ namespace CloudClipApplication.Tests
             FrmCloudApp next = kit.Open();
 
             Assert.IsTrue(DialogsKit.WaitFor(() => next.IsLogin()));
-            Assert.IsTrue(DialogsKit.WaitFor(() => DialogsKit.Home(next).getLoginState() == FrmHome.STATE_LOGGED));
+            Assert.IsTrue(DialogsKit.WaitFor(() => TestSupport.Home(next).getLoginState() == FrmHome.STATE_LOGGED));
             Assert.IsFalse(Application.OpenForms.OfType<FrmLogin>().Any());
         }
 
@@ -109,7 +109,7 @@ namespace CloudClipApplication.Tests
 
             Assert.IsTrue(asked);
             Assert.IsTrue(DialogsKit.WaitFor(() => !app.getServiceConnection().IsConnected()));
-            Assert.AreEqual(FrmHome.STATE_NOLOGIN, DialogsKit.Home(app).getLoginState());
+            Assert.AreEqual(FrmHome.STATE_NOLOGIN, TestSupport.Home(app).getLoginState());
             Assert.IsFalse(app.IsLogin());
             JObject saved = kit.SettingsFile();
             Assert.AreEqual(JTokenType.Null, saved["login_result"].Type);
@@ -119,7 +119,7 @@ namespace CloudClipApplication.Tests
             NotifyIcon tray = (NotifyIcon)typeof(FrmCloudApp).GetField("notifyIcon", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(app);
             tray.ContextMenuStrip.Items[1].PerformClick();
 
-            Assert.AreEqual(FrmHome.STATE_NOLOGIN, DialogsKit.Home(app).getLoginState());
+            Assert.AreEqual(FrmHome.STATE_NOLOGIN, TestSupport.Home(app).getLoginState());
             Assert.IsTrue(DialogsKit.WaitFor(() => !app.getServiceConnection().IsConnected()));
             Assert.IsNull(CloudSettings.Instance().LoginResult);
         }
@@ -136,7 +136,7 @@ namespace CloudClipApplication.Tests
                 File.Delete(session);
             }
 
-            Assert.IsTrue(DialogsKit.WaitFor(() => DialogsKit.Home(app).getLoginState() == FrmHome.STATE_NOLOGIN));
+            Assert.IsTrue(DialogsKit.WaitFor(() => TestSupport.Home(app).getLoginState() == FrmHome.STATE_NOLOGIN));
             Assert.IsFalse(app.IsLogin());
             Assert.IsTrue(DialogsKit.WaitFor(() => TestSupport.All<Control>(app).Any(c => c.Text == "session invalid, please log in again")));
             Assert.IsNull(CloudSettings.Instance().LoginResult);
@@ -168,7 +168,7 @@ namespace CloudClipApplication.Tests
             login.onGetRequestLongUrl(returnUrl + "?openid.mode=cancel");
             Assert.IsTrue(chooser.Visible);
             Application.DoEvents();
-            Assert.AreEqual(FrmHome.STATE_NOLOGIN, DialogsKit.Home(app).getLoginState());
+            Assert.AreEqual(FrmHome.STATE_NOLOGIN, TestSupport.Home(app).getLoginState());
 
             string identity = "https://www.facebook.com/id/someone";
             login.onGetRequestLongUrl(returnUrl + "?openid.mode=id_res&openid.identity=" + Uri.EscapeDataString(identity)
@@ -198,13 +198,13 @@ namespace CloudClipApplication.Tests
             };
             look.Start();
             DialogsKit.While<FrmLogin>(login => DialogsKit.ClickProvider(login, 0));
-            DialogsKit.Click(TestSupport.All<BaseUI.KButton>(DialogsKit.Home(app)).Single());
+            DialogsKit.Click(TestSupport.All<BaseUI.KButton>(TestSupport.Home(app)).Single());
             bool failed = DialogsKit.WaitFor(() => toasts.Contains(Properties.Resources.Login_Failed));
             look.Stop();
 
             Assert.IsTrue(failed);
             Assert.IsTrue(toasts.Contains(Properties.Resources.Too_Much_Connection));
-            Assert.AreEqual(FrmHome.STATE_NOLOGIN, DialogsKit.Home(app).getLoginState());
+            Assert.AreEqual(FrmHome.STATE_NOLOGIN, TestSupport.Home(app).getLoginState());
             Assert.IsFalse(app.IsLogin() || app.frmTitle.getLoginState());
             Assert.IsNull(CloudSettings.Instance().LoginResult);
             Assert.AreEqual(JTokenType.Null, kit.SettingsFile()["login_result"].Type);
@@ -309,7 +309,7 @@ namespace CloudClipApplication.Tests
         public FrmCloudApp Start()
         {
             FrmCloudApp app = Open();
-            Assert.IsTrue(WaitFor(() => Home(app).getLoginState() == FrmHome.STATE_NOLOGIN));
+            Assert.IsTrue(WaitFor(() => TestSupport.Home(app).getLoginState() == FrmHome.STATE_NOLOGIN));
             return app;
         }
 
@@ -319,9 +319,9 @@ namespace CloudClipApplication.Tests
         public void SignIn(FrmCloudApp app)
         {
             While<FrmLogin>(login => ClickProvider(login, 0));
-            Click(TestSupport.All<BaseUI.KButton>(Home(app)).Single());
+            Click(TestSupport.All<BaseUI.KButton>(TestSupport.Home(app)).Single());
             Assert.IsTrue(WaitFor(() => app.IsLogin()));
-            Assert.IsTrue(WaitFor(() => Home(app).getLoginState() == FrmHome.STATE_LOGGED));
+            Assert.IsTrue(WaitFor(() => TestSupport.Home(app).getLoginState() == FrmHome.STATE_LOGGED));
         }
 
         public static bool ClickProvider(FrmLogin login, int row)
@@ -371,16 +371,6 @@ namespace CloudClipApplication.Tests
                 Thread.Sleep(10);
             }
             return condition();
-        }
-
-        public static List<Form> Embedded(FrmCloudApp app)
-        {
-            return app.Controls.OfType<Panel>().Single().Controls.OfType<Form>().ToList();
-        }
-
-        public static FrmHome Home(FrmCloudApp app)
-        {
-            return Embedded(app).OfType<FrmHome>().Single();
         }
 
         public static BaseUI.KImageButton TitleButton(FrmCloudApp app, string name)

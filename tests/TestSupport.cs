@@ -1,10 +1,12 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using ClipServices;
+using CloudClipApplication.EmbedForm;
 using CloudClipApplication.HistoryRecord.src;
 using CloudClipApplication.Res;
 using Microsoft.VisualStudio.TestTools.UnitTesting;
@@ -119,6 +121,19 @@ namespace CloudClipApplication.Tests
                 Application.DoEvents();
                 Thread.Sleep(20);
             }
+        }
+
+        /// <summary>
+        /// The pages the main window shows in its page panel.
+        /// </summary>
+        public static List<Form> Embedded(FrmCloudApp app)
+        {
+            return app.Controls.OfType<Panel>().Single().Controls.OfType<Form>().ToList();
+        }
+
+        public static FrmHome Home(FrmCloudApp app)
+        {
+            return Embedded(app).OfType<FrmHome>().Single();
         }
 
         /// <summary>

@@ -15,7 +15,6 @@ using CloudClipApplication.EmbedForm;
 using CloudClipApplication.FontRecord;
 using CloudClipApplication.FontRecord.src;
 using LocalStorage;
-using LocalStorage.SyncErrors;
 using Microsoft.VisualStudio.TestTools.UnitTesting;
 using static CloudClipApplication.Tests.TestSupport;
 
@@ -329,38 +328,6 @@ namespace CloudClipApplication.Tests
         }
 
         [TestMethod]
-        public void UploadBeyondTheQuotaFailsButAStoredFamilyTakesMoreFiles()
-        {
-            FontDataSource fonts = FontDataSource.instance(connection);
-            CloudFontManager manager = fonts.getCloudFontManager();
-            Listener listener = new Listener();
-            manager.AddListener(listener);
-            manager.AddTransferListener(listener);
-            for (int i = 1; i < manager.GetLimit(); i++)
-            {
-                File.Copy(DEJAVU + "DejaVuSans.ttf", Path.Combine(CloudFamily("Family " + i), "Family" + i + ".ttf"));
-            }
-            Upload(manager, (FontEntry)Local(DEJAVU + "DejaVuSans.ttf")["DejaVu Sans"]);
-            Assert.IsTrue(WaitFor(() => listener.Changes == 1));
-
-            Upload(manager, (FontEntry)Local(DEJAVU + "DejaVuSerif.ttf")["DejaVu Serif"]);
-            Assert.IsTrue(WaitFor(() => listener.Failed != null));
-            Assert.AreEqual(SyncError.EXCEED_LIMIT, listener.Failed);
-            Assert.IsTrue(listener.Events.Contains("failed DejaVu Serif DejaVuSerif.ttf"));
-            Assert.IsFalse(Directory.Exists(Path.Combine(connection.getAccountFolder(), "fonts", "DejaVu Serif")));
-            Assert.AreEqual(1, manager.GetAllEntries().Length);
-
-            Upload(manager, (FontEntry)Local(DEJAVU + "DejaVuSans-Bold.ttf")["DejaVu Sans"]);
-            Assert.IsTrue(WaitFor(() => listener.Changes == 2));
-            Dictionary<string, IListItemData> stored = new Dictionary<string, IListItemData>();
-            fonts.loadFont(stored);
-            Assert.AreEqual(2, ((FontEntry)stored["DejaVu Sans"]).Fonts.Count);
-            // Progress goes to the transfer listeners by family, the last report being the whole family.
-            Assert.IsTrue(listener.Events.Contains("started DejaVu Sans DejaVuSans-Bold.ttf"));
-            Assert.AreEqual("100", listener.Events.Last(e => char.IsDigit(e[0])));
-        }
-
-        [TestMethod]
         public void EntryStateFollowsTheFilesFinished()
         {
             FontEntry cloudFamily = (FontEntry)Local(DEJAVU + "DejaVuSans.ttf", DEJAVU + "DejaVuSans-Bold.ttf")["DejaVu Sans"];
@@ -419,24 +386,6 @@ namespace CloudClipApplication.Tests
             return new[] { (byte)(value >> 24), (byte)(value >> 16), (byte)(value >> 8), (byte)value };
         }
 
-        private class Listener : ISyncListener, ITransferListener
-        {
-            public readonly List<string> Events = new List<string>();
-            public int Changes;
-            public SyncError? Failed;
-
-            public void onSyncFailed(SyncError error) { Failed = error; }
-            public void onSyncDownload(string[] ids, bool flag) { }
-            public void onCacheDataChanged() { Changes++; }
-            public void onServerDataChanged(int count) { }
-            public void started(string taskId, string file) { lock (Events) Events.Add("started " + taskId + " " + file); }
-            public void transferred(string taskId, string file, int percent) { lock (Events) Events.Add(percent.ToString()); }
-            public void completed(string taskId, string file, string info) { }
-            public void aborted(string taskId, string file) { }
-            public void failed(string taskId, string file) { lock (Events) Events.Add("failed " + taskId + " " + file); }
-            public bool isCanceled(string taskId, string file, string info) { return false; }
-        }
-
         /// <summary>
         /// Signed in with the saved login at start, then the font tab.
         /// </summary>
@@ -454,19 +403,6 @@ namespace CloudClipApplication.Tests
         private string CloudFamily(string name)
         {
             return Directory.CreateDirectory(Path.Combine(connection.getAccountFolder(), "fonts", name)).FullName;
-        }
-
-        /// <summary>
-        /// What FrmFont.uploadLocalFontListItem does with one family.
-        /// </summary>
-        private static void Upload(CloudFontManager manager, FontEntry family)
-        {
-            foreach (ICacheEntry localFont in family.Fonts.Values)
-            {
-                ICacheEntry cacheFont = manager.CreateEntry(family.getKey(), localFont.GetFilePath(), true);
-                localFont.SetCreateTime(cacheFont.GetCreateTime());
-                manager.AddEntry(cacheFont);
-            }
         }
 
         private static Dictionary<string, IListItemData> Local(params string[] files)

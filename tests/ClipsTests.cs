@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -108,19 +109,41 @@ namespace CloudClipApplication.Tests
             return path;
         }
 
+        /// <summary>
+        /// Another program (another X client) copies this text.
+        /// </summary>
+        static void CopyElsewhere(string text)
+        {
+            ProcessStartInfo start = new ProcessStartInfo("xclip", "-selection clipboard") { UseShellExecute = false, RedirectStandardInput = true };
+            using (Process xclip = Process.Start(start))
+            {
+                xclip.StandardInput.Write(text);
+                xclip.StandardInput.Close();
+                xclip.WaitForExit();
+            }
+        }
+
         [TestMethod]
         public void CopiedTextBecomesTheNewestCard()
         {
-            Clipboard.SetText("first copied text");
+            CopyElsewhere("first copied text");
             WaitFor(() => Cards().Contains("first copied text"));
-            Clipboard.SetText("second copied text");
+            CopyElsewhere("second copied text");
             WaitFor(() => Cards().Count == 2);
             CollectionAssert.AreEqual(new[] { "second copied text", "first copied text" }, Cards());
 
             // The same text again moves its card to the top.
-            Clipboard.SetText("first copied text");
+            CopyElsewhere("first copied text");
             WaitFor(() => Cards()[0] == "first copied text");
             Assert.AreEqual(2, Cards().Count);
+
+            // A card's Copy writes the clipboard; what another program copies next is still taken.
+            Click(Panel("flpClips").Controls[1].Controls.Find("btnCopy", true)[0]);
+            Assert.AreEqual("second copied text", Clipboard.GetText());
+            Pump(500);
+            CopyElsewhere("copied after the card's copy");
+            WaitFor(() => Cards().Count == 3);
+            Assert.AreEqual("copied after the card's copy", Cards()[0]);
         }
 
         [TestMethod]

@@ -792,7 +792,9 @@ namespace CloudClipApplication.EmbedForm
                     {
                         string text = clip.getMessage()[ClipConstants.TEXT];
 
-                        Clipboard.SetText(text);
+                        // Written as an object: under Mono, SetText marks the string formats as serialized
+                        // data, and reading fails once the next owner (xclip) answers them with plain text.
+                        Clipboard.SetDataObject(text);
                     }
                 }
             }

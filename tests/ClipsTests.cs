@@ -373,6 +373,46 @@ namespace CloudClipApplication.Tests
             Assert.AreEqual(0, Directory.GetFiles(Path.Combine(CloudFolder.Root, "clipfiles")).Length);
         }
 
+        [TestMethod]
+        public void ClickOnALinkInAClipOpensTheLinkAndNotTheDetailWindow()
+        {
+            string saved;
+            string opened = FakeOpener(root, out saved);
+            try
+            {
+                page.meetClipMessage(ClipFactory.getClip("see http://127.0.0.1:18080/ now"), true);
+                Pump(300);
+                RichTextBox text = (RichTextBox)Panel("flpClips").Controls[0].Controls.Find("lblClip", true)[0];
+                System.Drawing.Point at = text.GetPositionFromCharIndex(8);
+                IntPtr position = (IntPtr)((at.Y + 3) << 16 | (at.X + 3));
+                MethodInfo wndProc = typeof(Control).GetMethod("WndProc", BindingFlags.NonPublic | BindingFlags.Instance);
+                foreach (int[] message in new[] { new[] { 0x200, 0 }, new[] { 0x201, 1 }, new[] { 0x202, 0 } })
+                {
+                    wndProc.Invoke(text, new object[] { Message.Create(text.Handle, message[0], (IntPtr)message[1], position) });
+                }
+                WaitFor(() => File.Exists(opened));
+                Assert.AreEqual("http://127.0.0.1:18080/", File.ReadAllText(opened).Trim());
+                Pump(300);
+                Assert.IsTrue(page.getClipWindow() == null || !page.getClipWindow().Visible);
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("PATH", saved);
+            }
+        }
+
+        [TestMethod]
+        public void NetworkDropEndsALoadingFileCard()
+        {
+            page.meetClipMessage(ClipFactory.getFileClip(TempFile("sending.bin", 10)), false);
+            FileClipPanel card = (FileClipPanel)Panel("flpClips").Controls[0];
+            card.setProgress(0.5f);
+
+            typeof(ServiceConnection).GetField("network", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(app.getServiceConnection(), false);
+            app.onConnectionChanged();
+            WaitFor(() => !card.isLoading(), 3);
+        }
+
         /// <summary>
         /// Clicks the card's Cancel (on the page's thread) when the upload first reports progress.
         /// </summary>

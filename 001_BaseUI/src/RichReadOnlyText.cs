@@ -118,9 +118,11 @@ namespace BaseUI
         protected override void WndProc(ref Message m)
         {
             const int WM_MOUSEMOVE = 0x0200;
-            // Dropping mouse moves stops drag selection when selecting is blocked, but it also
-            // means OnMouseMove is never raised in that mode.
-            if (m.Msg == WM_MOUSEMOVE && HideCaretAndReadOnly && !CanSelectText)
+            const int MK_LBUTTON = 0x0001;
+            // Dropping mouse moves with the left button down stops drag selection when selecting
+            // is blocked. Other moves pass: Mono finds the link under the pointer on a move and
+            // reports a link click only after one.
+            if (m.Msg == WM_MOUSEMOVE && ((int)m.WParam & MK_LBUTTON) != 0 && HideCaretAndReadOnly && !CanSelectText)
             {
                 return;
             }

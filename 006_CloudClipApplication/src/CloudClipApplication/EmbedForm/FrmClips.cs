@@ -1028,7 +1028,7 @@ namespace CloudClipApplication.EmbedForm
         {
             // On reconnect only the tool tip is refreshed. On disconnect every loading file panel
             // is ended after 100 ms.
-            if (clipService.getConnection().IsConnected())
+            if (clipService.getConnection().isNetworkConnected())
             {
                 updateToolTip();
             }

@@ -352,6 +352,26 @@ namespace CloudClipApplication.Tests
         }
 
         [TestMethod]
+        public void TheUpdateButtonDuringADownloadLetsItFinish()
+        {
+            Publish("2.2", "CloudClipSetup.zip", 16 * 1024 * 1024);
+            FrmCloudApp app = Start();
+            Assert.IsTrue(WaitFor(() => Tooltip(app).Visible));
+            List<string> states = States(app);
+
+            ClickLink(Tooltip(app), "lnkNow");
+            Click(StateButton(app));
+            Assert.IsTrue(WaitFor(() => Application.OpenForms.OfType<FrmUpdate2>().Any()));
+            WaitFor(() => false, 2);
+
+            Assert.AreEqual(1, Application.OpenForms.OfType<FrmUpdate2>().Count());
+            Assert.AreEqual("New version, click to install", StateLabel(app).Text);
+            Assert.IsFalse(states.Contains(Properties.Resources.Download_Failed));
+            CollectionAssert.AreEqual(File.ReadAllBytes(Path.Combine(updateFolder, "CloudClipSetup.zip")),
+                File.ReadAllBytes(Path.Combine(home, "Downloads", "CloudClipSetup.zip")));
+        }
+
+        [TestMethod]
         public void AFailedDownloadShowsTheFailedState()
         {
             Publish("2.2", "CloudClipSetup.zip", 1000);

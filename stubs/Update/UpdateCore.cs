@@ -5,6 +5,7 @@
 // the ThreadListener of its progress.
 using System;
 using System.IO;
+using System.Threading;
 using ClipServices;
 
 namespace CloudClipSDK
@@ -15,6 +16,7 @@ namespace CloudClipSDK
         private const int BUFFER_SIZE = 64 * 1024;
 
         private bool hasUpdate = false;
+        private readonly object copying = new object();
         private string packageName;
         /// <summary>
         /// The user's Downloads folder, where the app downloads to, until DownloadVersion names one.
@@ -60,9 +62,26 @@ namespace CloudClipSDK
 
         /// <summary>
         /// Copies the package into folder on the calling thread. A package already there is
-        /// reported as such; a cancel stops the copy and leaves nothing behind.
+        /// reported as such; a cancel stops the copy and leaves nothing behind. A request while a
+        /// copy runs returns at once: the running copy goes on and reports to its listener.
         /// </summary>
         public void DownloadVersion(string folder, ThreadListener listener)
+        {
+            if (!Monitor.TryEnter(copying))
+            {
+                return;
+            }
+            try
+            {
+                Copy(folder, listener);
+            }
+            finally
+            {
+                Monitor.Exit(copying);
+            }
+        }
+
+        private void Copy(string folder, ThreadListener listener)
         {
             downloadFolder = folder;
             string target = DownloadFilePath();

@@ -72,6 +72,16 @@ namespace CloudClipApplication.Tests
             Assert.IsTrue(bounded.Height > 2 * lineHeight, "wraps at its widest: " + bounded.Height);
         }
 
+        [TestMethod]
+        public void ImageButtonDrawsItsTextInTheOpaqueShadeOfItsForeColor()
+        {
+            // The fonts page's "clear completed" button: a transparent ForeColor (white, less its alpha) on blue.
+            var button = new KImageButton { Size = new Size(80, 24), BackColor = Color.FromArgb(52, 168, 241), ForeColor = Color.Transparent, Text = "Clear" };
+            var bitmap = new Bitmap(80, 24);
+            button.DrawToBitmap(bitmap, new Rectangle(0, 0, 80, 24));
+            Assert.IsTrue(Enumerable.Range(0, 80 * 24).Select(i => bitmap.GetPixel(i % 80, i / 80)).Any(c => c.R > 200 && c.G > 200 && c.B > 200));
+        }
+
         private class Entry : IListItemData
         {
             private readonly string key;

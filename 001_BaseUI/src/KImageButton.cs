@@ -230,7 +230,9 @@ namespace BaseUI
                 flags |= (rect.X == 0 ? TextFormatFlags.Left : rect.X >= Width ? TextFormatFlags.Right : TextFormatFlags.HorizontalCenter)
                     | (rect.Y == 0 ? TextFormatFlags.Top : rect.Y >= Height ? TextFormatFlags.Bottom : TextFormatFlags.VerticalCenter);
                 Rectangle bounds = new Rectangle(Padding.Left, Padding.Top, Width - Padding.Horizontal, Height - Padding.Vertical);
-                TextRenderer.DrawText(e.Graphics, Text, Font, bounds, Enabled ? ForeColor : SystemColors.GrayText, flags);
+                // The text is drawn opaque, as Windows' GDI draws it whatever the ForeColor's alpha:
+                // a Transparent ForeColor draws white text.
+                TextRenderer.DrawText(e.Graphics, Text, Font, bounds, Enabled ? Color.FromArgb(255, ForeColor) : SystemColors.GrayText, flags);
             }
         }
 

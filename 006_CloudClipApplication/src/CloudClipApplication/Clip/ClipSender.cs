@@ -335,7 +335,7 @@ namespace CloudClipApplication.Clip
 
         private void updateClipTipBar(IClip clip, RequestPushResult result)
         {
-            // The month's push count is the value placed into the tip text, in either format string.
+            // The month's push count is placed into the tip text; File_Sent, shown as it is elsewhere, has no place for it.
             string tip = string.Format(Properties.Resources.Send_Clip_Count_Of_Month, result.getPushCountOfMonth());
             if (clip.isFile())
             {

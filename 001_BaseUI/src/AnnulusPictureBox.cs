@@ -6,6 +6,8 @@ namespace BaseUI
     public class AnnulusPictureBox : System.Windows.Forms.PictureBox
     {
         private int annulusWidth;//注意环的宽度  
+        private Size regionSize;
+        private int regionAnnulusWidth;
 
         public AnnulusPictureBox()
         {
@@ -43,8 +45,13 @@ namespace BaseUI
             Brush brush = new SolidBrush(this.BackColor);
             g.FillPath(brush, path);
             // Clipping the control to the same path lets the hole show what lies beneath.
-            Region rg = new Region(path);
-            this.Region = rg;
+            if (this.Region == null || regionSize != this.ClientSize || regionAnnulusWidth != annulusWidth)
+            {
+                regionSize = this.ClientSize;
+                regionAnnulusWidth = annulusWidth;
+                Region rg = new Region(path);
+                this.Region = rg;
+            }
             base.OnPaint(e);
         }  
     }

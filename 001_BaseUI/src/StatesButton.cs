@@ -103,6 +103,7 @@ namespace BaseUI {
         /// </summary>
         public void setLeftClickHandler(MouseEventHandler handler) {
             leftClickHandler = handler;
+            lblBtn.MouseClick -= lblBtn_MouseClick;
             lblBtn.MouseClick += lblBtn_MouseClick;
         }
 

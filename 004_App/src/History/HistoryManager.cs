@@ -87,7 +87,7 @@ namespace App.History {
       }
 
       public void Resume () {
-         this.TriggerWorker ();
+         this.worker.SetStopRequested (false);
       }
 
       public void Stop2 () {
@@ -227,9 +227,10 @@ namespace App.History {
          int first = 0;
          if (start != null && start.Length > 0) {
             // The paths must be sorted for the binary search. A start found at index i resumes at
-            // i+1. A start that is missing gives a negative complement, which usually makes first
-            // 0 or less; a value below 0 makes paths[j] throw.
-            first = Array.BinarySearch (paths, start) + 1;
+            // i+1. A start that is missing gives a negative complement, and reading resumes at the
+            // insertion point that the complement encodes.
+            first = Array.BinarySearch (paths, start);
+            first = first >= 0 ? first + 1 : ~first;
          }
          ///查询分组规则
          String groupBy = query.b ();
@@ -277,7 +278,8 @@ namespace App.History {
          ///检查是否有起始点需要过滤掉
          int first = 0;
          if (start != null && start.Length > 0) {
-            first = Array.BinarySearch (paths, start) + 1;
+            first = Array.BinarySearch (paths, start);
+            first = first >= 0 ? first + 1 : ~first;
          }
          ///查询分组规则
          String groupBy = query.b ();
@@ -412,9 +414,9 @@ namespace App.History {
             String[] paths = this.store.GetRecordPaths ();
             for (int i = 0, count = paths.Length; i < count; ++i) {
                IFileEntry record = this.GetRecord (paths[i]);
-               // The match ignores case and uses ParentPath, while the caller passes the file
-               // name.
-               if (record != null && String.Compare (record.ParentPath (), name, true) == 0) {
+               // The match ignores case and compares the record's Path with the file name that the
+               // caller passes.
+               if (record != null && String.Compare (record.Path (), name, true) == 0) {
                   return record;
                }
             }

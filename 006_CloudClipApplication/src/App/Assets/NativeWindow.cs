@@ -72,8 +72,8 @@ namespace App.Assets
 				{
 					CopyDataStruct data = new CopyDataStruct();
 					data.Payload = 0;
-					// 74 is WM_COPYDATA. The struct passed is only a single int, not a full
-					// COPYDATASTRUCT.
+					// 74 is WM_COPYDATA. The struct passed follows the COPYDATASTRUCT layout: Payload
+					// fills the low half of the pointer-sized first field, and no data is carried.
 					NativeWindow.SendMessage(windowHandle, 74, 0, ref data);
 					result = true;
 					return result;
@@ -89,6 +89,8 @@ namespace App.Assets
 		public struct CopyDataStruct
 		{
 			public int Payload;
+			public IntPtr DataLength;
+			public IntPtr DataPointer;
 		}
 	}
 }

@@ -42,6 +42,7 @@ namespace App.Ui
 		{
 			this.Region = null;
 			this.ApplyRoundedRegion();
+			base.OnResize(e);
 		}
 
 		protected override void OnPaint(PaintEventArgs e)

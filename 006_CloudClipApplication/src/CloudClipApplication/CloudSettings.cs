@@ -357,6 +357,7 @@ namespace CloudClipApplication
                 RegistAutoRun();
             }
 
+            AppSetting_autoUpdate = dstSetting.AppSetting_autoUpdate;
             ClipSetting_clipOpen = dstSetting.ClipSetting_clipOpen;
             HistoryRecordSetting_historyRecordOpen = dstSetting.HistoryRecordSetting_historyRecordOpen;
 

@@ -184,6 +184,18 @@ namespace CloudClipApplication.EmbedForm
         {
             if (ar != null)
             {
+                try
+                {
+                    ((InitialConnectDelegate)ar.AsyncState).EndInvoke(ar);
+                }
+                catch (Exception e)
+                {
+                    // The lists stay marked as refreshing so nothing loads without a data source;
+                    // the next Refresh connects again.
+                    Log.d(TAG + "Initial connect failed: " + e.Message);
+                    isLogin = true;
+                    return;
+                }
                 updateButtonUploadHistory(RELOAD);
                 updateRefreshState();
             }
@@ -319,7 +331,7 @@ namespace CloudClipApplication.EmbedForm
         /// says nothing about whether the service can be reached.
         /// </summary>
         [System.Runtime.InteropServices.DllImport("wininet.dll", CharSet = System.Runtime.InteropServices.CharSet.Auto)]
-        public static extern bool InternetGetConnectedState(out long lpdwFlags, long dwReserved);
+        public static extern bool InternetGetConnectedState(out int lpdwFlags, int dwReserved);
 
         /// <summary>
         /// Uses Invoke, so a calling thread waits until the cloud cache, the current tab and the
@@ -382,7 +394,7 @@ namespace CloudClipApplication.EmbedForm
 
         public bool isNetworkEnabled()
         {
-            long connectionDescription = 0;
+            int connectionDescription = 0;
             return InternetGetConnectedState(out connectionDescription, 0);
         }
 

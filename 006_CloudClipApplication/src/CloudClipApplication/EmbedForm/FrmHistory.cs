@@ -55,6 +55,8 @@ namespace CloudClipApplication.EmbedForm
         private List<IDocumentSummary> mItemListData = new List<IDocumentSummary>();
 
         private Thread mLoadThumbThread;
+        // Copy of mItemListData taken before the thumbnail loader starts; only that loader reads it.
+        private List<IDocumentSummary> mLoadThumbItems = new List<IDocumentSummary>();
 
         public FrmHistory()
         {
@@ -210,6 +212,7 @@ namespace CloudClipApplication.EmbedForm
             bool alive = mLoadThumbThread != null && mLoadThumbThread.IsAlive;
             if (!alive)
             {
+                mLoadThumbItems = new List<IDocumentSummary>(mItemListData);
                 mLoadThumbThread = new Thread(loadVisibleRecordsResourceThreadMethod);
                 mLoadThumbThread.Name = TAG + ":loadVisibleRecordsResource";
                 mLoadThumbThread.IsBackground = true;
@@ -249,7 +252,7 @@ namespace CloudClipApplication.EmbedForm
         private List<string> loadVisibleRecordsResourceUri()
         {
             List<string> uriList = new List<string>();
-            foreach (IDocumentSummary historyDocItem in mItemListData)
+            foreach (IDocumentSummary historyDocItem in mLoadThumbItems)
             {
                 string fileUri = historyDocItem.FileUri;
                 if (fileUri != null)

@@ -35,6 +35,9 @@ namespace CloudClipApplication.FontRecord
             this.TransparencyKey = Color.AliceBlue;
             this.btnClearUploaded.Text = Resources.Font_Upload_History_Clear;
             scrollListView.InitializeViewEnv(ListItemType.FontUpLoadHistory, 5);
+            // Create the window handle on the constructing (UI) thread so that InvokeRequired
+            // reports correctly for transfer callbacks that arrive before the popup is first shown.
+            CreateHandle();
         }
         public void InitlizeListener(Action clearUpload)
         {

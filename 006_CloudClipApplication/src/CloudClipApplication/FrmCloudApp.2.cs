@@ -176,6 +176,18 @@ namespace CloudClipApplication
                 }
                 catch { }
             }
+            if (m.Msg == WM_CHANGECBCHAIN)
+            {
+                if (m.WParam == NextClipHwnd)
+                    NextClipHwnd = m.LParam;
+                else if (NextClipHwnd != IntPtr.Zero)
+                    SendMessage(NextClipHwnd, m.Msg, m.WParam, m.LParam);
+                return;
+            }
+            if (m.Msg == WM_DRAWCLIPBOARD && NextClipHwnd != IntPtr.Zero)
+            {
+                SendMessage(NextClipHwnd, m.Msg, m.WParam, m.LParam);
+            }
             // Clipboard capture happens only when logged in, when clip capture is enabled in
             // settings, and when setClipboard is not writing. Without the last check, copying a
             // cloud clip back to the system clipboard would be captured again as a new clip.
@@ -189,7 +201,9 @@ namespace CloudClipApplication
                 case 0x308: //WM_DRAWCLIPBOARD
                     // GetClipBoard returns null for non-text content and for text equal to the
                     // last clip, so repeated notifications add nothing.
-                    IClip clip = GetClipBoard();
+                    bool clipPageCreated = frmClip == null;
+                    getFrmClip();
+                    IClip clip = clipPageCreated ? iLastClip : GetClipBoard();
                     if (clip != null)
                     {
                         frmClip.AddClip(clip);

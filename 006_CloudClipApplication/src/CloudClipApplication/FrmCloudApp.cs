@@ -21,6 +21,7 @@ namespace CloudClipApplication
         private const int SC_MOVE = 61456;
         private const int HTCAPTION = 2;
         private const int WM_DRAWCLIPBOARD = 0x000308;
+        private const int WM_CHANGECBCHAIN = 0x00030D;
         private const int SC_CLOSE = 0xF060;
 
 
@@ -95,6 +96,9 @@ namespace CloudClipApplication
 
         [DllImport("user32", EntryPoint = "SendMessage")]
         public static extern bool SendMessage(IntPtr hwnd, int wMsg, int wParam, int lParam);
+
+        [DllImport("user32", EntryPoint = "SendMessage")]
+        private static extern IntPtr SendMessage(IntPtr hwnd, int wMsg, IntPtr wParam, IntPtr lParam);
 
         [DllImport("user32.dll", EntryPoint = "GetWindowLong", CharSet = CharSet.Auto)]
         public static extern int GetWindowLong(HandleRef hWnd, int nIndex);
@@ -279,6 +283,23 @@ namespace CloudClipApplication
             }
 
 
+            if (m.Msg == WM_CHANGECBCHAIN)
+            {
+                if (m.WParam == NextClipHwnd)
+                {
+                    NextClipHwnd = m.LParam;
+                }
+                else if (NextClipHwnd != IntPtr.Zero)
+                {
+                    SendMessage(NextClipHwnd, m.Msg, m.WParam, m.LParam);
+                }
+                return;
+            }
+            if (m.Msg == WM_DRAWCLIPBOARD && NextClipHwnd != IntPtr.Zero)
+            {
+                SendMessage(NextClipHwnd, m.Msg, m.WParam, m.LParam);
+            }
+
             // Clipboard changes reach the clip page only while signed in with clipboard sync
             // switched on, and not while that page reports it is setting the system clipboard
             // itself. In every other case the message goes to base.WndProc unchanged.
@@ -373,7 +394,7 @@ namespace CloudClipApplication
 
             if (resultInfo == null || !resultInfo.AccountValid())
             {
-                ShowLogin();
+                this.BeginInvoke(new DelegateAction(ShowLogin));
                 return;
             }
             bool isLogin = false;

@@ -30,6 +30,7 @@ namespace CloudClipApplication.HistoryRecord.src
 
         public void set(string key, string value)
         {
+            read();
             settings[key] = value;
             write();
         }

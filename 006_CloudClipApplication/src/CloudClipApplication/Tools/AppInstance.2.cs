@@ -15,9 +15,13 @@ namespace CloudClipApplication.Tools
         private static extern bool SetForegroundWindow(IntPtr hWnd);
         private const int WS_SHOWNORMAL = 5;
         //共享数据结构
+        // Laid out like the system copy-data structure: messageType fills the low half of the
+        // pointer-sized first field, so cbData and lpData fall at their native offsets.
         public struct MESSAGEDATA
         {
             public int messageType;
+            public IntPtr cbData;
+            public IntPtr lpData;
         }
 
         [DllImport("User32.dll")]
@@ -81,7 +85,7 @@ namespace CloudClipApplication.Tools
                 if (hWnd != 0)
                 {
                     //创建数据结构实例
-                    MESSAGEDATA messageData;
+                    MESSAGEDATA messageData = new MESSAGEDATA();
                     //设置发送信息内容
                     messageData.messageType = MESSAGE_TYPE_SHOW;
                     SendMessage(hWnd, WM_COPYDATA, 0, ref messageData);

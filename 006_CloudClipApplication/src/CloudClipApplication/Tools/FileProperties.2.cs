@@ -74,7 +74,7 @@ namespace CloudClipApplication.Tools
 
                     // Skips spaces and tabs after the separator. Example: "a = b" gives key "a"
                     // and value "b".
-                    int index2 = index + 1;
+                    int index2 = Math.Min(index + 1, line.Length);
 
                     while (index2 < line.Length)
                     {

@@ -74,8 +74,8 @@ namespace CloudClipApplication.Tools
             // Re-enters on frm's UI thread. The caller returns before the toast is shown.
             if (frm.InvokeRequired)
             {
-                showDelegate ffff = Show;
-                frm.BeginInvoke(ffff, new object[] { frm, text, autoHide, image, isError, anchor });
+                showDelegate show = Show;
+                frm.BeginInvoke(show, new object[] { frm, toastControl, text, autoHide, image, isError, anchor });
                 return;
             }
 
@@ -112,7 +112,7 @@ namespace CloudClipApplication.Tools
 
 
 
-        private delegate void showDelegate(Control frm, string text, bool autoHide, Image image, bool isError, ToastAnchor anchor);
+        private delegate void showDelegate(Control frm, ToastControl toastControl, string text, bool autoHide, Image image, bool isError, ToastAnchor anchor);
 
         /// <summary>
         /// One-shot timer firing on a thread-pool thread. Hide is posted back to the control's

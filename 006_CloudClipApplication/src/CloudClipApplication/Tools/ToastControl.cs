@@ -1,7 +1,7 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using Toast;
+using static CloudClipApplication.Tools.Toast;
 
 namespace CloudClipApplication.Tools
 {

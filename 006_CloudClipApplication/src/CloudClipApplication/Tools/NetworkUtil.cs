@@ -8,11 +8,11 @@ namespace CloudClipApplication.Tools
     public class NetworkUtil
     {
         [DllImport("wininet.dll")]
-        private extern static bool InternetGetConnectedState(out long lpdwFlags, long dwReserved);
+        private extern static bool InternetGetConnectedState(out int lpdwFlags, int dwReserved);
 
         public static bool IsNetworkAvailable()
         {
-            long flags;
+            int flags;
             return InternetGetConnectedState(out flags, 0);
         }
     }

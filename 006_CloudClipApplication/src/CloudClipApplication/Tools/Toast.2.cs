@@ -100,15 +100,14 @@ namespace CloudClipApplication.Tools
         {
             Show(frm, new ToastView.ToastView(), text, autoHide, image, isError, anchor);
         }
-        public delegate void showDelegate(Control frm, string text, bool autoHide, Image image, bool isError, ToastAnchor anchor);
+        public delegate void showDelegate(Control frm, ToastControl toastControl, string text, bool autoHide, Image image, bool isError, ToastAnchor anchor);
         private static void Show(Control frm, ToastControl toastControl, string text, bool autoHide, Image image, bool isError, ToastAnchor anchor)
         {
-            // Off the UI thread, the call is re-posted to frm's thread through the six-argument
-            // overload, which builds its own ToastView there.
+            // Off the UI thread, the call is re-posted to frm's thread with the same toast control.
             if (frm.InvokeRequired)
             {
                 showDelegate dele = Show;
-                frm.BeginInvoke(dele, new object[] { frm, text, autoHide, image, isError, anchor });
+                frm.BeginInvoke(dele, new object[] { frm, toastControl, text, autoHide, image, isError, anchor });
                 return;
             }
 

@@ -73,7 +73,7 @@ namespace CloudClipApplication.Tests
             }
         }
 
-        // ---- issue 3: the main window
+        // ---- the main window
 
         [TestMethod]
         public void StartShowsTitleTabsBottomBarTrayAndTheSignInPageOfTheFirstTab()
@@ -265,7 +265,7 @@ namespace CloudClipApplication.Tests
             }
         }
 
-        // ---- issue 9: the automatic update
+        // ---- the automatic update
 
         [TestMethod]
         public void CheckAtStartShowsTheUpdateTooltipOnlyForANewerVersion()

@@ -49,7 +49,7 @@ namespace CloudClipApplication.Tests
             kit.CloseWindows();
         }
 
-        // ---- issue 4: the jobs
+        // ---- the jobs
 
         [TestMethod]
         public void SignInFromTheHomePageThroughTheProviderChooser()

@@ -1,5 +1,5 @@
 // Stands in for the types of the cloud service's SDK that the cloud-font contracts of
-// 003_LocalStorage name (ICloudFont.cs): the session, the sync base and options, upload tasks,
+// LocalStorage name (ICloudFont.cs): the session, the sync base and options, upload tasks,
 // cache figures, sync items and sync errors. Only the types are named there.
 namespace OffieService
 {

@@ -161,7 +161,7 @@ namespace CloudClipApplication
             // WM_COPYDATA with messageType 0 brings this window forward and skips base handling. A
             // payload that cannot be read is ignored by the empty catch and handled as a normal
             // message.
-            if (m.Msg == 0x4A) //WM_COPYDATA
+            if (m.Msg == AppInstance.WM_COPYDATA)
             {
                 try
                 {
@@ -198,7 +198,7 @@ namespace CloudClipApplication
             }
             switch (m.Msg)
             {
-                case 0x308: //WM_DRAWCLIPBOARD
+                case WM_DRAWCLIPBOARD:
                     // GetClipBoard returns null for non-text content and for text equal to the
                     // last clip, so repeated notifications add nothing.
                     bool clipPageCreated = frmClip == null;

@@ -226,7 +226,7 @@ namespace CloudClipApplication
         public void FrmCloudClip_MouseDown(object sender, System.Windows.Forms.MouseEventArgs e)
         {
             ReleaseCapture();
-            SendMessage(this.Handle, WM_SYSCOMMAND, 0xF012, 0);
+            SendMessage(this.Handle, WM_SYSCOMMAND, SC_MOVE + HTCAPTION, 0);
             FocusEmbedForm();
         }
 
@@ -242,7 +242,7 @@ namespace CloudClipApplication
         {
 
             // 单例实现中，有消息传进来时，将窗体显示出来
-            if (m.Msg == 0x004A)
+            if (m.Msg == AppInstance.WM_COPYDATA)
             {
                 try
                 {

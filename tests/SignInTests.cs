@@ -190,17 +190,17 @@ namespace CloudClipApplication.Tests
             CloudFolder.Root = blocked;
 
             List<string> toasts = new List<string>();
-            System.Windows.Forms.Timer look = new System.Windows.Forms.Timer { Interval = 50 };
-            look.Tick += delegate
+            // A toast is taken off its form when the next one shows, so each is read as it is added.
+            ControlEventHandler look = delegate (object sender, ControlEventArgs e)
             {
-                toasts.AddRange(TestSupport.All<Control>(app).Select(c => c.Text).Where(t =>
+                toasts.AddRange(TestSupport.All<Control>(e.Control).Select(c => c.Text).Where(t =>
                     t == Properties.Resources.Too_Much_Connection || t == Properties.Resources.Login_Failed));
             };
-            look.Start();
+            app.ControlAdded += look;
+            app.Controls.OfType<Panel>().Single().ControlAdded += look;
             DialogsKit.While<FrmLogin>(login => DialogsKit.ClickProvider(login, 0));
             DialogsKit.Click(TestSupport.All<BaseUI.KButton>(TestSupport.Home(app)).Single());
             bool failed = DialogsKit.WaitFor(() => toasts.Contains(Properties.Resources.Login_Failed));
-            look.Stop();
 
             Assert.IsTrue(failed);
             Assert.IsTrue(toasts.Contains(Properties.Resources.Too_Much_Connection));

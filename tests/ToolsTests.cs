@@ -31,6 +31,9 @@ namespace CloudClipApplication.Tests
                     Application.DoEvents();
                 }
                 Assert.IsFalse(toast.Visible);
+
+                Toast.Show(page, "y");
+                Assert.AreNotSame(toast, page.Controls.OfType<Tools.ToastView.ToastView>().Single());
             }
         }
     }

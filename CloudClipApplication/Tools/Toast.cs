@@ -9,7 +9,7 @@ namespace CloudClipApplication.Tools
     public class Toast
     {
         /// <summary>
-        /// Only one toast is tracked; each Show replaces it and hides the previous one.
+        /// Only one toast is tracked; each Show replaces it and releases the previous one.
         /// </summary>
         static ToastControl showingToast;
 
@@ -104,9 +104,9 @@ namespace CloudClipApplication.Tools
             //释放前一个toast控件
             if (before != null && !before.IsDisposed)
             {
-                // Hidden after the new toast is shown, so the area is never blank between them.
-                // The control is hidden, not disposed.
-                before.Hide();
+                // Released after the new toast is shown, so the area is never blank between them.
+                // Disposing also takes the view off its form.
+                ((Control)before).Dispose();
             }
         }
 
